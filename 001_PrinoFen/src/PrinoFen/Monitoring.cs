@@ -1,0 +1,9 @@
+namespace PrinoFen
+{
+    /// <summary>
+    /// Declares no members, so it carries no state or behaviour.
+    /// </summary>
+    class Monitoring
+    {
+    }
+}

@@ -1,0 +1,5 @@
+namespace TCPIP
+{
+    // イベント Ethernet server
+    public delegate void TcpIpSendReceiveEventHandler(byte[] buf);
+}

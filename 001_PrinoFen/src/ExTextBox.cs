@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
+namespace PrinoFen {
 /// <summary>
 /// TextBox that limits input by Shift_JIS byte count and can block paste, spaces, commas and
 /// double-byte characters.
@@ -100,7 +101,7 @@ public class ExTextBox : TextBox
     /// <summary>
     /// When paste is off, Ctrl+V and Shift+Insert are swallowed before the control sees them.
     /// </summary>
-    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
     {
         if (m_isPaste == false) {
             if ((keyData & Keys.Control) == Keys.Control && (keyData & Keys.KeyCode) == Keys.V) {
@@ -121,7 +122,7 @@ public class ExTextBox : TextBox
     /// <summary>
     /// Catches WM_PASTE, which also comes from menu paste and other programs, not only from keys.
     /// </summary>
-    protected override void WndProc(ref Message m)
+    protected override void WndProc(ref System.Windows.Forms.Message m)
     {
         int intMsg = m.Msg;
         //貼り付け(クリップボードから)  
@@ -358,4 +359,5 @@ public class ExTextBox : TextBox
     {
         this.Select(0, this.Text.Length);
     }
+}
 }

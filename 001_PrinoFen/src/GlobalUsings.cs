@@ -1,0 +1,2 @@
+// プロジェクト全体で using なしに使われている名前空間
+global using ZensaNex;

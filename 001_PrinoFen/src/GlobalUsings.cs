@@ -1,2 +1,5 @@
 // プロジェクト全体で using なしに使われている名前空間
 global using ZensaNex;
+// 送信器・受信器の状態（StatusData.Status）と受信器フラグは短い名前でも使われる
+global using Status = StatusData.Status;
+global using ReceiverFlag = PrinoFen.ReceiverData.ReceiverFlag;

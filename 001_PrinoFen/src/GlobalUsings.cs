@@ -1,2 +1,5 @@
 // プロジェクト全体で using なしに使われている名前空間
 global using ZensaNex;
+global using PrinoFen.ds;
+// LogDataDb.3/4.cs は using PrinoFen.ds; のもとで dsLogDataTableAdapters.～TableAdapter と書く
+global using dsLogDataTableAdapters = PrinoFen.ds.dsLogDataTableAdapters;

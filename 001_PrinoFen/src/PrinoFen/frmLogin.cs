@@ -48,7 +48,7 @@ namespace PrinoFen
 
         #region イベント
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {

@@ -155,7 +155,7 @@ namespace PrinoFen
         /// Records a session end so FormClosing lets Windows close the form even while a read is in
         /// progress; the message is always passed on to the base handler.
         /// </summary>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {

@@ -1,7 +1,6 @@
 using PrinoFen.ctl;
 using System;
 using System.Windows.Forms;
-using PrinoFen.util;
 
 namespace PrinoFen
 {

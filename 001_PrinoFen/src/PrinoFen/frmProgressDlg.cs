@@ -1,6 +1,7 @@
 using PrinoFen.ctl;
 using System;
 using System.Windows.Forms;
+using PrinoFen.util;
 
 namespace PrinoFen
 {

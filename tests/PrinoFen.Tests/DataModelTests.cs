@@ -64,6 +64,22 @@ namespace PrinoFen.Tests
             Assert.Equal(2, new TransmitterData().GetChs().Length);
             Assert.Equal(255, new ReportData().p_ReportType);
             Assert.Equal(32771, new BufferData.WarningData().ChNum);
+            var data = new GlobalData();
+            Assert.NotNull(data.Group[11].Report[1]);
+            Assert.NotNull(data.PC.Mails[4]);
+        }
+
+        [Fact]
+        public void DisposeKeepsGraphicAndFtpTimes()
+        {
+            var data = new GlobalData { SQLserverVersion = "SQL Server 2019", DtFTPOpExtractTime = new System.DateTime(2024, 1, 1) };
+            data.Graphic[0].GraphicName = "画面1";
+            data.Receiver = new[] { new ReceiverData() };
+            data.Dispose();
+            Assert.Equal("画面1", data.Graphic[0].GraphicName);
+            Assert.Equal("SQL Server 2019", data.SQLserverVersion);
+            Assert.Equal(new System.DateTime(2024, 1, 1), data.DtFTPOpExtractTime);
+            Assert.Empty(data.Receiver);
         }
     }
 }

@@ -376,7 +376,7 @@ namespace SqlServerStub
                 case "int": case "integer": return CT.Int4;
                 case "bigint": return CT.Int8;
                 case "bit": return CT.Bit;
-                case "real": return CT.Real;
+                case "real4": return CT.Real;
                 case "float": return p > 0 && int.TryParse(d.Substring(p + 1).TrimEnd(')'), out int n) && n <= 24 ? CT.Real : CT.Float;
                 case "decimal": case "numeric": case "money": case "smallmoney": return CT.Float;
                 case "datetime": case "smalldatetime": case "date": case "datetime2": return CT.DateTime;

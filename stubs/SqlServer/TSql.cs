@@ -234,6 +234,15 @@ namespace SqlServerStub
                         {
                             string u = k.U;
                             if (u == "DBO" && next?.K == TK.Dot) { i++; continue; }
+                            if (u == "MASTER" && next?.K == TK.Dot)
+                            {
+                                // master..sysprocesses / master.sys.x は一時表・一時ビュー、master..sysdatabases は master の表
+                                int j = i + 1;
+                                while (j < to && (t[j].K == TK.Dot || t[j].Is("DBO"))) j++;
+                                if (j < to && !(t[j].Is("SYSPROCESSES") || t[j].Is("SYS"))) o.Add("master .");
+                                i = j - 1;
+                                continue;
+                            }
                             if (next?.K == TK.Dot && next2?.K == TK.Dot) { o.Add(Ident(k.V)); o.Add("."); i++; continue; }
                             if (k.K == TK.Quoted) { o.Add(Ident(k.V)); continue; }
                             if (u == "SYS" && next?.K == TK.Dot && next2 != null) { o.Add("sys_" + next2.V.ToLowerInvariant()); i += 2; continue; }
@@ -421,6 +430,8 @@ namespace SqlServerStub
                 if (k.Is("COLLATE")) collate = true;
                 rest.Add(k);
             }
+            // Microsoft.Data.Sqlite は宣言 "real" を "REAL" と返し、式の列と見分けられないので "real4" と書く（REAL 親和性のまま）
+            if (type == "real") type = "real4";
             string sql = Ident(name) + " " + (identity ? "integer PRIMARY KEY AUTOINCREMENT" : type);
             if (pk && !identity) sql += " PRIMARY KEY";
             sql += " " + Translate(rest, s, new List<string>());

@@ -77,6 +77,7 @@ namespace SqlServerStub
             catch (IOException) { }
             catch (ObjectDisposedException) { }
             catch (SocketException) { }
+            catch (Exception e) { Console.Error.WriteLine($"session {Spid}: {e}"); }
             finally
             {
                 lock (Server.Sessions) Server.Sessions.Remove(this);
@@ -222,6 +223,11 @@ namespace SqlServerStub
             try { lock (Server.Lock) a(); }
             catch (SqlError e) { m_out.Message(true, e.Number, e.Class, e.Message); err = true; }
             catch (SqliteException e) { var x = FromSqlite(e); m_out.Message(true, x.Number, x.Class, x.Message); err = true; }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is FormatException || e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
+            {
+                m_out.Message(true, 50000, 16, e.Message);
+                err = true;
+            }
         }
 
         static SqlError FromSqlite(SqliteException e)
@@ -284,7 +290,8 @@ namespace SqlServerStub
                         int i = 2;
                         string table = TSql.ReadName(t, ref i);
                         Sql("DELETE FROM " + TSql.Ident(table), new List<string>(), false);
-                        Sql("DELETE FROM sqlite_sequence WHERE name = " + TSql.Lit(table), new List<string>(), false, quiet: true);
+                        if (Scalar("SELECT count(*) FROM sqlite_master WHERE name = 'sqlite_sequence'", new List<string>()) is long n && n > 0)
+                            Sql("DELETE FROM sqlite_sequence WHERE name = " + TSql.Lit(table), new List<string>(), false, quiet: true);
                         return;
                     }
                 case "DBCC": Dbcc(t); return;

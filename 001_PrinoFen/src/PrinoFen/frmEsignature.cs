@@ -882,7 +882,7 @@ namespace PrinoFen
             }
 
             // ZIPファイル復号化
-            bool rtn = myClsCommonKey.DecryptFile(sourcefilepath, path, "ENCRYPTION_KEY_PLACEHOLDER");
+            bool rtn = myClsCommonKey.DecryptFile(sourcefilepath, path, "<FILE_ENCRYPTION_KEY>");
 
             // ZIPファイル内にBMPがあるか調べる
             bool bmpflag = false;
@@ -1043,7 +1043,7 @@ namespace PrinoFen
                     return false;
                 }
 
-                myClsCommonKey.DecryptFile(sourcefilepath, path, "ENCRYPTION_KEY_PLACEHOLDER");
+                myClsCommonKey.DecryptFile(sourcefilepath, path, "<FILE_ENCRYPTION_KEY>");
             }
 
             // ZIPファイル内にBMPがあるか調べる
@@ -1600,7 +1600,7 @@ namespace PrinoFen
                     progress.Close();
                     return false;
                 }
-                myClsCommonKey.DecryptFile(sourcefilepath, path, "ENCRYPTION_KEY_PLACEHOLDER");
+                myClsCommonKey.DecryptFile(sourcefilepath, path, "<FILE_ENCRYPTION_KEY>");
             }
 
             // ファイル読み込み

@@ -518,7 +518,7 @@ namespace PrinoFen
                     stemppath = settingpath + "/temp.zip";
                     // Graph records are decrypted to temp.zip first, because the payload may be a
                     // zip archive or a bare CSV, and only the content tells which.
-                    cryption.DecryptFile(signfilePath, stemppath, "YOUR_FILE_KEY");//作業用ファイルに復号化
+                    cryption.DecryptFile(signfilePath, stemppath, "<FILE_ENCRYPTION_KEY>");//作業用ファイルに復号化
 
                     //ファイル解凍
                     try
@@ -563,7 +563,7 @@ namespace PrinoFen
                 }
                 else//帳票ファイルなら直接読み込む
                 {
-                    cryption.DecryptFile(signfilePath, stemppath, "YOUR_FILE_KEY");
+                    cryption.DecryptFile(signfilePath, stemppath, "<FILE_ENCRYPTION_KEY>");
                 }
 
                 // Opened in append mode: the new signature lines go after the existing content,
@@ -658,7 +658,7 @@ namespace PrinoFen
 
                 // Re-encryption overwrites the original record file, so the work file must be
                 // complete before this point.
-                cryption.EncryptFile(stemppath, signfilePath, "YOUR_FILE_KEY");//ファイルを暗号化されたので立ち戻す
+                cryption.EncryptFile(stemppath, signfilePath, "<FILE_ENCRYPTION_KEY>");//ファイルを暗号化されたので立ち戻す
                 if (File.Exists(stemppath)) {File.Delete(stemppath);}//作業用ファイルの削除
 
                 // The in-memory signature array is updated only after the file is written, keeping

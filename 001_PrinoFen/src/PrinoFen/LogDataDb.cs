@@ -531,8 +531,8 @@ namespace PrinoFen
                 SettingUpdateData(tbSetting, "HTMLファイル送信の可否", pc.IsHTML);
                 //HTMLファイル名
                 SettingUpdateData(tbSetting, "HTMLファイル名", pc.HTMLFileName);
-                //HTML保存フォルダパス
-                SettingUpdateData(tbSetting, "HTML保存フォルダパス", pc.HTMLPath);
+                //HTML保存フォルダ
+                SettingUpdateData(tbSetting, "HTML保存フォルダ", pc.HTMLPath);
                 // 2013/02/28 ガジェット化
                 //SMTP-AUTH LOGIN
                 SettingUpdateData(tbSetting, "SMTP-AUTH LOGIN", pc.IsSmtpAuthLogin);

@@ -773,9 +773,9 @@ namespace PrinoFen
 			return InsertOperationHistory(userid, fullname, classification, 0, string.Empty, content, string.Empty, detail);
 		}
 
-		public bool InsertOperationHistory(string userid, string fullname, string classification, string content, string comment, string detail)
+		public bool InsertOperationHistory(string user_id, string user_name, string kind, string behavior, string detail, string machineDetail)
 		{
-			return InsertOperationHistory(userid, fullname, classification, 0, string.Empty, content, comment, detail);
+			return InsertOperationHistory(user_id, user_name, kind, 0, string.Empty, behavior, detail, machineDetail);
 		}
 
 		public bool InsertOperationHistory(string userid, string fullname, string classification, int receiverid, string receivername, string content, string comment, string detail)

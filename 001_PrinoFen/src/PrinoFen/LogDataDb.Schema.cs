@@ -16,7 +16,7 @@ namespace PrinoFen
         private static readonly string[][] m_tables = new string[][]
         {
             new string[] { "設定データ",
-                "CREATE TABLE [設定データ] ([No] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [項目名称] nvarchar(100) NOT NULL, " +
+                "CREATE TABLE [設定データ] ([項目名称] nvarchar(100) NOT NULL, " +
                 "[設定値string] nvarchar(max) NULL, [設定値int] int NULL, [設定値bool] bit NULL, [設定値DateTime] datetime NULL)" },
             new string[] { "スケーリング設定",
                 "CREATE TABLE [スケーリング設定] ([送信器ID] int NOT NULL PRIMARY KEY, [x1] real NULL, [x2] real NULL)" },
@@ -42,7 +42,7 @@ namespace PrinoFen
                 "[機器異常警報] int NULL, [データ欠損警報] int NULL, [警報内容] nvarchar(200) NULL)" },
             new string[] { "操作履歴",
                 "CREATE TABLE [操作履歴] ([No] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [日時] datetime NOT NULL, [ユーザID] nvarchar(50) NULL, " +
-                "[フルネーム] nvarchar(100) NULL, [受信器ID] int NULL, [受信器名] nvarchar(100) NULL, [分類] nvarchar(100) NULL, " +
+                "[フルネーム] nvarchar(100) NULL, [受信器ID] int NULL, [受信器名] nvarchar(100) NULL, [種別] nvarchar(100) NULL, " +
                 "[操作内容] nvarchar(max) NULL, [コメント] nvarchar(max) NULL, [詳細情報] nvarchar(max) NULL)" },
             new string[] { "グループ日報月報設定",
                 "CREATE TABLE [グループ日報月報設定] ([グループ番号] int NOT NULL, [日報月報] smallint NOT NULL, [有効無効] bit NULL, " +

@@ -100,9 +100,9 @@ namespace PrinoFen
             this.m_InstanceName = @".\MD8ETH";
         }
 
-        public void OperationHistoryThread(string userid, string fullname, string classification, string content, string comment, string detail)
+        public void OperationHistoryThread(string user_id, string user_name, string kind, string behavior, string detail, string machineDetail)
         {
-            this.OperationHistoryThread(userid, fullname, classification, 0, string.Empty, content, comment, detail);
+            this.OperationHistoryThread(user_id, user_name, kind, 0, string.Empty, behavior, detail, machineDetail);
         }
 
         public void OperationHistoryThread(string userid, string fullname, string classification, int receiverid, string receivername, string content, string comment, string detail)

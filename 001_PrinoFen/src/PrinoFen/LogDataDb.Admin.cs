@@ -181,6 +181,8 @@ namespace PrinoFen
                     files = RestoreFileNames();
                 }
 
+                // 自プロセスのプール中の接続も復元の妨げになるので解放する
+                SqlConnection.ClearAllPools();
                 using (SqlConnection conn = new SqlConnection(ConnectionInstance(dbname)))
                 {
                     conn.Open();

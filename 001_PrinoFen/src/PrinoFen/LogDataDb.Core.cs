@@ -367,14 +367,17 @@ namespace PrinoFen
         /// </summary>
         private void OnInfoMessage(object sender, SqlInfoMessageEventArgs e)
         {
-            int percent = 0;
-            string msg = e.Message;
-            int idx = msg.IndexOf(" percent");
-            if (idx > 0)
+            // 1回の通知に複数のメッセージ（"n percent processed."）が入ることがある
+            foreach (SqlError err in e.Errors)
             {
-                int.TryParse(msg.Substring(0, idx).Trim(), out percent);
+                int percent = 0;
+                int idx = err.Message.IndexOf(" percent");
+                if (idx <= 0 || !int.TryParse(err.Message.Substring(0, idx).Trim(), out percent))
+                {
+                    continue;
+                }
+                onSqlConnectInfoMassage?.Invoke(sender, e, percent);
             }
-            onSqlConnectInfoMassage?.Invoke(sender, e, percent);
         }
 
         public void Dispose()

@@ -114,8 +114,8 @@ namespace PrinoFen
             try
             {
                 // LIKE の特殊文字はエスケープする
-                string pattern = prefix.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "%";
-                return FillTable(new DataTable(), "SELECT [ファイル名] FROM [電子記録ファイル] WHERE [ファイル名] LIKE @pattern",
+                string pattern = prefix.Replace("!", "!!").Replace("[", "![").Replace("%", "!%").Replace("_", "!_") + "%";
+                return FillTable(new DataTable(), "SELECT [ファイル名] FROM [電子記録ファイル] WHERE [ファイル名] LIKE @pattern ESCAPE '!'",
                     m_dbtimeout.ndbLogReadTimeOut, "@pattern", pattern);
             }
             catch (Exception ex)

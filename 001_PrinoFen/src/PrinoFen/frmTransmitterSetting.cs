@@ -155,7 +155,7 @@ namespace PrinoFen
         /// Records a session end so FormClosing lets Windows close the form even while a read is in
         /// progress; the message is always passed on to the base handler.
         /// </summary>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             try
             {
@@ -781,7 +781,7 @@ namespace PrinoFen
                 uc.txtUpDev.pDecimal = true;
                 uc.txtDownDev.pDecimal = true;
             }
-            ctl.clsCulc culc = new clsCulc();
+            clsCulc culc = new clsCulc();
             // The min/max range is reset before y1 and y2 are rounded so the rounded values are
             // checked against limits of the new precision.
             ScalingMaxMinSsetting(decimalLength);

@@ -590,12 +590,12 @@ namespace PrinoFen
             // 送信機設定履歴
             string detail = OperationHistoryDetail(transmitter);
             m_dbthread.OperationHistoryThread(
-                user_id: m_data.User.UserID,
-                user_name: m_data.User.FullName,
-                kind: "送信器設定",
-                behavior: "送信器ID：「" + transmitter.ID.ToString("X") + "」 一括設定変更",
-                detail: m_data.User.Comment,
-                machineDetail: "送信器名称：「" + transmitter.Name + "」\r\n" + detail);
+                userid: m_data.User.UserID,
+                fullname: m_data.User.FullName,
+                classification: "送信器設定",
+                content: "送信器ID：「" + transmitter.ID.ToString("X") + "」 一括設定変更",
+                comment: m_data.User.Comment,
+                detail: "送信器名称：「" + transmitter.Name + "」\r\n" + detail);
             return WriteStatus.Success;
         }
 

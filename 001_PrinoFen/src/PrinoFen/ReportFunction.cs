@@ -17,6 +17,9 @@ namespace PrinoFen
     /// </summary>
     public class ReportFunction
     {
+        /// <summary>帳票種類（ReportData.p_ReportType の値）</summary>
+        public enum ReportType { DAY = 0, MONTH = 1 }
+
         #region "プロパティ"
 
         protected Message m_msg = new Message();                                //メッセージ表示用

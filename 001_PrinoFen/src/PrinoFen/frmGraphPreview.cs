@@ -9,7 +9,7 @@ using System.IO.Compression;
 
 using PrinoFen.ctl;
  
-using ucGraph;
+using static PrinoFen.ucGraph;
 
 namespace PrinoFen
 {

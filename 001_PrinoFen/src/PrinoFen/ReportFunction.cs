@@ -20,6 +20,9 @@ namespace PrinoFen
         /// <summary>帳票種類（ReportData.p_ReportType の値）</summary>
         public enum ReportType { DAY = 0, MONTH = 1 }
 
+        /// <summary>自動PDF出力のプリンタ（Linux は CUPS の PDF キュー、cups-pdf の既定名）</summary>
+        public static string PDFPrinterName = Environment.OSVersion.Platform == PlatformID.Unix ? "PDF" : "Microsoft Print To PDF";
+
         #region "プロパティ"
 
         protected Message m_msg = new Message();                                //メッセージ表示用

@@ -538,7 +538,7 @@ namespace PrinoFen
                         // match the prefix, so repeated runs do not overwrite earlier output.
                         Int32 _iseqnum = csfile.FileInSequenceCheck(pdfPath, _strfilename + "*.pdf");
                         pdfPath = pdfPath + @"\" + _strfilename + _iseqnum.ToString("00") + "_0.pdf";
-                        pg.PrinterSettings.PrinterName = "Microsoft Print To PDF";
+                        pg.PrinterSettings.PrinterName = ReportFunction.PDFPrinterName;
                         pg.PrinterSettings.PrintFileName = pdfPath;
                         pg.PrinterSettings.PrintToFile = true;
 
@@ -566,9 +566,8 @@ namespace PrinoFen
                     String printPath = m_data.PC.PDFPath;
                     pg.PrinterSettings.PrinterName = _rts.PrinterName;
                     pg.DocumentName = _strfilename;
-                    // The printer name comparison is exact and case-sensitive. "Microsoft Print to
-                    // PDF" here differs in case from "Microsoft Print To PDF" used above, so only
-                    // an exact match selects the file-output branch.
+                    // The printer name comparison is exact and case-sensitive, so only an exact
+                    // match selects the file-output branch.
                     if (_rts.PrinterName == "Microsoft Print to PDF")
                     {
                         Int32 _iseqnum = csfile.FileInSequenceCheck(printPath, _strfilename + "*.pdf");

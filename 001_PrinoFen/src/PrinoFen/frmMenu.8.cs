@@ -541,7 +541,7 @@ namespace PrinoFen
                                                         // The PDF is produced by printing to file on the PDF
                                                         // printer. Any exception is logged and the loop
                                                         // carries on.
-                                                        pr.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+                                                        pr.PrinterSettings.PrinterName = ReportFunction.PDFPrinterName;
                                                         pr.PrinterSettings.PrintFileName = pdfpath;
                                                         pr.PrinterSettings.PrintToFile = true;
                                                         pr.Print();

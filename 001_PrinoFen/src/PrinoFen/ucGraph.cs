@@ -545,6 +545,8 @@ namespace PrinoFen
         {
             g.Clear(BACKCOLOR);
             g.SmoothingMode = SmoothingMode.None;
+            // 文字も画面色のままにする（印刷時の色の置き換えが効くように）
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
             using (Font font = new Font("MS UI Gothic", 9F))
             using (SolidBrush brush = new SolidBrush(FORECOLOR))

@@ -781,7 +781,7 @@ namespace PrinoFen
                 uc.txtUpDev.pDecimal = true;
                 uc.txtDownDev.pDecimal = true;
             }
-            ctl.clsCulc culc = new clsCulc();
+            clsCulc culc = new clsCulc();
             // The min/max range is reset before y1 and y2 are rounded so the rounded values are
             // checked against limits of the new precision.
             ScalingMaxMinSsetting(decimalLength);

@@ -68,9 +68,9 @@ namespace PrinoFen
                 if (dgvRetry.Rows.Count != transmitter.Length)
                 {
                     dgvRetry.Rows.Clear();
-                    if (transmitter.Length > 0)
+                    for (int i = 0; i < transmitter.Length; i++)
                     {
-                        dgvRetry.Rows.Add(transmitter.Length);
+                        dgvRetry.Rows.Add();
                     }
                 }
 

@@ -200,7 +200,7 @@ namespace PrinoFen
             this.gpUser.Controls.Add(this.gpSignature);
             this.gpUser.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.gpUser.Location = new System.Drawing.Point(12, 240);
-            this.gpUser.Size = new System.Drawing.Size(736, 150);
+            this.gpUser.Size = new System.Drawing.Size(736, 156);
             this.gpUser.Text = "ユーザ情報";
             this.gpUser.Name = "gpUser";
             this.gpUser.TabIndex = 1;
@@ -366,7 +366,7 @@ namespace PrinoFen
             // btnClear
             // 
             this.btnClear.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnClear.Location = new System.Drawing.Point(12, 400);
+            this.btnClear.Location = new System.Drawing.Point(12, 404);
             this.btnClear.Size = new System.Drawing.Size(110, 32);
             this.btnClear.Text = "新規入力";
             this.btnClear.UseVisualStyleBackColor = true;
@@ -377,7 +377,7 @@ namespace PrinoFen
             // btnAdd
             // 
             this.btnAdd.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnAdd.Location = new System.Drawing.Point(128, 400);
+            this.btnAdd.Location = new System.Drawing.Point(128, 404);
             this.btnAdd.Size = new System.Drawing.Size(110, 32);
             this.btnAdd.Text = "追加";
             this.btnAdd.UseVisualStyleBackColor = true;
@@ -388,7 +388,7 @@ namespace PrinoFen
             // btnUpdate
             // 
             this.btnUpdate.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnUpdate.Location = new System.Drawing.Point(244, 400);
+            this.btnUpdate.Location = new System.Drawing.Point(244, 404);
             this.btnUpdate.Size = new System.Drawing.Size(110, 32);
             this.btnUpdate.Text = "変更";
             this.btnUpdate.UseVisualStyleBackColor = true;
@@ -399,7 +399,7 @@ namespace PrinoFen
             // btnDelete
             // 
             this.btnDelete.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnDelete.Location = new System.Drawing.Point(360, 400);
+            this.btnDelete.Location = new System.Drawing.Point(360, 404);
             this.btnDelete.Size = new System.Drawing.Size(110, 32);
             this.btnDelete.Text = "削除";
             this.btnDelete.UseVisualStyleBackColor = true;
@@ -410,7 +410,7 @@ namespace PrinoFen
             // btnLockRelease
             // 
             this.btnLockRelease.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnLockRelease.Location = new System.Drawing.Point(476, 400);
+            this.btnLockRelease.Location = new System.Drawing.Point(476, 404);
             this.btnLockRelease.Size = new System.Drawing.Size(110, 32);
             this.btnLockRelease.Text = "ロック解除";
             this.btnLockRelease.UseVisualStyleBackColor = true;
@@ -421,7 +421,7 @@ namespace PrinoFen
             // btnClose
             // 
             this.btnClose.Font = new System.Drawing.Font("MS UI Gothic", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnClose.Location = new System.Drawing.Point(638, 400);
+            this.btnClose.Location = new System.Drawing.Point(638, 404);
             this.btnClose.Size = new System.Drawing.Size(110, 32);
             this.btnClose.Text = "閉じる";
             this.btnClose.UseVisualStyleBackColor = true;
@@ -545,7 +545,7 @@ namespace PrinoFen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(760, 444);
+            this.ClientSize = new System.Drawing.Size(760, 448);
             this.Controls.Add(this.pnlPass);
             this.Controls.Add(this.pnlAccount);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

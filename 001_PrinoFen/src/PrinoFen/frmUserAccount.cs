@@ -95,7 +95,7 @@ namespace PrinoFen
                 #region パスワード変更
                 pnlAccount.Visible = false;
                 pnlPass.Visible = true;
-                ClientSize = new System.Drawing.Size(440, 224);
+                ClientSize = new System.Drawing.Size(btnPassCancel.Right + 12, btnPassCancel.Bottom + 12);
                 Text = "パスワードの変更";
                 AcceptButton = btnPassOk;
                 CancelButton = btnPassCancel;

@@ -104,6 +104,7 @@ namespace PrinoFen
             m_mailclient.SmtpWaitTime = pc.SmtpWaitTime;
             m_mailclient.SmtpTimeOut = pc.SmtpTimeOut;
             m_mailclient.IsSSLPermit = pc.IsSSLPermit;
+            m_mailclient.IsAllLine = pc.IsAllLine;
             m_mailclient.IsAutoSSLTLS = pc.IsAutoSSLTLS;
             // Protocols are added strongest first, so manual mode tries TLS 1.2 before falling
             // back to older versions.

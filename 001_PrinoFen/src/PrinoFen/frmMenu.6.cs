@@ -596,7 +596,7 @@ namespace PrinoFen
 					bool isopfile = false;
 					bool isalarmfile = false;
 
-					string ftppath = "ftp://" + m_data.PC.FTPServer;
+					string ftppath = "ftp://" + m_data.PC.FTPServer + ":" + m_data.PC.FTPPort;
 
 					string ftpserverpath_op = string.Empty;
 
@@ -746,7 +746,7 @@ namespace PrinoFen
 			if (!m_data.PC.IsFTP)
 				return;
 
-			string ftppath = "ftp://" + m_data.PC.FTPServer;
+			string ftppath = "ftp://" + m_data.PC.FTPServer + ":" + m_data.PC.FTPPort;
 
 			string ftpserverpath = string.Empty;
 

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace PrinoFen
+{
+    /// <summary>
+    /// RadioButtonのカスタムコントロール（追加メンバなし）
+    /// </summary>
+    public class ExRadioButtonx : RadioButton
+    {
+    }
+}

@@ -2250,7 +2250,7 @@ namespace PrinoFen
 	///</summary>
 	public class ReceiverEventArgs : System.EventArgs
 	{
-		public TerminalData Receiver;
+		public ReceiverData Receiver;
 	}
 	#endregion
 }

@@ -167,6 +167,7 @@ namespace TCPIP {
             try {
                 m_isNotClose = isnotClose;
                 m_stop_flg = false;
+                m_strerr = string.Empty;
                 
                 if (m_tcp.Connected){
                     //送信

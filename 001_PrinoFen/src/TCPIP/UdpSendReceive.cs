@@ -41,6 +41,7 @@ public class UdpSendReceive
 		try {
 			//UdpClientを作成し、指定したIPとポートに送信する
 			m_udp = new UdpClient();
+			m_udp.EnableBroadcast = true;
 			//存在しないIPへ送信しても、ここでは例外が発生しない
 			m_udp.Send(data, data.Length, ipaddr, port);
 

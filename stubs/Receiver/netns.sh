@@ -25,7 +25,8 @@ case "$cmd" in
     ip netns exec "$ns" ip link set lo up
     pcexec ip addr add 10.77.0.1/24 broadcast 10.77.0.255 dev "$vp"
     pcexec ip link set "$vp" up
-    [ -n "$pcns" ] && ip netns exec "$pcns" ip link set lo up
+    # PC 側の名前空間では veth を既定の経路にする（255.255.255.255 の検索もそこへ出る）
+    [ -n "$pcns" ] && ip netns exec "$pcns" ip link set lo up && ip netns exec "$pcns" ip route add default dev "$vp"
     true ;;
   down)
     pcexec ip link del "$vp" 2>/dev/null || true

@@ -188,7 +188,7 @@ namespace PrinoFen
 
             m_frm.DBBackUp = new frmDBBackUp();
             m_frm.DBBackUp.p_MenuForm = this;
-            m_frm.DBRetore.p_DBThread = m_dbthread;
+            m_frm.DBBackUp.p_DBThread = m_dbthread;
             m_frm.DBBackUp.p_data = m_data;
             m_frm.DBBackUp.p_isAutoManual = false;
             m_frm.DBBackUp.ShowDialog();

@@ -240,7 +240,7 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>測定警報種別文字列</returns>
-        private string WarningType(int data)
+        internal string WarningType(int data)
         {
             string strret = string.Empty;
             int icount = 0;
@@ -326,7 +326,7 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>機器異常警報種別文字列</returns>
-        private string WarningAbnormalType(int data)
+        internal string WarningAbnormalType(int data)
         {
             string strret = string.Empty;
             int icount = 0;
@@ -426,7 +426,7 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>測定警報種別文字列</returns>
-        private string WarningDataLossType(int data)
+        internal string WarningDataLossType(int data)
         {
             string strret = string.Empty;
 

@@ -711,7 +711,8 @@ namespace PrinoFen
                     // A header with more than one row means the file holds several backup sets.
                     // The choice is handed to frmDBManagement on the UI thread through Invoke,
                     // because this method runs off the UI thread. A header with a single row goes
-                    // straight to RestoreDB with set number 1.
+                    // straight to RestoreDB with set number 1. No choice (FileNo 0) restores nothing.
+                    int fileno = 1;
                     if (_tb.Rows.Count > 1)
                     {
                         this.Invoke(new MethodInvoker(delegate ()
@@ -719,26 +720,19 @@ namespace PrinoFen
                             frmDBManagement _frm = new frmDBManagement();
                             _frm.Tb = _tb;
                             _frm.ShowDialog(this);
+                            fileno = _frm.FileNo;
                         }));
                     }
-                    else
+                    if (fileno == 0 || !sqlconn.RestoreDB(BackupTempFilePath, fileno))
                     {
-
-                        // Reached when the header has zero or one row. Set 1 is restored in both
-                        // cases.
-                        if (!sqlconn.RestoreDB(BackupTempFilePath, 1))
-                        {
-                            m_IsRestoreBak = false;
-                            return;
-                        }
+                        m_IsRestoreBak = false;
+                        return;
                     }
                     //トランスミッター設定のMSPLの有無を設定
                     sqlconn.TransmitterSettingColumnAdd();
                     //グラフ設定の下面色の追加
                     sqlconn.GraphColumnAdd();
 
-                    // m_IsRestoreOK is set true even after the multi-set dialog path, whether or
-                    // not the dialog restored anything.
                     m_IsRestoreOK = true;
                 }
             }

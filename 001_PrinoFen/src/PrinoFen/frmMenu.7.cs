@@ -240,85 +240,9 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>測定警報種別文字列</returns>
-        private string WarningType(int data)
+        internal string WarningType(int data)
         {
-            string strret = string.Empty;
-            int icount = 0;
-
-            // Both 32771 and 0 are treated as no alarm and return early, before any bit test.
-            if (data == 32771 || data == 0) // 警報なし
-            {
-                return "測定警報無し";
-            }
-            // Each set bit adds a label in fixed bit order. Only the separator between 上限 and 下限
-            // is 、. Every other separator is /.
-            if ((data & 1) == 1)
-            {
-                strret += "上限";
-                icount++;
-            }
-            if ((data & 2) == 2)
-            {
-                if (icount > 0)
-                    strret += "、";
-
-                strret += "下限";
-                icount++;
-            }
-            if ((data & 4) == 4)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "上上限";
-                icount++;
-            }
-            if ((data & 8) == 8)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "下下限";
-                icount++;
-            }
-            if ((data & 16) == 16)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "上昇変化率";
-                icount++;
-            }
-            if ((data & 32) == 32)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "下降変化率";
-                icount++;
-            }
-            if ((data & 64) == 64)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "積算警報Low";
-                icount++;
-            }
-            if ((data & 128) == 128)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "積算警報High";
-                icount++;
-            }
-            // The suffix is appended once after all labels. For example, 3 gives 上限、下限警報更新 and 5
-            // gives 上限/上上限警報更新.
-            if (icount > 0)
-                strret += "警報更新";
-
-            return strret;
+            return ComMDTCPIP.WarningType(data);
         }
 
         /// <summary>
@@ -326,99 +250,9 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>機器異常警報種別文字列</returns>
-        private string WarningAbnormalType(int data)
+        internal string WarningAbnormalType(int data)
         {
-            string strret = string.Empty;
-            int icount = 0;
-
-            // Both 32771 and 0 mean no device fault and return early.
-            if (data == 32771 || data == 0) // 設定無し
-            {
-                return "機器異常警報無し";
-            }
-            if ((data & 1) == 1)
-            {
-                strret += "上限値オーバー";
-                icount++;
-            }
-            if ((data & 2) == 2)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "下限値オーバー";
-                icount++;
-            }
-            if ((data & 4) == 4)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "バーンアウト";
-                icount++;
-            }
-            if ((data & 8) == 8)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "RJエラー";
-                icount++;
-            }
-            if ((data & 16) == 16)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "無線ICエラー";
-                icount++;
-            }
-            if ((data & 32) == 32)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "EEPROM_ICエラー";
-                icount++;
-            }
-            if ((data & 64) == 64)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "ADコンバータエラー";
-                icount++;
-            }
-            if ((data & 128) == 128)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "バッテリ残量低下";
-                icount++;
-            }
-            if ((data & 256) == 256)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "AC未接続";
-                icount++;
-            }
-            if ((data & 512) == 512)
-            {
-                if (icount > 0)
-                    strret += "/";
-
-                strret += "無線通信不通";
-                icount++;
-            }
-            // The suffix is added once when any bit was set. For example, 512 gives 無線通信不通警報更新,
-            // and 384 gives バッテリ残量低下/AC未接続警報更新. The CSV writer searches this text for 無線通信不通.
-            if (icount > 0)
-                strret += "警報更新";
-
-            return strret;
+            return ComMDTCPIP.WarningAbnormalType(data);
         }
 
         /// <summary>
@@ -426,7 +260,7 @@ namespace PrinoFen
         /// </summary>
         /// <param name="data">対象値</param>
         /// <returns>測定警報種別文字列</returns>
-        private string WarningDataLossType(int data)
+        internal string WarningDataLossType(int data)
         {
             string strret = string.Empty;
 

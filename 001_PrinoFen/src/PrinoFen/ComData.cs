@@ -8,7 +8,7 @@ namespace PrinoFen
     /// Wraps the LAN exchanges with the receiver; every method returns an error message, empty on
     /// success, and stops at the first failure.
     /// </summary>
-    public class ComData
+    public partial class ComData
     {
         /// <summary>スレッドDBオブジェクト</summary>
         private ThreadDB m_dbthread = new ThreadDB();

@@ -294,6 +294,12 @@ namespace PrinoFen
         public bool ItiranTableCheck()
         {
             string strerror = string.Empty;
+            // データベースが未だ無ければ(新規起動)、作成時に全テーブルを作るので確認しない
+            // (無いデータベースへの接続失敗は接続プールに残り、続く作成を妨げる)
+            if (!MDBExistCheck())
+            {
+                return false;
+            }
             if (ItiranTableCheck(ref strerror))
             {
                 return true;

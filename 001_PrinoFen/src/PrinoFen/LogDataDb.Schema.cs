@@ -150,6 +150,30 @@ namespace PrinoFen
         }
 
         /// <summary>
+        /// データベースがインスタンスにあるか確認する（IsMDBExist に入れる）
+        /// </summary>
+        /// <returns>True：ある</returns>
+        public bool MDBExistCheck()
+        {
+            try
+            {
+                using (SqlConnection conn = new SqlConnection(ConnectionInstance(DataBaseName())))
+                {
+                    conn.Open();
+                    SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM sysdatabases WHERE name = @name", conn);
+                    cmd.Parameters.AddWithValue("@name", DataBaseName());
+                    m_isMDBExist = Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_debug.DebugLog("MDBExistCheck", ex);
+                m_isMDBExist = false;
+            }
+            return m_isMDBExist;
+        }
+
+        /// <summary>
         /// 無いテーブルを全て作成する
         /// </summary>
         private void CreateAllTables()

@@ -279,7 +279,7 @@ namespace PrinoFen
 			// Collection is cancelled and the shared monitor lock is taken before the route is
 			// written to the receiver. This keeps the background work from talking to the same
 			// receiver at the same time.
-			this.m_logcancel = true;
+			this.m_logdatacollection.p_IsLogCancel = true;
 			this.statuslabel2.Text = "無線経路保存中";
 			this.ThreadingMonitorEnter();
 			try

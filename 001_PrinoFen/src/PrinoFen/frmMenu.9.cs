@@ -703,7 +703,7 @@ namespace PrinoFen
                 var PC2 = new PCData();
                 {
                     var withBlock = PC2;
-                    withBlock.LogCycle = "収集なし";
+                    withBlock.LogCycle = "収集無し";
                     withBlock.LogDay = 1;
                     withBlock.LogTime = DateTime.Parse("1900/01/01 00:00:00");
                     withBlock.IsWarningFlush = true;

@@ -39,7 +39,7 @@ namespace PrinoFen
 
         GlobalData m_data;
 
-        Message m_msg;
+        Message m_msg = new Message();
 
         System.Threading.Timer m_tmrWatch;
 
@@ -805,10 +805,10 @@ namespace PrinoFen
             }
 
             //サーバ自動起動処理
-            if (m_startmode != STARTMODE.Normal)
+            if (m_startmode != STARTMODE.Exist)
             {
-                // Any start mode other than Normal goes through InitProcess with the restore path
-                // before the database data is read.
+                // A new database (Normal) gets the default settings, a restore start restores the
+                // backup; only an existing database goes straight to reading its data.
                 if (!InitProcess(frmDump, m_startmode, m_restorepath))
                 {
                     m_isCloseCheck = false;

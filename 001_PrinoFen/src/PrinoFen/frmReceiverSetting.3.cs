@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using PrinoFen.ctl;
+using PrinoFen.uc;
 using PrinoFen;
 
 using DmlComon;

@@ -12,6 +12,7 @@ using PrinoFen.cmp;
 using PrinoFen.cmp.ComMD;
 using PrinoFen.cmp.ComMD.TCPIP;
 using PrinoFen.ctl;
+using PrinoFen.uc;
 using PrinoFen.cmp.Schedule;
 using PrinoFen.ds.WinFormExtentions;
 using PrinoFen.ct;

@@ -593,6 +593,7 @@ namespace PrinoFen
                 userid: m_data.User.UserID,
                 fullname: m_data.User.FullName,
                 classification: "送信器設定",
+                receiverid: receiver.ID, receivername: receiver.Name,
                 content: "送信器ID：「" + transmitter.ID.ToString("X") + "」 一括設定変更",
                 comment: m_data.User.Comment,
                 detail: "送信器名称：「" + transmitter.Name + "」\r\n" + detail);

@@ -18,7 +18,22 @@ namespace PrinoFen
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // 設定はメニュー画面の起動時にデータベースから読み込む
+            frmMenu menu = CreateMenu();
+            Application.Run(menu);
+
+            // バックアップファイルから復元した後は、新しいプロセスで起動し直す
+            if (menu.IsRestart)
+            {
+                Process.Start(Application.ExecutablePath);
+            }
+        }
+
+        /// <summary>
+        /// メニュー画面の作成（設定はメニュー画面の起動時にデータベースから読み込む）
+        /// </summary>
+        /// <returns>メニュー画面</returns>
+        internal static frmMenu CreateMenu()
+        {
             GlobalData data = new GlobalData();
 
             // データベースが既にあれば既存、無ければ新規(初期設定を作成)で起動する
@@ -35,14 +50,7 @@ namespace PrinoFen
                 }
             }
 
-            frmMenu menu = new frmMenu(data, startmode, string.Empty);
-            Application.Run(menu);
-
-            // バックアップファイルから復元した後は、新しいプロセスで起動し直す
-            if (menu.IsRestart)
-            {
-                Process.Start(Application.ExecutablePath);
-            }
+            return new frmMenu(data, startmode, string.Empty);
         }
     }
 }

@@ -655,6 +655,7 @@ namespace PrinoFen
             this.cmsTransmitterMenu.ShowImageMargin = false;
             this.cmsTransmitterMenu.Size = new System.Drawing.Size(124, 170);
             this.cmsTransmitterMenu.Opening += new System.ComponentModel.CancelEventHandler(this.cmsTransmitterMenu_Opening);
+            this.cmsTransmitterMenu.Opened += new System.EventHandler(this.cmsTransmitterMenu_Opened);
             // 
             // 送信器設定ToolStripMenuItem
             // 
@@ -930,6 +931,7 @@ namespace PrinoFen
             this.lstRooting.TabIndex = 2;
             this.lstRooting.UseCompatibleStateImageBehavior = false;
             this.lstRooting.View = System.Windows.Forms.View.List;
+            this.lstRooting.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.lstRooting_ItemSelectionChanged);
             // 
             // statusStrip1
             // 

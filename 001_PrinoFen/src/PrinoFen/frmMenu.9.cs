@@ -764,6 +764,10 @@ namespace PrinoFen
         {
             TimerCallback tmrcallback = new System.Threading.TimerCallback(tmrWatchLan_Tick);
             m_tmrWatch = new System.Threading.Timer(tmrcallback, null, 0, 100);
+
+            //日報月報自動出力
+            m_isautoreport = true;
+            WatchReportCreate();
         }
 
         /// <summary>

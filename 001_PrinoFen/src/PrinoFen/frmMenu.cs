@@ -1134,6 +1134,13 @@ namespace PrinoFen
 
                 WatchAlarmFulshing();
 
+                //自動バックアップ
+                WatchBackupCheck();
+
+                //無操作ログアウト・ユーザーロック解除
+                UserLogOutCheck();
+                UserLockOutCheck();
+
                 // The counter advances only when every step succeeded; an exception in any step
                 // skips it and is only logged.
                 m_counter.CountUp(m_data.Receiver.Length);

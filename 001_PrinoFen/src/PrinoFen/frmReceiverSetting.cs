@@ -360,6 +360,7 @@ namespace PrinoFen
             btnCancel.Enabled = true;
 
             // The receiver clock is set from the PC clock at the time of writing.
+            p_MenuForm.GetDateTime();
             this.m_WriteReceiver.Clock = m_data.PC.Clock;
 
 

@@ -12,6 +12,7 @@ using PrinoFen.cmp;
 using PrinoFen.cmp.ComMD;
 using PrinoFen.cmp.ComMD.TCPIP;
 using PrinoFen.ctl;
+using PrinoFen.uc;
 using PrinoFen.cmp.Schedule;
 using PrinoFen.ds.WinFormExtentions;
 using PrinoFen.ct;
@@ -359,6 +360,7 @@ namespace PrinoFen
             btnCancel.Enabled = true;
 
             // The receiver clock is set from the PC clock at the time of writing.
+            p_MenuForm.GetDateTime();
             this.m_WriteReceiver.Clock = m_data.PC.Clock;
 
 

@@ -101,6 +101,8 @@ public class Device
         H[6000] = (ushort)(ip[0] << 8 | ip[1]); H[6001] = (ushort)(ip[2] << 8 | ip[3]);
         H[6002] = 0xFFFF; H[6003] = 0xFF00;
         H[6151] = 10;
+        // 許可 MAC アドレス 5 件（6201-6215）は未設定 = FF-FF-FF-FF-FF-FF（プログラムは空欄で表示する）
+        for (int r = 6201; r <= 6215; r++) H[r] = 0xFFFF;
         H[399] = 0x06; H[421] = 3; H[7565] = 0x7F00;
         DateTime now = Now();
         for (int k = 0; k < 6; k++) for (int t = 0; t <= MaxTerminal; t++) m_event[k, t] = now;

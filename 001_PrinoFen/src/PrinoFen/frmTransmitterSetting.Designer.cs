@@ -849,6 +849,8 @@ namespace PrinoFen
             this.txty1.TabIndex = 4;
             this.txty1.Text = "0";
             this.txty1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // mono は画面を閉じる時に全コントロールを検証し、スケーリング無しの送信器で ZeroSpanCulc が例外になり閉じられない
+            this.txty1.CausesValidation = false;
             this.txty1.Validated += new System.EventHandler(this.txty1_Validated);
             // 
             // lblScalingUnit1
@@ -899,6 +901,7 @@ namespace PrinoFen
             this.txty2.TabIndex = 8;
             this.txty2.Text = "1";
             this.txty2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txty2.CausesValidation = false;
             this.txty2.Validated += new System.EventHandler(this.txty2_Validated);
             // 
             // lblScalingUnit2

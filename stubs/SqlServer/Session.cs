@@ -386,7 +386,8 @@ namespace SqlServerStub
                 case "real4": return CT.Real;
                 case "float": return p > 0 && int.TryParse(d.Substring(p + 1).TrimEnd(')'), out int n) && n <= 24 ? CT.Real : CT.Float;
                 case "decimal": case "numeric": case "money": case "smallmoney": return CT.Float;
-                case "datetime": case "smalldatetime": case "date": case "datetime2": return CT.DateTime;
+                case "datetime": case "smalldatetime": case "date": return CT.DateTime;
+                case "datetime2": return CT.DateTime2;
                 case "image": case "varbinary": case "binary": case "timestamp": case "rowversion": return CT.VarBinMax;
                 case "nvarchar": case "varchar": case "nchar": case "char": case "ntext": case "text": case "sysname": case "uniqueidentifier": case "xml":
                     return longText || d.Contains("-1") || b.EndsWith("text") ? CT.NVarMax : CT.NVarChar;
@@ -414,7 +415,7 @@ namespace SqlServerStub
                         return Convert.ToDouble(v, inv) != 0;
                     case CT.Real: return (float)Convert.ToDouble(v, inv);
                     case CT.Float: return Convert.ToDouble(v, inv);
-                    case CT.DateTime:
+                    case CT.DateTime: case CT.DateTime2:
                         return DateTime.Parse((string)v, inv);
                     case CT.NVarChar: case CT.NVarMax:
                         return v is double dd ? dd.ToString("R", inv) : v is byte[] bb ? Encoding.Unicode.GetString(bb) : Convert.ToString(v, inv);

@@ -5,7 +5,7 @@ using System.Text;
 namespace SqlServerStub
 {
     // 結果列の型（TDS で返す型）
-    enum CT { Int1, Int2, Int4, Int8, Bit, Real, Float, DateTime, NVarChar, NVarMax, VarBinMax }
+    enum CT { Int1, Int2, Int4, Int8, Bit, Real, Float, DateTime, DateTime2, NVarChar, NVarMax, VarBinMax }
 
     sealed class Col
     {
@@ -144,6 +144,7 @@ namespace SqlServerStub
                     case CT.Real: U8(0x6D); U8(4); break;
                     case CT.Float: U8(0x6D); U8(8); break;
                     case CT.DateTime: U8(0x6F); U8(8); break;
+                    case CT.DateTime2: U8(0x2A); U8(7); break;
                     case CT.NVarChar: U8(0xE7); U16(8000); Bytes(COLLATION); break;
                     case CT.NVarMax: U8(0xE7); U16(0xFFFF); Bytes(COLLATION); break;
                     case CT.VarBinMax: U8(0xA5); U16(0xFFFF); break;
@@ -174,6 +175,17 @@ namespace SqlServerStub
                             var d = (DateTime)o;
                             U8(8); I32((d.Date - BASE).Days);
                             I32((int)Math.Round((d - d.Date).TotalMilliseconds * 0.3, MidpointRounding.AwayFromZero));
+                        }
+                        break;
+                    case CT.DateTime2:
+                        // datetime2(7): 100ns 単位の時刻 5 バイト + 0001-01-01 からの日数 3 バイト
+                        if (o == null) U8(0);
+                        else
+                        {
+                            var d = (DateTime)o;
+                            long t = (d - d.Date).Ticks; int days = (d.Date - DateTime.MinValue).Days;
+                            U8(8); for (int k = 0; k < 5; k++) U8((int)(t >> (8 * k)));
+                            U8(days); U8(days >> 8); U8(days >> 16);
                         }
                         break;
                     case CT.NVarChar:

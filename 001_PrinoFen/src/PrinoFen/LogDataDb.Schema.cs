@@ -17,7 +17,7 @@ namespace PrinoFen
         {
             new string[] { "設定データ",
                 "CREATE TABLE [設定データ] ([項目名称] nvarchar(100) NOT NULL, " +
-                "[設定値string] nvarchar(max) NULL, [設定値int] int NULL, [設定値bool] bit NULL, [設定値DateTime] datetime NULL)" },
+                "[設定値string] nvarchar(max) NULL, [設定値int] int NULL, [設定値bool] bit NULL, [設定値DateTime] datetime2 NULL)" },
             new string[] { "スケーリング設定",
                 "CREATE TABLE [スケーリング設定] ([送信器ID] int NOT NULL PRIMARY KEY, [x1] real NULL, [x2] real NULL)" },
             new string[] { "メールアドレス設定",

@@ -340,15 +340,6 @@ namespace PrinoFen
         #region 受信器名称
         private void btnDeleteRcv_Click(object sender, EventArgs e)
         {
-            for (int r = 0; r < dgvReceiver.Rows.Count; r++)
-            {
-                DataGridViewRow row = dgvReceiver.Rows[r];
-                if (row.Visible && Convert.ToBoolean(row.Cells["colChkRcv"].Value) && row.Cells["colReceiverNo"].Value != null)
-                {
-                    m_msg.MessageShowDefault1(this, "登録中の受信器は削除できません。\r\n受信器ID：" + row.Cells["col受信器ID"].Value, "受信器名称", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-            }
             if (m_msg.MessageShowDefault1(this, "選択した受信器を削除します。よろしいですか？", "受信器名称", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
                 return;
@@ -401,15 +392,6 @@ namespace PrinoFen
         #region 送信器名称
         private void btnDeleteTrn_Click(object sender, EventArgs e)
         {
-            for (int r = 0; r < dgvTransmitter.Rows.Count; r++)
-            {
-                DataGridViewRow row = dgvTransmitter.Rows[r];
-                if (row.Visible && Convert.ToBoolean(row.Cells["colChkTrn"].Value) && Convert.ToBoolean(row.Cells["colReg"].Value))
-                {
-                    m_msg.MessageShowDefault1(this, "受信器に登録中の送信器は削除できません。\r\n送信器ID：" + row.Cells["col送信器ID"].Value, "送信器名称", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-            }
             if (m_msg.MessageShowDefault1(this, "選択した送信器を削除します。\r\n送信器の収録データも削除されます。よろしいですか？", "送信器名称", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
                 return;

@@ -159,7 +159,7 @@ namespace PrinoFen.ds.dsLogDataTableAdapters
             if (type == typeof(bool)) return SqlDbType.Bit;
             if (type == typeof(float)) return SqlDbType.Real;
             if (type == typeof(double)) return SqlDbType.Float;
-            if (type == typeof(DateTime)) return SqlDbType.DateTime;
+            if (type == typeof(DateTime)) return SqlDbType.DateTime2;
             return SqlDbType.NVarChar;
         }
         #endregion

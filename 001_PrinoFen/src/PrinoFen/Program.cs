@@ -19,6 +19,8 @@ namespace PrinoFen
             Application.SetCompatibleTextRenderingDefault(false);
 
             frmMenu menu = CreateMenu();
+            // mono は Application.Run の中で作ったメイン画面のハンドルに Load 中の Enabled=false を残し、Shown の Enabled=true を渡さない。先に表示しておく
+            menu.Show();
             Application.Run(menu);
 
             // バックアップファイルから復元した後は、新しいプロセスで起動し直す

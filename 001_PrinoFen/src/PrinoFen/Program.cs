@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace PrinoFen
@@ -19,6 +20,7 @@ namespace PrinoFen
             Application.SetCompatibleTextRenderingDefault(false);
 
             frmMenu menu = CreateMenu();
+            menu.Shown += (sender, e) => EnableMainWindow(menu);
             Application.Run(menu);
 
             // バックアップファイルから復元した後は、新しいプロセスで起動し直す
@@ -26,6 +28,23 @@ namespace PrinoFen
             {
                 Process.Start(Application.ExecutablePath);
             }
+        }
+
+        /// <summary>
+        /// mono の Application.Run の画面（context を持つ画面）では Enabled=true がウィンドウへ伝わらず、
+        /// Load で無効にしたメニュー画面が Shown の後もクリックを受けない。context を外して有効を伝え直す
+        /// （context の無い .NET Framework では何もしない）
+        /// </summary>
+        /// <param name="menu">メニュー画面</param>
+        private static void EnableMainWindow(Form menu)
+        {
+            FieldInfo context = typeof(Form).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (context == null || !menu.Enabled) return;
+            object value = context.GetValue(menu);
+            context.SetValue(menu, null);
+            menu.Enabled = false;
+            menu.Enabled = true;
+            context.SetValue(menu, value);
         }
 
         /// <summary>

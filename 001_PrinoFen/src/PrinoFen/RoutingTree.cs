@@ -481,9 +481,8 @@ namespace PrinoFen
 				TreeDrawNode(e);
 				TreeDrawLine(e, 47);
 
-				// The Graphics object comes from the event args and is disposed here, after all
-				// three drawing steps have used it.
-				e.Graphics.Dispose();
+				// The Graphics object belongs to the TreeView's paint and is shared by every node,
+				// so it is not disposed here.
 				treeNetwork.ResumeLayout(false);
 
 

@@ -15,6 +15,25 @@ public class Config
     public int history = 200;
     public int busyMs = 500;
     public List<TxConfig> transmitters = new();
+    public List<MailHist> mailHistory = new();      // 0x46 メール履歴（古い順）
+    public List<ClockHist> clockHistory = new();    // 0x46 時計履歴（古い順）
+}
+
+/// <summary>メール履歴 1 件: 送信時刻、種別（0 = テスト, 他 = 警報）、送信先ビット、送信先ごとの結果コード</summary>
+public class MailHist
+{
+    public DateTime time;
+    public int type;
+    public int to = 1;
+    public List<int> results = new();
+}
+
+/// <summary>時計履歴 1 件: 変更前・変更後の時刻、手段（0 = MODBUS, 1 = SNTP, 他 = SNTP エラーコード）</summary>
+public class ClockHist
+{
+    public DateTime before;
+    public DateTime after;
+    public int method;
 }
 
 public class TxConfig
@@ -22,6 +41,7 @@ public class TxConfig
     public string id;
     public string name = "";
     public int sampling = 1;
+    public int retry;                                // 無線リトライ数（入力 9000+(t-1)）
     public List<ChConfig> channels = new();
 }
 
@@ -38,6 +58,7 @@ public class ChConfig
 public class Tx
 {
     public int Id;
+    public int Retry;
     public ushort[] Info1 = new ushort[7];
     public ushort[][] Ch = { new ushort[23], new ushort[23] };
     public ChConfig[] Src = new ChConfig[2];
@@ -110,7 +131,7 @@ public class Device
 
     Tx NewTx(int id, TxConfig tc)
     {
-        var tx = new Tx { Id = id };
+        var tx = new Tx { Id = id, Retry = tc == null ? 0 : tc.retry };
         int n = tc == null ? 1 : Math.Min(tc.channels.Count, 2);
         tx.Info1 = new ushort[] { 1, (ushort)n, (ushort)(tc == null ? 4 : tc.sampling), 0x7F00, 0x7F00, 0x7F, 0 };
         for (int c = 0; c < 2; c++)
@@ -273,7 +294,7 @@ public class Device
                         byte[] r = f[..12];
                         r[4] = 0; r[5] = 6;
                         return r;
-                    case 0x46: return ReadReply(f, new byte[cnt * 2]);
+                    case 0x46: return ReadReply(f, Regs(refno, cnt, HistoryRead));
                     case 0x47: return ReadReply(f, Fit(Monitoring(refno / 70 + 1), cnt));
                     case 0x48: return ReadReply(f, Fit(Warning(refno / 80 + 1), cnt));
                     case 0x49: return ReadReply(f, Regs(refno, cnt, LogRead));
@@ -345,10 +366,34 @@ public class Device
             return (ushort)(m_busy[t] | (m_alarm[t] != 0 ? 0x2000 : 0));
         }
         if (a >= 8800 && a < 8821) return Manual[a - 8800];
+        if (a >= 9000 && a < 9000 + MaxTerminal) return (ushort)(Terminal(a - 8999)?.Retry ?? 0);
         if (a >= 10000 && a < 10000 + 21 * MaxTerminal)
         {
             int t = (a - 10000) / 21 + 1, k = (a - 10000) % 21;
             return Info(t > m_terminalCount ? new List<Tx>() : Path(4100 + 14 * (t - 1)), k);
+        }
+        return 0;
+    }
+
+    /// <summary>0x46 履歴: メール 0-389（13 レジスタ × 30 件）と 390 先頭番号、時計 8300-8689 と 8690 先頭番号</summary>
+    ushort HistoryRead(int a)
+    {
+        if (a == 390) return (ushort)(m_cfg.mailHistory.Count % 30);
+        if (a == 8690) return (ushort)(m_cfg.clockHistory.Count % 30);
+        if (a >= 390 && (a < 8300 || a >= 8690)) return 0;
+        int b = a < 390 ? 0 : 8300, i = (a - b) / 13, k = (a - b) % 13;
+        if (b == 0 && i < m_cfg.mailHistory.Count)
+        {
+            MailHist m = m_cfg.mailHistory[i];
+            if (k < 6) return TimeReg(m.time, k);
+            if (k == 6) return (ushort)m.type;
+            if (k == 7) return (ushort)m.to;
+            return (ushort)(k - 8 < m.results.Count ? m.results[k - 8] : 0);
+        }
+        if (b == 8300 && i < m_cfg.clockHistory.Count)
+        {
+            ClockHist c = m_cfg.clockHistory[i];
+            return k < 6 ? TimeReg(c.before, k) : k < 12 ? TimeReg(c.after, k - 6) : (ushort)c.method;
         }
         return 0;
     }

@@ -481,9 +481,7 @@ namespace PrinoFen
 				TreeDrawNode(e);
 				TreeDrawLine(e, 47);
 
-				// The Graphics object comes from the event args and is disposed here, after all
-				// three drawing steps have used it.
-				e.Graphics.Dispose();
+				// e.Graphics は TreeView のもの（mono は同じ Graphics で残りのノードを描くので、ここでは破棄しない）
 				treeNetwork.ResumeLayout(false);
 
 

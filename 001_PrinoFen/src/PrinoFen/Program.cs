@@ -19,7 +19,11 @@ namespace PrinoFen
             Application.SetCompatibleTextRenderingDefault(false);
 
             frmMenu menu = CreateMenu();
-            Application.Run(menu);
+            // mono は Application.Run(Form) の主画面では Load で無効にした画面を Shown で有効に戻さない
+            // (子コントロールがクリックを受けない) ため、表示してからメッセージループを回し、閉じたら終える
+            menu.FormClosed += delegate { Application.ExitThread(); };
+            menu.Show();
+            Application.Run();
 
             // バックアップファイルから復元した後は、新しいプロセスで起動し直す
             if (menu.IsRestart)

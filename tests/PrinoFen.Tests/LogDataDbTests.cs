@@ -23,7 +23,7 @@ namespace PrinoFen.Tests
         }
 
         // frmMenu.InitTableCheck と同じ：作成スレッドを起動し IsDBTableCreate が落ちるまで待つ
-        private static void CreateDatabase()
+        internal static void CreateDatabase()
         {
             LogDataDb db = new LogDataDb();
             db.IsDBTableCreate = true;
@@ -32,7 +32,7 @@ namespace PrinoFen.Tests
         }
 
         // frmMenu.InitProcess と同じ：初期値を InsertDataBase で登録
-        private static void InsertDefaults(GlobalData data)
+        internal static void InsertDefaults(GlobalData data)
         {
             LogDataDb db = new LogDataDb();
             db.IsMDBExist = false;

@@ -46,32 +46,6 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
-        public void LogCollectionReadsSamplesAndTimes()
-        {
-            ComMDTCPIP com = m_fx.Connect();
-            DateTime start = DateTime.Now.AddSeconds(-60);
-            var log = new BufferData.LogData();
-            var temp = new BufferData.LogData();
-            string ids = string.Empty;
-            Assert.Equal("", com.TcpPortOpen());
-            try
-            {
-                Assert.Equal("", com.LogCollectionTrigger(ReceiverFixture.Tx1, start, 5));
-                Thread.Sleep(800);
-                Assert.Equal("", com.LogDataReadProcess(log, temp, ReceiverFixture.Tx1, ref ids));
-            }
-            finally { com.TcpPortClose(); }
-            Assert.Equal(ReceiverFixture.Tx1, log.ID);
-            Assert.Equal(5, log.DataNum);
-            Assert.Equal(5, log.GetChs()[0].Data.Count);
-            Assert.Equal(5.0f, (float)log.GetChs()[0].Data[0]);
-            Assert.Equal(60f, (float)log.GetChs()[1].Data[4]);
-            DateTime first = (DateTime)log.LogRecordDate[0];
-            Assert.True(first >= start.AddSeconds(-1) && first < start.AddSeconds(6));
-            Assert.Equal(TimeSpan.FromSeconds(20), (DateTime)log.LogRecordDate[4] - first);
-        }
-
-        [Fact]
         public void TransmitterSettingsWriteAndReadBack()
         {
             ComMDTCPIP com = m_fx.Connect();

@@ -27,7 +27,7 @@ namespace PrinoFen.Tests
         static object Field(object o, string name) => typeof(frmMenu).GetField(name, Inst).GetValue(o);
 
         // Main と同じにメニュー画面を作って表示し、常時監視が始まる（Shown）まで回す。終わりは確認なしで閉じる
-        static T Start<T>(Func<frmMenu, T> look)
+        internal static T Start<T>(Func<frmMenu, T> look)
         {
             T result = default(T);
             Exception error = null;

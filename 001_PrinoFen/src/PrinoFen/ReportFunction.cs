@@ -926,7 +926,8 @@ namespace PrinoFen
                             // Each bitmap is saved into the Report folder, then added to the zip
                             // as graph1.bmp, graph2.bmp and so on in array order.
                             string graphfile = @"\graph" + (j + 1) + ".bmp";
-                            graphdata[j].BmpGraph.Save(tempfile + graphfile, ImageFormat.Bmp);
+                            // mono の Bitmap.Save(パス) は MONO_IOMAP を通らず「\」をそのまま名前にするので、ストリームに保存する
+                            using (FileStream bmpfs = File.Create(tempfile + graphfile)) { graphdata[j].BmpGraph.Save(bmpfs, ImageFormat.Bmp); }
                             ZipFileExtensions.CreateEntryFromFile(zip, tempfile + graphfile, graphfile, CompressionLevel.Optimal);
                         }
 

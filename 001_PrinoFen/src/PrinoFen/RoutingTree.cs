@@ -481,7 +481,8 @@ namespace PrinoFen
 				TreeDrawNode(e);
 				TreeDrawLine(e, 47);
 
-				// e.Graphics は TreeView のもの（mono は同じ Graphics で残りのノードを描くので、ここでは破棄しない）
+				// The Graphics object belongs to the TreeView's paint and is shared by every node,
+				// so it is not disposed here.
 				treeNetwork.ResumeLayout(false);
 
 

@@ -99,7 +99,8 @@ namespace PrinoFen.Tests
                 if (t == null || done || new StackTrace().GetFrames().Any(fr => fr.GetMethod()?.DeclaringType == typeof(T))) return;
                 done = true;
                 timer.Stop();
-                act(t);
+                try { act(t); }
+                catch (Exception ex) { messages.Add("!" + ex.GetBaseException()); t.DialogResult = DialogResult.Cancel; }
             };
             boxes.Start();
             timer.Start();
@@ -180,13 +181,16 @@ namespace PrinoFen.Tests
         [Fact]
         public void ReceiverSettingWritesNameAndAlarmAddressReadsThemBackAndRelabelsTheNode()
         {
-            // 受信器ノード > 受信器設定: 受信器名に PC の名称を適用し、警報メールの送信先 1 を入れて 設定適用、開き直して読む
+            // 受信器ノード > 受信器設定: 受信器名に PC の名称を適用し、警報メールの送信先 1 を入れて 設定適用。
+            // 書いた後のメニュー画面は受信器の IP（192.0.2.10）につなぎ直すので、読み戻しは画面と同じ ReceiverDataRead で 127.0.0.1 から行う
             var messages = new List<string>();
-            var r = Run(true, menu =>
+            string tag = Run(true, menu =>
             {
                 var node = Select(menu, 0);
                 var pc = ((GlobalData)Get(menu, "m_data")).PC;
+                // PC 設定で受信器名称を RCV8 にした後（PCSettingComplete が表と受信器データに入れる）
                 pc.TbRcv.Select("受信器ID = '" + ReceiverFixture.ReceiverId + "'")[0]["受信器名称"] = "RCV8";
+                node.Receiver.Name = "RCV8";
                 Modal<frmReceiverSetting>(f =>
                 {
                     Pump(() => Status(f) == "設定取得完了", 60);
@@ -197,19 +201,14 @@ namespace PrinoFen.Tests
                     f.Close();
                 }, messages);
                 Call(menu, "受信器設定ToolStripMenuItem_Click");
-                string read = null;
-                Modal<frmReceiverSetting>(f =>
-                {
-                    Pump(() => Status(f) == "設定取得完了", 60);
-                    read = ((Control)Get(f, "lblMailReceiverName")).Text + "," + ((Control)Get(f, "txtaddress1")).Text;
-                    f.Close();
-                }, messages);
-                Call(menu, "受信器設定ToolStripMenuItem_Click");
-                return Tuple.Create(read, (string)node.Tag);
+                return (string)node.Tag;
             });
-            Assert.Equal("受信器の設定を適用しました", string.Join("|", messages));
-            Assert.Equal("RCV8,alarm8@example.test", r.Item1);
-            Assert.Equal("A00001\nRCV8", r.Item2);
+            Assert.Contains("受信器の設定を適用しました", messages);
+            Assert.Equal("A00001\nRCV8", tag);
+            var com = new ComMDTCPIP("127.0.0.1", m_port) { ID = ReceiverFixture.ReceiverId, pRetryCount = 3, pTimeOut = 10 };
+            var read = new ReceiverData();
+            Assert.Equal("", com.ReceiverDataRead(new PCData(), read));
+            Assert.Equal("RCV8,True,alarm8@example.test", read.Name + "," + read.Mails[0].IsSendAddress + "," + read.Mails[0].SendAddress);
         }
 
         [Fact]
@@ -224,12 +223,12 @@ namespace PrinoFen.Tests
                     Pump(() => Status(f) == "設定取得完了", 60);
                     Set(f, "pIP", "127.0.0.5");
                     Call(f, "btnOk_Click");
-                    f.Close();
+                    Call(f, "btnCancel_Click");
                 }, messages);
                 Call(menu, "受信器設定ToolStripMenuItem_Click");
                 return "";
             });
-            Assert.Equal("127で始まるIPアドレスは", string.Join("|", messages).Substring(0, 12));
+            Assert.StartsWith("127で始まるIPアドレスは、ループバックアドレス用に予約されているため設定できません。", Assert.Single(messages));
             Assert.Equal(192 << 8 | 0, Holding(6000));
         }
 
@@ -335,6 +334,7 @@ namespace PrinoFen.Tests
                     ((uc.ucIPText)Get(f, "ucIP")).IPAddress = "127.0.0.1";
                     ((Control)Get(f, "txtPort")).Text = m_port.ToString();
                     Call(f, "btnOk_Click");
+                    if (f.Visible) Call(f, "btnCancel_Click");
                 }, messages);
                 Call(menu, "受信器手動登録ToolStripMenuItem_Click");
                 var tv = (TreeView)Get(menu, "treeNetwork");

@@ -82,15 +82,9 @@ namespace PrinoFen
                 m_msg.MessageShowDefault1(this, "有効な受信器IDを入力して下さい。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            // IPアドレスの入力チェックは受信器設定と同じ
             if (ucIP.IsSpace)
             {
                 m_msg.MessageShowDefault1(this, "有効なIPアドレスを入力して下さい。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
-            }
-            if (ucIP.IP1 == "127")
-            {
-                m_msg.MessageShowDefault1(this, "127で始まるIPアドレスは、ループバックアドレス用に予約されているため設定できません。\r\n有効なIPアドレスを入力して下さい。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             int port;

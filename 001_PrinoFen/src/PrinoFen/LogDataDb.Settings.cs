@@ -551,6 +551,8 @@ namespace PrinoFen
                 DataTable dt = FillTable(new DataTable(), "SELECT * FROM [トレンドグラフ設定] WHERE [No] = 1", m_dbtimeout.ndbSettingTimeOut);
                 if (dt.Rows.Count <= 0)
                 {
+                    // 前回値が無い（IsData の既定は true）: 設定画面は期間・チェックを復元せず既定値で開く
+                    graph.IsData = false;
                     return graph;
                 }
                 DataRow row = dt.Rows[0];

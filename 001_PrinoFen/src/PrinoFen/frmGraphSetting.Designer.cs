@@ -94,7 +94,7 @@ namespace PrinoFen
             this.col受信器ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.gpRange = new System.Windows.Forms.GroupBox();
-            this.ucPeriod = new PrinoFen.uc.ucPeriod();
+            this.ucPeriod = new PrinoFen.uc.ucPeriod2();
             this.gpIntertval = new System.Windows.Forms.GroupBox();
             this.txtInterval = new NumTextBox();
             this.label4 = new System.Windows.Forms.Label();
@@ -663,7 +663,7 @@ namespace PrinoFen
         private uc.ucStandardLline ucStandardLline2;
         private uc.ucGraphRange ucGraphRange2;
         private ctl.ExComboBox cmbMeasurement2;
-        private uc.ucPeriod ucPeriod;
+        private uc.ucPeriod2 ucPeriod;
 
         private System.Windows.Forms.GroupBox groupBox5;
         private System.Windows.Forms.RadioButton rdoPlotOn;

@@ -237,6 +237,8 @@ namespace PrinoFen
                 pdia.Document = m_pr;
                 
 			}
+            // mono のプレビューは文書に PreviewPrintController を残す（.NET は戻す）ので、プリンタへ出す既定に戻す
+            if (pdia.Document.PrintController.IsPreview) pdia.Document.PrintController = new StandardPrintController();
 
             p_MenuForm.TopMost = false;
 			pdia.UseEXDialog = true;

@@ -35,9 +35,10 @@ namespace PrinoFen
         #endregion
 
         #region "左軸"
+        // 自動範囲の既定はオン（ReadGroupReportData も未設定 NULL をオンと読む）
         public string Measurement1 { get; set; } = "℃";
         public int Measureindex1 { get; set; }
-        public bool AutoRange1 { get; set; }
+        public bool AutoRange1 { get; set; } = true;
         public double Max1 { get; set; }
         public double Min1 { get; set; }
         public bool IsStandardLineStart1 { get; set; }
@@ -49,7 +50,7 @@ namespace PrinoFen
         #region "右軸"
         public string Measurement2 { get; set; } = "設定無し";
         public int Measureindex2 { get; set; }
-        public bool AutoRange2 { get; set; }
+        public bool AutoRange2 { get; set; } = true;
         public double Max2 { get; set; }
         public double Min2 { get; set; }
         public bool IsStandardLineStart2 { get; set; }

@@ -72,6 +72,8 @@ namespace PrinoFen
         public frmProgressDlg()
         {
             InitializeComponent();
+            // ハンドル作成前に指定する（Load で変えると mono はウィンドウを作り直し、閉じた後も古いウィンドウが残って描画のたびに例外になる）
+            ShowInTaskbar = false;
         }
 
         /// <summary>
@@ -92,7 +94,6 @@ namespace PrinoFen
 
         private void frmProgressDlg_Load(object sender, EventArgs e)
         {
-            ShowInTaskbar = false;
             // Without this, the label would animate the designer's empty ProgressText instead of
             // its own text.
             lblMainMsg.ProgressText = lblMainMsg.Text;

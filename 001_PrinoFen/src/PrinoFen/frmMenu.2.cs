@@ -227,7 +227,7 @@ namespace PrinoFen
             m_frm.File.Title = "ファイルの選択";
             m_frm.File.Message = "MD8srアプリケーションソフトバックアップファイルの選択";
             m_frm.File.FileTypeMessage = "バックアップファイル";
-            m_frm.File.Extention = ".md8pebak";
+            m_frm.File.Extention = ".md8ebak";
             m_frm.File.ShowDialog();
             backupPath = m_frm.File.FilePath;
             // An empty FilePath means the file dialog was cancelled.

@@ -1190,8 +1190,8 @@ namespace PrinoFen
             {
                 drive = System.IO.Directory.GetDirectoryRoot(drive);
                 // Only a local drive with a non-UNC root is checked; any other path is reported as
-                // having enough space.
-                if (System.IO.Directory.Exists(drive) && !new Uri(drive).IsUnc)
+                // having enough space. mono の new Uri("/") は例外になるため、ルート "/" はローカルとして扱う。
+                if (System.IO.Directory.Exists(drive) && (drive == "/" || !new Uri(drive).IsUnc))
                 {
                     var di = new System.IO.DriveInfo(drive);
                     if (di.IsReady)

@@ -372,7 +372,7 @@ namespace PrinoFen
                     {
                         return;
                     }
-                    string savepath = m_data.PC.BackUpPath + @"\MD8backup";
+                    string savepath = m_data.PC.BackUpPath + @"\MD8Backup";
                     if (Directory.Exists(savepath) == false)    // フォルダがなければ作成
                     {
                         Directory.CreateDirectory(savepath);

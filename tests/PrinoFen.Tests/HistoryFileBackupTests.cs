@@ -233,6 +233,13 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void FreeSpaceCheckBeforeRestoreAcceptsTheRootDrive()
+        {
+            // バックアップファイルの確認と復元が空き容量を確かめる。ルート "/" の Uri は mono で例外になり復元が止まった
+            Ui(() => Assert.True(Menu(new GlobalData()).IsSavePathCheck(m_dir, 1)));
+        }
+
+        [Fact]
         public void ErrorLogIsSavedInTheChosenFolder()
         {
             new clsDebugLog().DebugLog("HistoryFileBackupTests", "エラーログ出力のテスト");

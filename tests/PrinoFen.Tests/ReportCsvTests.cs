@@ -109,6 +109,31 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void ReportGraphOfANewDatabaseScalesItsAxesToTheData()
+        {
+            // 日報/月報のグラフ形式（frmReport と同じ呼び方）。初期設定のグループ帳票は自動範囲（0～0 の固定範囲では線が描かれない）
+            CreateData();
+            LogDataDb db = new LogDataDb();
+            db.GetALLSettingData();
+            PCData pc = db.Data.PC;
+            pc.TbTrn = db.ReadTransmitterData();
+            string err = string.Empty;
+            GraphData graph = new ReportFunction().ReadGraphData(Daily(), pc, new DateTime(2026, 12, 12), new DateTime(2026, 12, 13), 1, pc.TbTrn, db.Data.Group[0].Report[0], pc.TbUnit, ref err);
+
+            Assert.Equal(2, graph.GetTransmitterData().Length);
+            Assert.True(graph.AutoRange1);
+            Assert.True(graph.AutoRange2);
+        }
+
+        [Fact]
+        public void TrendGraphSettingsWithoutPreviousValuesOpenOnTheirDefaults()
+        {
+            // 前回値が無いとき、設定画面は期間を復元しない（開始日時 0001/01/01 は日付の選択範囲外で Load が止まった）
+            CreateData();
+            Assert.False(new LogDataDb().ReadGraphData().IsData);
+        }
+
+        [Fact]
         public void CsvExportWritesThePeriodWithEachChannelsDecimalsAndNoDataMark()
         {
             CreateData();

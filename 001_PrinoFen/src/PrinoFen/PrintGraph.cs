@@ -90,6 +90,8 @@ namespace PrinoFen
             // Resets the counter so that a second Print or a preview followed by a print starts
             // again at the first graph.
             m_nPageNumber = 1;
+            // mono は QueryPageSettings の向きを用紙に使わない（文書の既定の向きで用紙を作る）ので、既定も横向きに
+            DefaultPageSettings.Landscape = true;
         }
 
         private void PrintDoc_EndPrint(object sender, PrintEventArgs e)

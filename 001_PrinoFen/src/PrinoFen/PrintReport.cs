@@ -141,6 +141,8 @@ namespace PrinoFen
             m_startnum = 0;
             m_TransmitterNo = 0;
             m_CHNo = 1;
+            // mono は QueryPageSettings の向きを用紙に使わない（文書の既定の向きで用紙を作る）ので、既定も同じ向きに
+            DefaultPageSettings.Landscape = m_rpt.p_ReportFomat != ReportData.ReportFromat.Type2;
         }
 
         /// <summary>

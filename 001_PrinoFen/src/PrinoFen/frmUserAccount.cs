@@ -10,8 +10,6 @@ namespace PrinoFen
     /// </summary>
     /// <remarks>
     /// OpenType.Normal : ユーザ一覧の表示、ユーザの追加・変更・削除・ロック解除(管理メニューのユーザ管理)。
-    ///                   ユーザレベル1はログイン中の自分のフルネームとパスワードだけを変更できる。
-    ///                   ユーザレベル2以上は自分以下の権限のユーザを管理できる。
     /// OpenType.Pass   : パスワードの有効期限切れ時のパスワード変更(ログイン画面から)。
     ///                   パスワードを変更した時だけDialogResult.OKを返す。
     /// パスワードはSecurityの長さ・複雑さ・履歴の規則に従うものだけを受け付け、
@@ -36,7 +34,7 @@ namespace PrinoFen
 
         #region 定数
 
-        /// <summary>権限(上位から)</summary>
+        /// <summary>権限</summary>
         private static readonly string[] AUTH = { "管理者", "ユーザレベル3", "ユーザレベル2", "ユーザレベル1" };
 
         /// <summary>操作履歴の分類</summary>
@@ -48,9 +46,6 @@ namespace PrinoFen
 
         /// <summary>画面の開き方</summary>
         private OpenType m_type = OpenType.Normal;
-
-        /// <summary>ログイン中のユーザの権限の順位</summary>
-        private int m_rank;
 
         #endregion
 
@@ -104,13 +99,7 @@ namespace PrinoFen
                 return;
             }
 
-            m_rank = AuthRank(m_data.User.Auth);
-
-            //ログイン中のユーザ以下の権限
-            for (int i = 0; i < AUTH.Length; i++)
-            {
-                if (AuthRank(AUTH[i]) <= m_rank) cmbAuth.Items.Add(AUTH[i]);
-            }
+            cmbAuth.Items.AddRange(AUTH);
 
             #region 電子署名権限(有効なものだけ)
             Security security = m_data.Security;
@@ -119,8 +108,6 @@ namespace PrinoFen
             SignatureSetting(colLowLevel, chkLowLevel, security.IsLowLevel, security.LowLevel);
             SignatureSetting(colAuthor, chkAuthor, security.IsAuthor, security.Author);
             #endregion
-
-            btnClear.Enabled = IsManager();
 
             UserListDisplay(m_data.User.UserID);
         }
@@ -138,8 +125,6 @@ namespace PrinoFen
             if (row == null) return;
 
             string auth = row["権限"] == DBNull.Value ? string.Empty : row.権限;
-            bool self = row.ユーザID == m_data.User.UserID;
-            bool canedit = self || (IsManager() && AuthRank(auth) <= m_rank);
             byte esignature = row["電子署名権限"] == DBNull.Value ? (byte)0 : row.電子署名権限;
 
             txtUserID.Text = row.ユーザID;
@@ -153,16 +138,10 @@ namespace PrinoFen
             chkLowLevel.Checked = ((esignature >> 1) & 1) == 1;
             chkAuthor.Checked = (esignature & 1) == 1;
 
-            txtFullName.Enabled = canedit;
-            txtPassward.Enabled = canedit;
-            txtPasswardConfirm.Enabled = canedit;
-            cmbAuth.Enabled = canedit && IsManager();
-            gpSignature.Enabled = canedit && IsManager();
-
             btnAdd.Enabled = false;
-            btnUpdate.Enabled = canedit;
-            btnDelete.Enabled = canedit && IsManager() && !self;
-            btnLockRelease.Enabled = canedit && IsManager() && IsLock(row);
+            btnUpdate.Enabled = true;
+            btnDelete.Enabled = true;
+            btnLockRelease.Enabled = IsLock(row);
         }
 
         /// <summary>
@@ -280,7 +259,7 @@ namespace PrinoFen
 
             //権限
             string auth = row["権限"] == DBNull.Value ? string.Empty : row.権限;
-            if (cmbAuth.Enabled && cmbAuth.SelectedIndex >= 0 && cmbAuth.Text != auth)
+            if (cmbAuth.SelectedIndex >= 0 && cmbAuth.Text != auth)
             {
                 user.Auth = cmbAuth.Text;
                 updateno |= 0x10;
@@ -288,7 +267,6 @@ namespace PrinoFen
             }
 
             //電子署名権限
-            if (gpSignature.Enabled)
             {
                 byte esignature = row["電子署名権限"] == DBNull.Value ? (byte)0 : row.電子署名権限;
                 SignatureGet(user);
@@ -448,13 +426,6 @@ namespace PrinoFen
             string userid = m_data.User.UserID;
             string passward = txtNewPassward.Text;
 
-            //期限切れのパスワードはそのまま使えない
-            if (passward == m_data.User.Passward)
-            {
-                m_msg.MessageShowDefault1(this, "現在のパスワードと同じパスワードは使用できません。", "パスワードの変更", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
-
             using (LogDataDb ldb = new LogDataDb())
             {
                 string strerr = PasswardCheck(ldb, userid, passward, txtNewPasswardConfirm.Text);
@@ -550,11 +521,9 @@ namespace PrinoFen
         /// </summary>
         private void NewInput()
         {
-            bool ismanager = IsManager();
-
             dgvUser.ClearSelection();
             txtUserID.Text = string.Empty;
-            txtUserID.ReadOnly = !ismanager;
+            txtUserID.ReadOnly = false;
             txtFullName.Text = string.Empty;
             cmbAuth.SelectedIndex = -1;
             txtPassward.Text = string.Empty;
@@ -564,13 +533,7 @@ namespace PrinoFen
             chkLowLevel.Checked = false;
             chkAuthor.Checked = false;
 
-            txtFullName.Enabled = ismanager;
-            txtPassward.Enabled = ismanager;
-            txtPasswardConfirm.Enabled = ismanager;
-            cmbAuth.Enabled = ismanager;
-            gpSignature.Enabled = ismanager;
-
-            btnAdd.Enabled = ismanager;
+            btnAdd.Enabled = true;
             btnUpdate.Enabled = false;
             btnDelete.Enabled = false;
             btnLockRelease.Enabled = false;
@@ -597,26 +560,6 @@ namespace PrinoFen
         {
             int num = row["入力失敗回数"] == DBNull.Value ? 0 : row.入力失敗回数;
             return m_data.Security.UserLockNum != 0 && num >= m_data.Security.UserLockNum;
-        }
-
-        /// <summary>
-        /// ログイン中のユーザがユーザを管理できるか(ユーザレベル2以上)
-        /// </summary>
-        private bool IsManager()
-        {
-            return m_rank >= 2;
-        }
-
-        /// <summary>
-        /// 権限の順位(ユーザレベル1 = 1 ～ 管理者 = 4)
-        /// </summary>
-        /// <remarks>
-        /// メニューの権限制限(UserAuthLock)と同じく、ユーザレベル1～3以外は管理者として扱う。
-        /// </remarks>
-        private int AuthRank(string auth)
-        {
-            int index = Array.IndexOf(AUTH, auth);
-            return index < 0 ? AUTH.Length : AUTH.Length - index;
         }
 
         /// <summary>

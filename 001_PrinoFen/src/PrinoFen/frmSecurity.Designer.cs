@@ -113,7 +113,6 @@ namespace PrinoFen
             this.numPassPeriod.Location = new System.Drawing.Point(200, 22);
             this.numPassPeriod.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
             this.numPassPeriod.Size = new System.Drawing.Size(70, 20);
-            this.numPassPeriod.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numPassPeriod.Name = "numPassPeriod";
             this.numPassPeriod.TabIndex = 1;
             // 
@@ -141,7 +140,6 @@ namespace PrinoFen
             this.numPassHistory.Location = new System.Drawing.Point(200, 52);
             this.numPassHistory.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
             this.numPassHistory.Size = new System.Drawing.Size(70, 20);
-            this.numPassHistory.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numPassHistory.Name = "numPassHistory";
             this.numPassHistory.TabIndex = 4;
             // 
@@ -169,7 +167,6 @@ namespace PrinoFen
             this.numPassNum.Location = new System.Drawing.Point(200, 82);
             this.numPassNum.Maximum = new decimal(new int[] { 16, 0, 0, 0 });
             this.numPassNum.Size = new System.Drawing.Size(70, 20);
-            this.numPassNum.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numPassNum.Name = "numPassNum";
             this.numPassNum.TabIndex = 7;
             // 
@@ -241,7 +238,6 @@ namespace PrinoFen
             this.numUserLockNum.Location = new System.Drawing.Point(200, 22);
             this.numUserLockNum.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
             this.numUserLockNum.Size = new System.Drawing.Size(70, 20);
-            this.numUserLockNum.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numUserLockNum.Name = "numUserLockNum";
             this.numUserLockNum.TabIndex = 1;
             // 
@@ -269,7 +265,6 @@ namespace PrinoFen
             this.numUserLockPeriod.Location = new System.Drawing.Point(200, 52);
             this.numUserLockPeriod.Maximum = new decimal(new int[] { 9999, 0, 0, 0 });
             this.numUserLockPeriod.Size = new System.Drawing.Size(70, 20);
-            this.numUserLockPeriod.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numUserLockPeriod.Name = "numUserLockPeriod";
             this.numUserLockPeriod.TabIndex = 4;
             // 
@@ -297,7 +292,6 @@ namespace PrinoFen
             this.numUserHistory.Location = new System.Drawing.Point(200, 82);
             this.numUserHistory.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
             this.numUserHistory.Size = new System.Drawing.Size(70, 20);
-            this.numUserHistory.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numUserHistory.Name = "numUserHistory";
             this.numUserHistory.TabIndex = 7;
             // 
@@ -325,7 +319,6 @@ namespace PrinoFen
             this.numTimeOut.Location = new System.Drawing.Point(200, 112);
             this.numTimeOut.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
             this.numTimeOut.Size = new System.Drawing.Size(70, 20);
-            this.numTimeOut.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numTimeOut.Name = "numTimeOut";
             this.numTimeOut.TabIndex = 10;
             // 

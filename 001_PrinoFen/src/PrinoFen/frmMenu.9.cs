@@ -1191,7 +1191,8 @@ namespace PrinoFen
                 drive = System.IO.Directory.GetDirectoryRoot(drive);
                 // Only a local drive with a non-UNC root is checked; any other path is reported as
                 // having enough space.
-                if (System.IO.Directory.Exists(drive) && !new Uri(drive).IsUnc)
+                // UNC かどうかは保存先のパスで見る（mono の Uri はルート "/" だけを受け付けない）
+                if (System.IO.Directory.Exists(drive) && !new Uri(path).IsUnc)
                 {
                     var di = new System.IO.DriveInfo(drive);
                     if (di.IsReady)

@@ -385,6 +385,8 @@ namespace PrinoFen
                     // For ESIGNATURE the progress dialog is not closed here.
                     if ((m_isViewMode == ucGraph.ViewMode.REPORT) || (m_isViewMode == ucGraph.ViewMode.ESIGNATUREBACKUP))
                     {
+                        // mono では表示直後の描画要求を残したまま閉じると、破棄後も描画要求が繰り返し届き画面が描かれなくなるため、先に処理する
+                        Application.DoEvents();
                         m_frmprog.Close();
                     }
 

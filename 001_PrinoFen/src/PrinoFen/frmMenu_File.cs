@@ -50,7 +50,7 @@ namespace PrinoFen
                     };
                     for (int i = 0; i < icons.Length; i++)
                     {
-                        string path_r = path + "\\icon\\" + icons[i];
+                        string path_r = System.IO.Path.Combine(path, "icon", icons[i]);
                         if (System.IO.File.Exists(path_r) == false)
                         {
                             // An icon file that already exists is never overwritten. Only missing

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace PrinoFen
@@ -20,31 +19,17 @@ namespace PrinoFen
             Application.SetCompatibleTextRenderingDefault(false);
 
             frmMenu menu = CreateMenu();
-            menu.Shown += (sender, e) => EnableMainWindow(menu);
-            Application.Run(menu);
+            // mono は Application.Run(Form) の主画面では Load で無効にした画面を Shown で有効に戻さない
+            // (子コントロールがクリックを受けない) ため、表示してからメッセージループを回し、閉じたら終える
+            menu.FormClosed += delegate { Application.ExitThread(); };
+            menu.Show();
+            Application.Run();
 
             // バックアップファイルから復元した後は、新しいプロセスで起動し直す
             if (menu.IsRestart)
             {
                 Process.Start(Application.ExecutablePath);
             }
-        }
-
-        /// <summary>
-        /// mono の Application.Run の画面（context を持つ画面）では Enabled=true がウィンドウへ伝わらず、
-        /// Load で無効にしたメニュー画面が Shown の後もクリックを受けない。context を外して有効を伝え直す
-        /// （context の無い .NET Framework では何もしない）
-        /// </summary>
-        /// <param name="menu">メニュー画面</param>
-        private static void EnableMainWindow(Form menu)
-        {
-            FieldInfo context = typeof(Form).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance);
-            if (context == null || !menu.Enabled) return;
-            object value = context.GetValue(menu);
-            context.SetValue(menu, null);
-            menu.Enabled = false;
-            menu.Enabled = true;
-            context.SetValue(menu, value);
         }
 
         /// <summary>

@@ -1190,8 +1190,9 @@ namespace PrinoFen
             {
                 drive = System.IO.Directory.GetDirectoryRoot(drive);
                 // Only a local drive with a non-UNC root is checked; any other path is reported as
-                // having enough space.
-                if (System.IO.Directory.Exists(drive) && !new Uri(drive).IsUnc)
+                // having enough space. The UNC test reads the path itself (same root): mono's Uri
+                // refuses the root "/" alone.
+                if (System.IO.Directory.Exists(drive) && !new Uri(path).IsUnc)
                 {
                     var di = new System.IO.DriveInfo(drive);
                     if (di.IsReady)

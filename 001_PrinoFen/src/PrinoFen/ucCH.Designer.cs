@@ -270,6 +270,7 @@ namespace PrinoFen
             this.txtOffset.pMinus = true;
             this.txtOffset.Size = new System.Drawing.Size(70, 19);
             this.txtOffset.TabIndex = 12;
+            this.txtOffset.Text = "0";
             this.txtOffset.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtOffset.pMaxNum = 10D;
             this.txtOffset.pMinNum = -10D;

@@ -45,6 +45,7 @@ namespace PrinoFen
             m_frmTransmitter.Receiver = receiver;
             m_frmTransmitter.PC = m_data.PC;
             m_frmTransmitter.User = m_data.User;
+            m_frmTransmitter.p_data = m_data;
             m_frmTransmitter.Group = m_data.Group;
             m_frmTransmitter.TerminalLevel = nodSelected.Level - 1;
             m_frmTransmitter.p_MenuForm = this;

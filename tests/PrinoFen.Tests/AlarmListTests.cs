@@ -104,7 +104,7 @@ namespace PrinoFen.Tests
         }
 
         // frmMenu.InitTableCheck と同じ：作成スレッドを起動し IsDBTableCreate が落ちるまで待つ
-        private static void CreateDatabase()
+        internal static void CreateDatabase()
         {
             var db = new LogDataDb();
             db.IsDBTableCreate = true;

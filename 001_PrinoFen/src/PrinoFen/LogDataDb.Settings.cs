@@ -431,7 +431,7 @@ namespace PrinoFen
 
         #region FTP送信日時
         /// <summary>
-        /// 送信器ごとのFTP送信済み日時の読込（無ければ MinValue）
+        /// 送信器ごとのFTP送信済み日時の読込（無ければ SQL Server の日時の最小値: 全収録データが未送信）
         /// </summary>
         public DateTime ReadFtpDateTime(int id)
         {
@@ -447,7 +447,7 @@ namespace PrinoFen
             {
                 m_debug.DebugLog("ReadFtpDateTime", ex);
             }
-            return DateTime.MinValue;
+            return System.Data.SqlTypes.SqlDateTime.MinValue.Value;
         }
 
         /// <summary>

@@ -1190,8 +1190,9 @@ namespace PrinoFen
             {
                 drive = System.IO.Directory.GetDirectoryRoot(drive);
                 // Only a local drive with a non-UNC root is checked; any other path is reported as
-                // having enough space. mono の new Uri("/") は例外になるため、ルート "/" はローカルとして扱う。
-                if (System.IO.Directory.Exists(drive) && (drive == "/" || !new Uri(drive).IsUnc))
+                // having enough space.
+                // UNC かどうかは保存先のパスで見る（mono の Uri はルート "/" だけを受け付けない）
+                if (System.IO.Directory.Exists(drive) && !new Uri(path).IsUnc)
                 {
                     var di = new System.IO.DriveInfo(drive);
                     if (di.IsReady)

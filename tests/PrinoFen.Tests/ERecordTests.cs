@@ -90,7 +90,7 @@ namespace PrinoFen.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.OK; return; }
+                        if (f.GetType().Name == "MessageBoxForm") { GC.SuppressFinalize(f); f.DialogResult = DialogResult.OK; return; }
                     }
                     if (!form.Visible) return;
                     if (form.Tag == null)

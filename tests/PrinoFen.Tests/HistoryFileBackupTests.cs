@@ -55,7 +55,7 @@ namespace PrinoFen.Tests
                 {
                     foreach (Form f in Application.OpenForms)
                     {
-                        if (f.GetType().Name.Contains("MessageBox")) { f.Close(); break; }
+                        if (f.GetType().Name.Contains("MessageBox")) { GC.SuppressFinalize(f); f.Close(); break; }
                     }
                 };
                 timer.Start();

@@ -56,6 +56,7 @@ namespace PrinoFen.Tests
                         if (name.Contains("MessageBox") || name == "frmWarnigMessage")
                         {
                             m_shown.Add(name == "frmWarnigMessage" ? name : (string)Get(f, "msgbox_text"));
+                            GC.SuppressFinalize(f); // mono: 所有者付きの画面のファイナライザが終了時に落ちるため
                             f.Close();
                             return;
                         }

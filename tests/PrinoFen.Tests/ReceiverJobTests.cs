@@ -65,7 +65,7 @@ namespace PrinoFen.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (f.GetType().Name == "MessageBoxForm") f.DialogResult = answer;
+                    if (f.GetType().Name == "MessageBoxForm") { GC.SuppressFinalize(f); f.DialogResult = answer; }
                     else if (f is T t && text == null && (text = read(t)) != null) t.Close();
                 }
             };

@@ -34,6 +34,26 @@ namespace PrinoFen.ctl
 
         #endregion
 
+        #region 破棄
+
+        /// <summary>
+        /// 破棄
+        /// </summary>
+        /// <remarks>
+        /// mono ではファイナライザからの破棄(disposing=false)でも所有者画面の再レイアウトが走り、
+        /// 破棄済みのフォントで例外となってプロセスが終わるため、ファイナライザからの破棄は行わない。
+        /// </remarks>
+        protected override void Dispose(bool disposing)
+        {
+            if (!disposing && Type.GetType("Mono.Runtime") != null)
+            {
+                return;
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
         #region スレッドロック
 
         /// <summary>

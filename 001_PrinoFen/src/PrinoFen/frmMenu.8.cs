@@ -298,6 +298,26 @@ namespace PrinoFen
                         fomat.Add(2);
                     }
 
+                    // Before the reports, the hidden graph form is discarded and rebuilt in
+                    // auto-report mode on the UI thread, so every run (the first included) starts with a fresh form.
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
+                        m_graphreport.Close();
+                        m_graphreport.Dispose();
+
+                        GC.Collect();
+
+                        m_graphreport = new frmGraph();
+                        m_graphreport.Visible = false;
+                        m_graphreport.p_data = m_data;
+                        m_graphreport.p_IsViewMode = ucGraph.ViewMode.AUTOREPORT;
+                        m_graphreport.p_Security = m_data.Security;
+                        m_graphreport.p_MenuForm = this;
+                        m_graphreport.Show();
+                        // mono では Load・Activated での非表示が効かず画面を覆うので、表示後に隠す
+                        m_graphreport.Hide();
+                    }));
+
                     //グループを選択し、グループ範囲の時間に帳票データが存在したら自動で帳票出力
                     for (int _group = 0; _group < g.Length; _group++)
                     {
@@ -614,24 +634,6 @@ namespace PrinoFen
                             }
                         }
                     }
-
-                    // After the reports, the hidden graph form is discarded and rebuilt in
-                    // auto-report mode on the UI thread, so the next run starts with a fresh form.
-                    this.Invoke(new MethodInvoker(delegate ()
-                    {
-                        m_graphreport.Close();
-                        m_graphreport.Dispose();
-
-                        GC.Collect();
-
-                        m_graphreport = new frmGraph();
-                        m_graphreport.Visible = false;
-                        m_graphreport.p_data = m_data;
-                        m_graphreport.p_IsViewMode = ucGraph.ViewMode.AUTOREPORT;
-                        m_graphreport.p_Security = m_data.Security;
-                        m_graphreport.p_MenuForm = this;
-                        m_graphreport.Show();
-                    }));
 
                     // The queue is emptied so entries from this run cannot repeat in the next one.
                     m_daymonth.Clear();

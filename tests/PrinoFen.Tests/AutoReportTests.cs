@@ -13,6 +13,13 @@ namespace PrinoFen.Tests
     [Collection("SqlServer")]
     public class AutoReportTests
     {
+        private class FormContext : SynchronizationContext
+        {
+            private readonly Control m_form;
+            public FormContext(Control form) { m_form = form; }
+            public override void Post(SendOrPostCallback d, object state) { m_form.BeginInvoke(d, state); }
+        }
+
         public AutoReportTests(SqlServerFixture sql)
         {
             sql.Reset();
@@ -48,6 +55,11 @@ namespace PrinoFen.Tests
             {
                 bool printed = StartTests.Start(m =>
                 {
+                    // mono の WindowsFormsSynchronizationContext は最初の UI スレッド（前の起動の、終わったスレッド）へ送るので、
+                    // この画面のスレッドへ送るものにして、バックアップ復元の後と同じに止めて始め直す
+                    SynchronizationContext.SetSynchronizationContext(new FormContext(m));
+                    m.StopSystem();
+                    m.StartSystem();
                     var data = (GlobalData)typeof(frmMenu).GetField("m_data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m);
                     data.PC.IsAutoReport = true;
                     data.PC.IsFomat2 = false;

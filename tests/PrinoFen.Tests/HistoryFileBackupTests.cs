@@ -55,7 +55,7 @@ namespace PrinoFen.Tests
                 {
                     foreach (Form f in Application.OpenForms)
                     {
-                        if (f.GetType().Name.Contains("MessageBox")) { f.Close(); break; }
+                        if (f.GetType().Name.Contains("MessageBox")) { GC.SuppressFinalize(f); f.Close(); break; }
                     }
                 };
                 timer.Start();
@@ -230,6 +230,13 @@ namespace PrinoFen.Tests
                 read.GetALLSettingData();
                 Assert.Equal(set == 1 ? 600 : 700, read.Data.PC.DBVersion);
             }
+        }
+
+        [Fact]
+        public void FreeSpaceCheckBeforeRestoreAcceptsTheRootDrive()
+        {
+            // バックアップファイルの確認と復元が空き容量を確かめる。ルート "/" の Uri は mono で例外になり復元が止まった
+            Ui(() => Assert.True(Menu(new GlobalData()).IsSavePathCheck(m_dir, 1)));
         }
 
         [Fact]

@@ -431,7 +431,7 @@ namespace PrinoFen
 
         #region FTP送信日時
         /// <summary>
-        /// 送信器ごとのFTP送信済み日時の読込（無ければ MinValue）
+        /// 送信器ごとのFTP送信済み日時の読込（無ければ SQL Server の日時の最小値: 全収録データが未送信）
         /// </summary>
         public DateTime ReadFtpDateTime(int id)
         {
@@ -447,7 +447,7 @@ namespace PrinoFen
             {
                 m_debug.DebugLog("ReadFtpDateTime", ex);
             }
-            return DateTime.MinValue;
+            return System.Data.SqlTypes.SqlDateTime.MinValue.Value;
         }
 
         /// <summary>
@@ -551,6 +551,8 @@ namespace PrinoFen
                 DataTable dt = FillTable(new DataTable(), "SELECT * FROM [トレンドグラフ設定] WHERE [No] = 1", m_dbtimeout.ndbSettingTimeOut);
                 if (dt.Rows.Count <= 0)
                 {
+                    // 前回値が無い（IsData の既定は true）: 設定画面は期間・チェックを復元せず既定値で開く
+                    graph.IsData = false;
                     return graph;
                 }
                 DataRow row = dt.Rows[0];

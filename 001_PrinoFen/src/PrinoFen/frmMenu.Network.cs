@@ -811,10 +811,8 @@ namespace PrinoFen
                         GlobalTerminalsDataUpdate(receiver);
                     });
 
-                    // The message loop is pumped here so the posted tree update can run before the
-                    // poll continues.
-                    for (int i = 0; i < 10000; i++)
-                        System.Windows.Forms.Application.DoEvents();
+                    // No message pumping here: this runs on the watch thread, and DoEvents from it races
+                    // the UI thread under mono.
                 }
                 catch (Exception exp)
                 {

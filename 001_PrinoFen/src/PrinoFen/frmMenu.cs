@@ -1151,8 +1151,7 @@ namespace PrinoFen
             }
             finally
             {
-                //少しだけウエイトを与える
-                Application.DoEvents();
+                //少しだけウエイトを与える（タイマーのスレッドなので DoEvents は呼ばない：mono では画面のスレッドと競合して落ちる）
                 System.Threading.Thread.Sleep(1);
             }
         }

@@ -1,12 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -14,7 +13,7 @@ using Xunit;
 namespace PrinoFen.Tests
 {
     // 電子記録・署名: 日報グラフのプレビューからの作成（ReportFunction.GraphDataOutPut → FileBinaryUpdate）と、
-    // 一覧から開くときの読み出し（FileRead → 復号）、署名前のパスワード確認
+    // 一覧から開くときの読み出し（FileRead → ReadGraphData）、署名前のパスワード確認
     [Collection("SqlServer")]
     public class ERecordTests
     {
@@ -46,27 +45,22 @@ namespace PrinoFen.Tests
             Assert.Equal("M_G01_D_G_20260305_01_0.mdes", name);
             Assert.False(File.Exists(Path.Combine(m_dir, name)));
 
-            // 開く: 読み出して復号すると、同じ画像とタイトル・作成者の CSV の zip
+            // 開く（frmEsignature.OpenGraphDataFile）: 読み出したファイルを ReadGraphData が作業フォルダで復号して読む。
+            // 2 回目からの起動では CreateFolder は呼ばれないので、作業フォルダは読み込んだ PC 設定のまま
             byte[] data = null;
             db.FileRead(name, ref data);
-            string enc = Path.Combine(m_dir, "open.mdes"), zip = Path.Combine(m_dir, "open.zip");
+            string enc = Path.Combine(m_dir, "open.mdes");
             File.WriteAllBytes(enc, data);
-            Assert.True(new clsCommonKey().DecryptFile(enc, zip, "<FILE_ENCRYPTION_KEY>"));
-            using (ZipArchive z = ZipFile.OpenRead(zip))
-            {
-                using (var s = z.Entries.Single(e => e.Name == "graph1.bmp").Open())
-                using (var back = new Bitmap(s))
-                {
-                    Assert.Equal(new Size(8, 8), back.Size);
-                    Assert.Equal(Color.Red.ToArgb(), back.GetPixel(3, 4).ToArgb());
-                }
-                using (var r = new StreamReader(z.Entries.Single(e => e.Name == "graph.csv").Open(), Encoding.GetEncoding("Shift_JIS")))
-                {
-                    string csv = r.ReadToEnd();
-                    Assert.Contains("0,0," + report.CreateDateTime + ",冷蔵庫日報\r\n", csv);
-                    Assert.Contains(",検査者,作成,", csv);
-                }
-            }
+            var graphs = new List<GraphData>();
+            var rpt = new ReportData();
+            var form = new frmEsignature { p_data = new GlobalData() };
+            Assert.True((bool)typeof(frmEsignature).GetMethod("ReadGraphData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { graphs, rpt, enc, true }));
+            Assert.Equal("冷蔵庫日報", rpt.p_Title);
+            Assert.Equal(Color.Red.ToArgb(), graphs.Single().BmpGraph.GetPixel(3, 4).ToArgb());
+            Assert.Contains(",検査者", graphs[0].Esignature[0]);
+            // 署名の追加（frmGraphPreview.InsertSingnature）は種別と年月日を 0 で渡して内容を更新する: 同じ月の一覧に残る
+            db.FileBinaryUpdate(name, 1, DateTime.Now, 0, 0, 0, 0, 0, 0, enc);
+            Assert.Equal(name, (string)db.FileInfoMonthRead(0, 2026, 3).Rows.Cast<DataRow>().Single()["ファイル名"]);
             Directory.Delete(m_dir, true);
         }
 

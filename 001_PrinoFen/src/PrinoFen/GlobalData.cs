@@ -34,8 +34,8 @@ namespace PrinoFen
         public DateTime DtFTPOpExtractTime { get; set; }
         /// <summary>FTP送信抽出日時（警報履歴）</summary>
         public DateTime DtFTPAlarmExtractTime { get; set; }
-        /// <summary>電子記録ファイルの置き場（CreateFolder で設定）</summary>
-        public string FileDirectry { get; set; } = string.Empty;
+        /// <summary>電子記録ファイルの置き場（設定フォルダ。CreateFolder が作る）</summary>
+        public string FileDirectry { get { return PC.DEFAULT_SETTINGPATH; } }
         /// <summary>SQL Server のバージョン（"SQL Server 2019" など）</summary>
         public string SQLserverVersion { get; set; } = string.Empty;
         #endregion
@@ -100,7 +100,6 @@ namespace PrinoFen
         // ==================================
         public void CreateFolder(PCData pc)
         {
-            FileDirectry = pc.DEFAULT_SETTINGPATH;
             Directory.CreateDirectory(pc.DEFAULT_SETTINGPATH);
             Directory.CreateDirectory(pc.DEFAULT_SAVEPATH);
         }

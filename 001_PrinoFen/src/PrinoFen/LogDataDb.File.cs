@@ -35,8 +35,8 @@ namespace PrinoFen
             try
             {
                 byte[] data = File.ReadAllBytes(path);
-                ExecNonQuery("UPDATE [電子記録ファイル] SET [サイズ] = @size, [更新日時] = @now, [ファイル種別] = @type, [ファイルフォーマット] = @format, " +
-                    "[作成手段] = @auto, [年グループ] = @year, [月グループ] = @month, [日グループ] = @day, [ファイルデータ] = @data WHERE [ファイル名] = @name\r\n" +
+                // 登録済みのファイル（署名の追加）は内容だけを更新し、種別と年月日グループはそのまま
+                ExecNonQuery("UPDATE [電子記録ファイル] SET [サイズ] = @size, [更新日時] = @now, [ファイルデータ] = @data WHERE [ファイル名] = @name\r\n" +
                     "IF @@ROWCOUNT = 0\r\nINSERT INTO [電子記録ファイル] ([ファイル名], [サイズ], [作成日時], [更新日時], [ファイル種別], [ファイルフォーマット], " +
                     "[作成手段], [年グループ], [月グループ], [日グループ], [ファイルデータ]) " +
                     "VALUES (@name, @size, @created, @now, @type, @format, @auto, @year, @month, @day, @data)",

@@ -67,8 +67,8 @@ namespace BufferData
         public int TerminalNo { get; set; }
         /// <summary>収録開始日時</summary>
         public DateTime StartDate { get; set; }
-        /// <summary>収録開始日時（表示）</summary>
-        public string StartText { get; set; } = string.Empty;
+        /// <summary>表示するNOの前の番号</summary>
+        public int StartText { get; set; }
         /// <summary>前回の収集日時</summary>
         public DateTime BeforeDate { get; set; }
         /// <summary>最終収録日時</summary>

@@ -854,7 +854,10 @@ namespace PrinoFen
 
         private void 警報データテキストToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            // 警報出力に渡す警報データテキスト画面を表示する
+            if (m_frm.Warning.IsDisposed) m_frm.Warning = new frmWarning();
+            m_frm.Warning.p_MenuForm = this;
+            m_frm.Warning.Show();
         }
 
         private void 送信メールテキストToolStripMenuItem_Click(object sender, EventArgs e)
@@ -864,7 +867,10 @@ namespace PrinoFen
 
         private void 収録データテキストToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            frmLogDataText logdatatext = new frmLogDataText();
+            logdatatext.p_MenuForm = this;
+            logdatatext.p_data = m_data;
+            logdatatext.Show();
         }
         public void DebugLogData(TransmitterData transmitter)
         {
@@ -898,7 +904,10 @@ namespace PrinoFen
 
         private void SQLServer電子記録保存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            frmManualSaveEleRecord saveelerecord = new frmManualSaveEleRecord();
+            saveelerecord.p_MenuForm = this;
+            saveelerecord.p_data = m_data;
+            saveelerecord.ShowDialog();
         }
 
         private void cmsPC_Opening(object sender, System.ComponentModel.CancelEventArgs e)

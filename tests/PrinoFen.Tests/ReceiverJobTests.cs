@@ -104,6 +104,29 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void CancelStopsARunningCollection()
+        {
+            // 収集開始のすぐ後に収集中止（確認に Yes）: 収集は中止で終わり、その後は行が増えない
+            Func<object> rows = () => m_sql.Scalar("USE MD8Eth; SELECT COUNT(*) FROM 収録データ");
+            var seen = WithReceiver(menu =>
+            {
+                Call(menu, "収録データ収集ToolStripMenuItem_Click");
+                var form = (frmDataRead)Get(Get(menu, "m_frm"), "DataRead");
+                Pump(() => form.Visible, 10);
+                WhileModal<Form>(f => null);
+                Call(form, "btnStart_Click");
+                Call(form, "btnCancel_Click");
+                Pump(() => !menu.p_IsLogManualCollected, 60);
+                object stored = rows();
+                Pump(() => false, 5);
+                return Tuple.Create(((Label)Get(form, "lblStatus")).Text, Grid(form, "dgvDataRead"), stored);
+            });
+            Assert.Equal("収録データ収集を中止しました", seen.Item1);
+            Assert.Contains(",中止", seen.Item2);
+            Assert.Equal(seen.Item3, rows());
+        }
+
+        [Fact]
         public void ListShowsReadingsOfBothTransmitters()
         {
             // 操作 > 一覧: 常時監視のモニタリングで読み値・単位が入る

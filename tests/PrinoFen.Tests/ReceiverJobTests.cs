@@ -52,7 +52,7 @@ namespace PrinoFen.Tests
 
         static string Grid(Form f, string name)
         {
-            var g = (DataGridView)Get(f, name);
+            var g = (DataGridView)f.Controls.Find(name, true)[0];
             return string.Join("|", g.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))));
         }
 

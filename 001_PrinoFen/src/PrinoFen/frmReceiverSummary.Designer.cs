@@ -1,6 +1,6 @@
 namespace PrinoFen
 {
-    partial class frmReceiverSummaryMail
+    partial class frmReceiverSummary
     {
         /// <summary>
         /// 必要なデザイナー変数です。
@@ -171,7 +171,7 @@ namespace PrinoFen
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
-            // frmReceiverSummaryMail
+            // frmReceiverSummary
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -181,12 +181,11 @@ namespace PrinoFen
             this.Controls.Add(this.lblReceiver);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(500, 300);
-            this.Name = "frmReceiverSummaryMail";
+            this.Name = "frmReceiverSummary";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "メール履歴";
-            this.Load += new System.EventHandler(this.frmReceiverSummaryMail_Load);
-            this.Shown += new System.EventHandler(this.frmReceiverSummaryMail_Shown);
+                        this.Load += new System.EventHandler(this.frmReceiverSummary_Load);
+            this.Shown += new System.EventHandler(this.frmReceiverSummary_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dgvSummary)).EndInit();
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -185,12 +185,12 @@ public class Device
         return l;
     }
 
-    /// <summary>端末 t の送信器＝経路の最後のノード</summary>
+    /// <summary>端末 t の送信器＝経路の先頭のノード</summary>
     Tx Terminal(int t)
     {
         if (t < 1 || t > m_terminalCount) return null;
         var p = Path(4100 + 14 * (t - 1));
-        return p.Count == 0 ? null : p[p.Count - 1];
+        return p.Count == 0 ? null : p[0];
     }
 
     int TerminalNo(int id)

@@ -19,7 +19,7 @@
 //  バージョン   ReceiverVersion     fn04 ref 80, 1 レジスタ: 上位バイト.下位バイト（0x0105 = "1.05"）
 //  経路         RootingAllRead/RootingRead  fn03 ref 4100+14(t-1), 端末 t ごとに 14 レジスタ
 //               RootingAllWrite             fn10 同じ場所。7 スロット × [00|型][ID 下位16]、
-//               スロット 0 が受信器側、最後の使用スロットが端末自身（4000 の手動経路と同じ形）。
+//               スロット 0 が端末自身、続くスロットが受信器側へ向かう中継器（4000 の手動経路と同じ形）。
 //               空きスロット = 0x8003 0x8003。端末数を越える書込は空経路で端末を消す。
 //  中継フラグ   SendRelayRead/Write  fn03/fn10 ref 900+(t-1)、1 = 端末（末端）, 0 = 中継
 //  経路保存     SendRouteSaveRun     fn06 ref 4099 ← 1。SendRouteSaveRead: fn03 ref 4099（≠0 = 保存中）。

@@ -26,7 +26,7 @@ namespace PrinoFen.Tests
             SqlConnection.ClearAllPools();
         }
 
-        /// <summary>送信器 020002（21.25℃ 一定）に CH1 上限を書き込む（送信器設定の書込と同じ呼び方）</summary>
+        /// <summary>送信器 020002 の CH2（21.25℃ 一定）に上限を書き込む（送信器設定の書込と同じ呼び方）</summary>
         private TransmitterData WriteHighLimit(float limit)
         {
             ComMDTCPIP com = m_rcv.Connect();
@@ -35,14 +35,14 @@ namespace PrinoFen.Tests
             try { Assert.Equal("", com.SettingReadTrigger(tx.ID)); } finally { com.TcpPortClose(); }
             Thread.Sleep(600);
             Assert.Equal("", com.TransmitterDataRead(new PCData(), tx));
-            CHData ch = tx.GetChs()[0];
+            CHData ch = tx.GetChs()[1];
             ch.HiChk = true;
             ch.HiValue = limit;
             Assert.Equal("", com.TcpPortOpen());
             try
             {
                 Assert.Equal("", com.TransmitterInfo1Write(tx));
-                Assert.Equal("", com.CHDataWrite(tx, 1));
+                Assert.Equal("", com.CHDataWrite(tx, 2));
                 Assert.Equal("", com.SettingWriteTrigger(tx.ID));
             }
             finally { com.TcpPortClose(); }
@@ -64,7 +64,7 @@ namespace PrinoFen.Tests
                 Assert.Equal("", new ComData().ComLANTerminalWarningData(com, 2, tx.ID, tx.Warning));
             }
             finally { com.TcpPortClose(); }
-            Assert.Equal("上限警報更新", tx.Warning.GetChs()[0].WarningType);
+            Assert.Equal("上限警報更新", tx.Warning.GetChs()[1].WarningType);
 
             using (var smtp = LoopbackServer.Smtp())
             {
@@ -97,7 +97,7 @@ namespace PrinoFen.Tests
                 Match subject = Regex.Match(mail, @"^Subject:\s*=\?ISO-2022-JP\?B\?([^?]+)\?=", RegexOptions.Multiline);
                 Assert.Equal("「ID:A00001」からの警報", Jis.GetString(Convert.FromBase64String(subject.Groups[1].Value)));
                 Assert.Contains("「ID:20002」\n", mail);
-                Assert.Contains("チャネル\n「1」\n有効警報種:警報値\n「上限:20.00℃」\n発生中の警報種\n「上限警報更新」\n", mail);
+                Assert.Contains("チャネル\n「2」\n有効警報種:警報値\n「上限:20.00℃」\n発生中の警報種\n「上限警報更新」\n", mail);
                 string time = tx.Warning.RecordDate[0].ToString("yyyy/MM/dd HH:mm:ss");
                 Assert.Contains(" 1：「" + time + "」, 「21.25℃」\n", mail);
             }

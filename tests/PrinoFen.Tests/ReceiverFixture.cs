@@ -9,7 +9,7 @@ namespace PrinoFen.Tests
 {
     /// <summary>
     /// 受信器スタンドイン（stubs/Receiver）を空きポートと一時設定ファイルで起動し、終わりに止める。
-    /// 受信器 A00001、送信器 010001（2CH: ℃ 小数1桁 5.0、%RH 小数0桁 60、5 秒周期、リトライ 3）と 020002（1CH: ℃ 小数2桁 21.25、1 分周期、リトライ 12）、
+    /// 受信器 A00001、送信器 010001（温度 1CH: ℃ 小数1桁 5.0、5 秒周期、リトライ 3）と 020002（温湿度 2CH: %RH 小数0桁 60、℃ 小数2桁 21.25、1 分周期、リトライ 12）、
     /// メール履歴 2 件と時計履歴 1 件。
     /// </summary>
     public sealed class ReceiverFixture : IDisposable
@@ -20,8 +20,8 @@ namespace PrinoFen.Tests
 
         private const string Config = @"{ ""id"": ""A00001"", ""address"": ""127.0.0.1"", ""mac"": ""0090C7000001"", ""history"": 200, ""busyMs"": 200,
   ""transmitters"": [
-    { ""id"": ""010001"", ""sampling"": 1, ""retry"": 3, ""channels"": [ { ""unit"": 1, ""dec"": 1, ""value"": 5.0 }, { ""unit"": 2, ""dec"": 0, ""value"": 60 } ] },
-    { ""id"": ""020002"", ""sampling"": 4, ""retry"": 12, ""channels"": [ { ""unit"": 1, ""dec"": 2, ""value"": 21.25 } ] } ],
+    { ""id"": ""010001"", ""sampling"": 1, ""retry"": 3, ""channels"": [ { ""unit"": 1, ""dec"": 1, ""value"": 5.0 } ] },
+    { ""id"": ""020002"", ""sampling"": 4, ""retry"": 12, ""channels"": [ { ""unit"": 2, ""dec"": 0, ""value"": 60 }, { ""unit"": 1, ""dec"": 2, ""value"": 21.25 } ] } ],
   ""mailHistory"": [ { ""time"": ""2025-04-01T09:00:00"", ""type"": 0, ""to"": 1, ""results"": [ 0 ] },
                     { ""time"": ""2025-04-02T13:30:15"", ""type"": 1, ""to"": 2, ""results"": [ 0, 1025 ] } ],
   ""clockHistory"": [ { ""before"": ""2025-04-03T00:00:07"", ""after"": ""2025-04-03T00:00:00"", ""method"": 1 } ] }";

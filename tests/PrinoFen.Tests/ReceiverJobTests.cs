@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -90,7 +91,7 @@ namespace PrinoFen.Tests
             });
             Assert.Equal(2, status.Split('|').Count(r => r.Contains("正常終了")));
             // 受信器は収録周期ごとに 200 回前からの記録を持つ: 途切れずに、値と単位のまま
-            foreach (var t in new[] { Tuple.Create(ReceiverFixture.Tx1, 5, "5", "℃"), Tuple.Create(ReceiverFixture.Tx2, 60, "21.25", "℃") })
+            foreach (var t in new[] { Tuple.Create(ReceiverFixture.Tx1, 5, "5", "℃"), Tuple.Create(ReceiverFixture.Tx2, 60, "60", "%RH") })
             {
                 string where = " FROM 収録データ WHERE 送信器ID = " + t.Item1;
                 int count = Convert.ToInt32(m_sql.Scalar("USE MD8Eth; SELECT COUNT(*)" + where));
@@ -142,6 +143,35 @@ namespace PrinoFen.Tests
             Assert.Contains("60%RH", grid);
             Assert.Contains("21.25℃", grid);
         }
+
+        [Fact]
+        public void ReadingsOfATransmitterBehindARelayArriveAfterTheRouteIsSaved()
+        {
+            // 20002 を 10001 の下へドラッグ（確認に OK）、10001 を中継器に変更、受信器ノードで無線経路保存、その後の一覧
+            string grid = WithReceiver(menu =>
+            {
+                var tree = (TreeView)Get(menu, "treeNetwork");
+                object routing = Get(menu, "m_tree");
+                TreeNode receiver = tree.Nodes[0].Nodes[0], relay = receiver.Nodes[0];
+                WhileModal<Form>(f => null, DialogResult.OK);
+                Point drop = tree.PointToScreen(new Point(relay.Bounds.X + 10, relay.Bounds.Y + 5));
+                var drag = new DragEventArgs(new DataObject(receiver.Nodes[1]), 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Move);
+                routing.GetType().GetMethod("treeNetwork_DragDrop", Inst).Invoke(routing, new object[] { tree, drag });
+                tree.SelectedNode = relay;
+                Call(menu, "中継器に設定ToolStripMenuItem_Click");
+                tree.SelectedNode = receiver;
+                Call(menu, "無線経路保存ToolStripMenuItem_Click");
+                Call(menu, "一覧ToolStripMenuItem_Click");
+                var form = (Form)Get(Get(menu, "m_frm"), "Itiran");
+                string g = "";
+                Pump(() => (g = Grid(form, "dgvItiran")).Contains("21.25"), 60);
+                return Describe(tree.Nodes[0]) + "|" + g;
+            });
+            Assert.StartsWith("PC(Receiver(10001(20002)))|", grid);
+            Assert.Contains("21.25℃", grid);
+        }
+
+        static string Describe(TreeNode n) => (n is ExTreeNode x && x.Transmitter != null && n.ImageIndex == 2 ? x.Transmitter.ID.ToString("X") : n.Name) + (n.Nodes.Count > 0 ? "(" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(Describe)) + ")" : "");
 
         [Fact]
         public void MailAndClockHistoriesListTheReceiversRecordsNewestFirst()

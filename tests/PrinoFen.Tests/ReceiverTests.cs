@@ -38,10 +38,10 @@ namespace PrinoFen.Tests
             Assert.Equal(5.0f, c1[0].NearValue);
             Assert.Equal((short)1, c1[0].Decimal);
             Assert.Equal("℃", c1[0].Unit);
-            Assert.Equal(60f, c1[1].NearValue);
-            Assert.Equal(21.25f, c2[0].NearValue);
-            Assert.Equal((short)2, c2[0].Decimal);
-            Assert.False(c2[1].Enabled);
+            Assert.False(c1[1].Enabled);
+            Assert.Equal(60f, c2[0].NearValue);
+            Assert.Equal(21.25f, c2[1].NearValue);
+            Assert.Equal((short)2, c2[1].Decimal);
             Assert.Equal(TimeSpan.FromMinutes(5), m2.RecordDate[5] - m2.RecordDate[0]);
         }
 
@@ -50,7 +50,7 @@ namespace PrinoFen.Tests
         {
             ComMDTCPIP com = m_fx.Connect();
             var pc = new PCData();
-            var tx = new TransmitterData { ID = ReceiverFixture.Tx2 };
+            var tx = new TransmitterData { ID = ReceiverFixture.Tx1 };
             Assert.Equal("", ReadSettings(com, pc, tx));
             CHData ch = tx.GetChs()[0];
             ch.HiChk = true;
@@ -64,7 +64,7 @@ namespace PrinoFen.Tests
             }
             finally { com.TcpPortClose(); }
             Thread.Sleep(600);
-            var back = new TransmitterData { ID = ReceiverFixture.Tx2 };
+            var back = new TransmitterData { ID = ReceiverFixture.Tx1 };
             Assert.Equal("", ReadSettings(com, pc, back));
             Assert.True(back.GetChs()[0].HiChk);
             Assert.Equal(30.5f, back.GetChs()[0].HiValue);

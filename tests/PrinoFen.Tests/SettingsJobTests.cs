@@ -21,8 +21,8 @@ namespace PrinoFen.Tests
         // 受信器の IP が 127 で始まると受信器設定は書けないので、スタンドインには別のアドレスを名乗らせる（全アドレスで待つ）
         private const string Config = @"{ ""id"": ""A00001"", ""address"": ""192.0.2.10"", ""mac"": ""0090C7000001"", ""busyMs"": 200,
   ""transmitters"": [
-    { ""id"": ""010001"", ""sampling"": 1, ""channels"": [ { ""unit"": 1, ""dec"": 1, ""value"": 5.0 }, { ""unit"": 2, ""dec"": 0, ""value"": 60 } ] },
-    { ""id"": ""020002"", ""sampling"": 4, ""channels"": [ { ""unit"": 1, ""dec"": 2, ""value"": 21.25 } ] } ] }";
+    { ""id"": ""010001"", ""sampling"": 1, ""channels"": [ { ""unit"": 1, ""dec"": 1, ""value"": 5.0 } ] },
+    { ""id"": ""020002"", ""sampling"": 4, ""channels"": [ { ""unit"": 2, ""dec"": 0, ""value"": 60 }, { ""unit"": 1, ""dec"": 2, ""value"": 21.25 } ] } ] }";
         private readonly SqlServerFixture m_sql;
         private readonly string m_config = Path.Combine(Path.GetTempPath(), "receiver-" + Guid.NewGuid().ToString("N") + ".json");
         private readonly int m_port = ReceiverFixture.FreePort();

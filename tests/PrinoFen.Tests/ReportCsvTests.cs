@@ -162,6 +162,35 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void SplitKeepsTheTransmittersDecimalsForTheCsv()
+        {
+            // 収録データファイルの分割: frmExport と同じに 12/12 までを削除し、全送信器の件数を更新して読み直す
+            CreateData();
+            GlobalData data = new GlobalData();
+            data.PC.TbTrn = new LogDataDb().ReadTransmitterData();
+            new LogDataDb().UpdateTransmitterData(data.PC.TbTrn, 0x020002, 0, 2);
+            var trans = new[] { new TransmitterData { ID = 0x020002 } };
+            var dbthread = new ThreadDB();
+            dbthread.LogDataDeleteThread(new DateTime(2026, 12, 12, 23, 59, 59), trans[0], data.PC);
+            dbthread.UpdateAllTransmitterNumUnitThread(data.PC);
+            data.PC.TbTrn = dbthread.ReadTransmitterDataThread();
+
+            var row = data.PC.TbTrn.Select("送信器ID = " + 0x020002)[0];
+            Assert.Equal("6,0,2", row["収録データ数"] + "," + row["小数点位置1"] + "," + row["小数点位置2"]);
+            string err = string.Empty;
+            DataTable[] dt = new LogDataDb().LogDataPeriodAllExtractEx(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13, 23, 59, 59), trans, ref err);
+            string path = Path.Combine(Path.GetTempPath(), "csvtest-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (frmCsvExport frm = new frmCsvExport())
+            {
+                frm.p_data = data;
+                Assert.Equal(string.Empty, frm.WriteCSV(path, dt, trans, data.PC, false));
+            }
+            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
+            File.Delete(path);
+            Assert.Contains("2026/12/13 01:00:00,70,%RH,22.20,℃", lines);
+        }
+
+        [Fact]
         public void MeasuredValueTextFollowsDecimalsAndStatusCodes()
         {
             frmCsvExport frm = new frmCsvExport();

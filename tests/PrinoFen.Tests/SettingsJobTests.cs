@@ -262,6 +262,10 @@ namespace PrinoFen.Tests
                 return text;
             });
             Assert.Equal("True,30.0,1min", read);
+            // 操作履歴の行は変えた収録間隔と CH1 上限警報を挙げる（変更前の控えが収録周期・CH データを画面の送信器と共有すると載らなかった）
+            string detail = (string)Assert.Single(new LogDataDb().ReadOpHistory().Select("操作内容 = '送信器ID：「10001」 設定変更'"))["詳細情報"];
+            Assert.Matches("収録間隔：\\S+ → 1min", detail);
+            Assert.Contains("CH1上限警報：無効 → 有効", detail);
         }
 
         [Fact]

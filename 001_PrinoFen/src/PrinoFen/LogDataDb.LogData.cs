@@ -448,7 +448,8 @@ namespace PrinoFen
         }
 
         /// <summary>
-        /// 分割で出力した収録データ（終了日時まで）の削除と送信器設定の更新
+        /// 分割で出力した収録データ（終了日時まで）の削除
+        /// （送信器設定のデータ数・最新日付・単位は、呼び出し側が小数点位置を保って全送信器分更新する）
         /// </summary>
         public void DeleteExportData(DateTime enddt, TransmitterData transmitter, PCData pc)
         {
@@ -456,7 +457,6 @@ namespace PrinoFen
             {
                 ExecNonQuery("DELETE FROM [収録データ] WHERE [送信器ID] = @id AND [日付] <= @end", m_dbtimeout.ndbLogWriteTimeOut,
                     "@id", transmitter.ID, "@end", enddt);
-                UpdateTransmitterNumUnit(pc.TbTrn, transmitter.ID, 1, 1);
             }
             catch (Exception ex)
             {

@@ -128,13 +128,15 @@ namespace PrinoFen
         //
         // 引数 : なし
         // 戻り値 : <i>TransmitterDataのオブジェクト</i>
-        // 備考 : シャローコピー。状態（Status）だけは複製し、
-        //        ポーリング前後の比較で元の状態が変わらないようにする
+        // 備考 : シャローコピー。状態（Status）と収録周期・CHデータは複製し、
+        //        ポーリング前後と送信器設定の変更前後の比較で元の値が変わらないようにする
         // ==================================
         public TransmitterData Clone()
         {
             TransmitterData data = (TransmitterData)MemberwiseClone();
             data.Status = clsClone.CloneDeep(Status);
+            data.Sampling = clsClone.CloneDeep(Sampling);
+            data.m_chs = Array.ConvertAll(m_chs, ch => ch.Clone());
             return data;
         }
     }

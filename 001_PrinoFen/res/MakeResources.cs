@@ -1,11 +1,11 @@
-// リソースの仮画像（プレースホルダ）と .resx / .resources を作る一度きりの生成プログラム（mono で実行）。
+// リソースの仮画像（プレースホルダ）と、ビルドが埋め込む .resources を作る一度きりの生成プログラム（mono で実行）。
 // 元の画像はチェックアウトに無いため、型（Bitmap / Icon）と大きさだけを合わせた単色の仮画像を描く。
 // 作るもの（001_PrinoFen/src/PrinoFen/ の下）:
-//   Properties/Resources.resx と PrinoFen.Properties.Resources.resources（Resources.Designer.cs の 52 個）
-//   frmMenu.resx と PrinoFen.frmMenu.resources（imgList.ImageStream: PC・受信器・送信器の 3 個、$this.Icon）
-//   frmGraphPreview.resx と PrinoFen.frmGraphPreview.resources（toolbtnPrint/DataList/Create.Image）
+//   Properties/PrinoFen.Properties.Resources.resources（Resources.Designer.cs の 52 個）
+//   PrinoFen.frmMenu.resources（imgList.ImageStream: PC・受信器・送信器の 3 個、$this.Icon）
+//   PrinoFen.frmGraphPreview.resources（toolbtnPrint/DataList/Create.Image）
 // 実行: cd 001_PrinoFen && mcs -r:System.Drawing -r:System.Windows.Forms res/MakeResources.cs -out:/tmp/MakeResources.exe && mono /tmp/MakeResources.exe src/PrinoFen
-// .resources は .resx から mono の resgen で作る（resgen X.resx Y.resources）のと同じ内容を ResourceWriter で直接書く。
+// .resx は作らない（ビルドは .resources だけを埋め込む）。.resources は ResourceWriter で直接書く。
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -37,7 +37,7 @@ class MakeResources
         {
             res.Add(new KeyValuePair<string, object>(name, MakeIcon(name)));
         }
-        Write(Path.Combine(dir, "Properties/Resources.resx"), Path.Combine(dir, "Properties/PrinoFen.Properties.Resources.resources"), res);
+        Write(Path.Combine(dir, "Properties/PrinoFen.Properties.Resources.resources"), res);
 
         // frmMenu: 0=PC, 1=受信器(親), 2=送信器(子)
         var img = new ImageList();
@@ -56,22 +56,18 @@ class MakeResources
         var menu = new List<KeyValuePair<string, object>>();
         menu.Add(new KeyValuePair<string, object>("imgList.ImageStream", stream));
         menu.Add(new KeyValuePair<string, object>("$this.Icon", MakeIcon("icon_PC")));
-        Write(Path.Combine(dir, "frmMenu.resx"), Path.Combine(dir, "PrinoFen.frmMenu.resources"), menu);
+        Write(Path.Combine(dir, "PrinoFen.frmMenu.resources"), menu);
 
         var prev = new List<KeyValuePair<string, object>>();
         foreach (string name in new[] { "toolbtnPrint.Image", "toolbtnDataList.Image", "toolbtnCreate.Image" })
         {
             prev.Add(new KeyValuePair<string, object>(name, MakeBitmap(name, 16)));
         }
-        Write(Path.Combine(dir, "frmGraphPreview.resx"), Path.Combine(dir, "PrinoFen.frmGraphPreview.resources"), prev);
+        Write(Path.Combine(dir, "PrinoFen.frmGraphPreview.resources"), prev);
     }
 
-    static void Write(string resx, string resources, List<KeyValuePair<string, object>> items)
+    static void Write(string resources, List<KeyValuePair<string, object>> items)
     {
-        using (var w = new ResXResourceWriter(resx))
-        {
-            foreach (var kv in items) w.AddResource(kv.Key, kv.Value);
-        }
         using (var w = new ResourceWriter(resources))
         {
             foreach (var kv in items) w.AddResource(kv.Key, kv.Value);

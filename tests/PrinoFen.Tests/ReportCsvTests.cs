@@ -133,6 +133,20 @@ namespace PrinoFen.Tests
             Assert.False(new LogDataDb().ReadGraphData().IsData);
         }
 
+        // CSV出力と同じに frmCsvExport.WriteCSV で書き、行を読み返す
+        static string[] WriteCsv(GlobalData data, DataTable[] dt, TransmitterData[] trans)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "csvtest-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (frmCsvExport frm = new frmCsvExport())
+            {
+                frm.p_data = data;
+                Assert.Equal(string.Empty, frm.WriteCSV(path, dt, trans, data.PC, false));
+            }
+            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
+            File.Delete(path);
+            return lines;
+        }
+
         [Fact]
         public void CsvExportWritesThePeriodWithEachChannelsDecimalsAndNoDataMark()
         {
@@ -145,14 +159,7 @@ namespace PrinoFen.Tests
             db.UpdateTransmitterData(data.PC.TbTrn, 0x020002, 0, 1);
             string err = string.Empty;
             DataTable[] dt = db.LogDataPeriodAllExtractEx(new DateTime(2026, 12, 12), new DateTime(2026, 12, 12, 23, 59, 59), trans, ref err);
-            string path = Path.Combine(Path.GetTempPath(), "csvtest-" + Guid.NewGuid().ToString("N") + ".csv");
-            using (frmCsvExport frm = new frmCsvExport())
-            {
-                frm.p_data = data;
-                Assert.Equal(string.Empty, frm.WriteCSV(path, dt, trans, data.PC, false));
-            }
-            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
-            File.Delete(path);
+            string[] lines = WriteCsv(data, dt, trans);
 
             Assert.Equal("10001,,1", lines[1]);
             Assert.Equal("2026/12/12 01:00:00,4.0,℃,,", lines[3]);
@@ -179,14 +186,7 @@ namespace PrinoFen.Tests
             Assert.Equal("6,0,2", row["収録データ数"] + "," + row["小数点位置1"] + "," + row["小数点位置2"]);
             string err = string.Empty;
             DataTable[] dt = new LogDataDb().LogDataPeriodAllExtractEx(new DateTime(2026, 12, 13), new DateTime(2026, 12, 13, 23, 59, 59), trans, ref err);
-            string path = Path.Combine(Path.GetTempPath(), "csvtest-" + Guid.NewGuid().ToString("N") + ".csv");
-            using (frmCsvExport frm = new frmCsvExport())
-            {
-                frm.p_data = data;
-                Assert.Equal(string.Empty, frm.WriteCSV(path, dt, trans, data.PC, false));
-            }
-            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
-            File.Delete(path);
+            string[] lines = WriteCsv(data, dt, trans);
             Assert.Contains("2026/12/13 01:00:00,70,%RH,22.20,℃", lines);
         }
 

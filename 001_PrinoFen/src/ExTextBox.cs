@@ -126,7 +126,7 @@ public class ExTextBox : TextBox
     {
         int intMsg = m.Msg;
         //貼り付け(クリップボードから)  
-        if ((intMsg == WM_PASTE) && (m_isUpper == false)) {
+        if (intMsg == WM_PASTE) {
             object obj = Clipboard.GetDataObject().GetData(DataFormats.Text);
             // With no text on the clipboard the paste message is dropped.
             if (obj == null) {
@@ -137,7 +137,12 @@ public class ExTextBox : TextBox
 
             // Any double-byte character drops the whole paste rather than removing just that
             // character.
-            if (isHankaku(str) == false) {
+            if ((m_isUpper == false) && (isHankaku(str) == false)) {
+                return;
+            }
+
+            System.Text.Encoding encPaste = System.Text.Encoding.GetEncoding("Shift_JIS");
+            if (encPaste.GetByteCount(this.Text) + encPaste.GetByteCount(str) - encPaste.GetByteCount(this.SelectedText) > pMaxByteLength) {
                 return;
             }
 
@@ -159,17 +164,20 @@ public class ExTextBox : TextBox
 
         //ライブラリで許可されているキー
         if (char.IsControl(e.KeyChar)) {
+            base.OnKeyPress(e);
             return;
         }
 
         // Typed spaces are blocked; a pasted space is not checked here.
         if ((m_isSpace == false) & (e.KeyChar == ' ')) {
             e.Handled = true;
+            base.OnKeyPress(e);
             return;
         }
 
         if ((m_isComma == false) & (e.KeyChar == ',')) {
             e.Handled = true;
+            base.OnKeyPress(e);
             return;
         }
 
@@ -223,15 +231,14 @@ public class ExTextBox : TextBox
             }
             //貼り付け
             IDataObject iData = Clipboard.GetDataObject();
-            if ((iData != null) && (iData.GetDataPresent(DataFormats.Text))) {
+            if (m_isPaste && (iData != null) && (iData.GetDataPresent(DataFormats.Text))) {
                 this.ContextMenuStrip.Items[4].Enabled = true;
             } else {
                 this.ContextMenuStrip.Items[4].Enabled = false;
             }
         }
-        // This forwards to OnMouseClick, not base.OnMouseDown, so MouseDown handlers on this
-        // control are not raised.
-        base.OnMouseClick(e);
+        // This forwards to base.OnMouseDown so MouseDown handlers on this control are raised.
+        base.OnMouseDown(e);
     }
 
     protected override void OnMouseMove(MouseEventArgs e)

@@ -554,6 +554,9 @@ namespace PrinoFen
                             bytSend[count + 5] = bytes[0];
 
                     }
+                    val = GetByteData(data[chnum - 1].Offset, Dec);
+                    bytSend[count + 6] = Convert.ToByte((val >> 8) & 0xff);
+                    bytSend[count + 7] = Convert.ToByte(val & 0xff);
                 }
             }
             else

@@ -1255,6 +1255,7 @@ namespace PrinoFen{
                                         logtransmitter[j].LogData.TotalNum = 0;
                                         logtransmitter[j].Status.IsLogEnd = true;
                                         logtransmitter[j].LogData.LogStatus = BufferData.LogData.LogStatusIndex.Deficit;
+                                        logtransmitter[j].LogData.IsTotalEnd = true;
                                         endCnt++;
                                     }
                                 }

@@ -357,6 +357,7 @@ namespace PrinoFen
                     }
                     catch (SqlException ex)
                     {
+                        if (i == 4) throw;
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                     }
@@ -474,6 +475,7 @@ namespace PrinoFen
                         }
                         catch (SqlException ex)
                         {
+                            if (i == 4) throw;
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
                         }

@@ -180,7 +180,7 @@ namespace PrinoFen
 					}
 					警報履歴DataTable.Add警報履歴Row(警報履歴Row);
 					// Up to 5 attempts 500 ms apart; only SqlException is retried. When all
-					// attempts fail, the method still returns true.
+					// attempts fail, the method returns false.
 					for (int i = 0; i < 5; i++)
 					{
 						try
@@ -192,13 +192,13 @@ namespace PrinoFen
 						{
 							Thread.Sleep(500);
 							Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+							if (i == 4) throw;
 						}
 					}
 				}
 				else
 				{
-					// This changes the flag only on the in-memory row; no Update is issued, so the
-					// stored row keeps its old value.
+					// This changes the flag on the existing row and writes it back with Update.
 					dsLogData.警報履歴Row[] array2 = (dsLogData.警報履歴Row[])警報履歴DataTable.Select();
 					if (iswarning)
 					{
@@ -208,6 +208,7 @@ namespace PrinoFen
 					{
 						array2[0].データ欠損警報 = 0;
 					}
+					警報履歴TableAdapter.Update(array2[0]);
 				}
 			}
 			catch (Exception ex2)
@@ -261,8 +262,7 @@ namespace PrinoFen
 					警報履歴Row.警報内容 = message;
 					警報履歴DataTable.Add警報履歴Row(警報履歴Row);
 					// Up to 5 attempts 500 ms apart; only SqlException is retried. If all 5 fail,
-					// the failure is written to the console only and the method still returns
-					// true.
+					// the failure is logged and the method returns false.
 					for (int i = 0; i < 5; i++)
 					{
 						try
@@ -274,6 +274,7 @@ namespace PrinoFen
 						{
 							Thread.Sleep(500);
 							Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+							if (i == 4) throw;
 						}
 					}
 				}
@@ -413,6 +414,7 @@ namespace PrinoFen
 						{
 							Thread.Sleep(500);
 							Console.WriteLine("[{0}] {1}", ex2.Number, ex2.Message);
+							if (k == 4) throw;
 						}
 					}
 				}
@@ -808,8 +810,8 @@ namespace PrinoFen
 						// Uses the current time truncated to whole seconds; each retry takes a
 						// fresh timestamp.
 						DateTime dateTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
-						// Up to 5 attempts 500 ms apart on SqlException. Exhausting them is not
-						// reported: the method still returns true.
+						// Up to 5 attempts 500 ms apart on SqlException. Exhausting them is
+						// reported: the method returns false.
 						操作履歴TableAdapter.Insert(dateTime, userid, fullname, receiverid, receivername, classification, content, comment, detail);
 						break;
 					}
@@ -817,6 +819,7 @@ namespace PrinoFen
 					{
 						Thread.Sleep(500);
 						Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+						if (i == 4) throw;
 					}
 				}
 			}

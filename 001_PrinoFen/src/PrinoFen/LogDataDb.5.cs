@@ -55,7 +55,7 @@ namespace PrinoFen
 
                 // Doubling "]" keeps a name that contains a closing bracket inside the bracketed
                 // identifier.
-                mystr = "USE [" + this.m_DataBaseName.Replace("]", "]]") + "] \r\n";
+                mystr = "USE [" + DbName.Replace("]", "]]") + "] \r\n";
                 mystr = mystr + "select name, physical_name from sys.database_files\r\n";
                 mycom.Connection = myconn;
                 mycom.CommandText = mystr;
@@ -81,6 +81,7 @@ namespace PrinoFen
             finally
             {
                 mycom.Connection = null;       //切断
+                myconn.Dispose();
             }
 
             return path;

@@ -169,17 +169,17 @@ namespace PrinoFen
                     m_count++;
                     rst1 = string.Empty;
                     rst1 = m_mailclient.SmtpConnect(pc.IsSmtpAuth, pc.IsSmtpPop, ref m_strEcho);
-                    // A POP login failure stops the retries, since another SSL/TLS version cannot
-                    // change the credentials.
-                    if (rst1.IndexOf("POPサーバーのユーザ名またはパスワード") > -1)
-                    {
-                        break;
-                    }
                     // The caller gets the first attempt's error rather than the last. For example,
                     // with TLS 1.2 and 1.1 both failing, the TLS 1.2 message is returned.
                     if (m_count == 1)
                     {
                         rst = rst1;
+                    }
+                    // A POP login failure stops the retries, since another SSL/TLS version cannot
+                    // change the credentials.
+                    if (rst1.IndexOf("POPサーバーのユーザ名またはパスワード") > -1)
+                    {
+                        break;
                     }
                 } while (rst1 != string.Empty && m_count < m_max);
                 // If every attempt failed, nothing is sent and the first error is returned.
@@ -201,12 +201,13 @@ namespace PrinoFen
                 }
 
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                return ex.Message;
             }
 
-            // An empty string means success. Exceptions are absorbed, and the last recorded result
-            // is returned.
+            // An empty string means success. An exception returns its message, otherwise the last
+            // recorded result is returned.
             return rst1;
         }
 

@@ -190,14 +190,16 @@ namespace PrinoFen
                 f2 = new Font("MS UI Gothic", 10, FontStyle.Regular);
                 m_cls.DrawAlignString(e.Graphics, m_nPageNumber.ToString(), 0, ph - 67, pw, 50, f2, Brushes.Black, clsDrawText.WidthAlign.Center, clsDrawText.HeightAlign.Bottom);
 
-                // Must stay last in the try block. If an exception is thrown earlier, the counter
-                // does not advance and HasMorePages keeps whatever value was set before.
+                // Must stay last in the try block. If an exception is thrown earlier, the catch
+                // block sets HasMorePages and advances the counter instead.
                 m_nPageNumber++;
             }
             catch (Exception ex)
             {
                 // Errors are logged and swallowed, so a failing page does not abort the print job.
                 m_debug.DebugLog("PrintDoc_PrintPage", ex);
+                e.HasMorePages = m_nPageNumber < m_graph.Length;
+                m_nPageNumber++;
             }
         }
 

@@ -313,7 +313,7 @@ namespace PrinoFen
                                     else
                                     {
                                         if(_rpt.p_ReportType == 0)
-                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(_dtstart.ToString("yyyy/MM/dd") + " " + j.ToString("00") + ":00:00");
+                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM/dd") + " " + num1.ToString("00") + ":00:00");
                                         else
                                             ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM") + "/" + num1.ToString("00"));
                                     }
@@ -798,7 +798,7 @@ namespace PrinoFen
                                     sw.Write(del2[j].LogDate.ToString() + ",");
                                 }
 
-                                if (del1.Length > 0)//データある場合
+                                if (del1.Length > j)//データある場合
                                 {
                                     sw.Write(Convert.ToSingle(del1[j].LogData).ToString() + ",");
                                 }
@@ -807,7 +807,7 @@ namespace PrinoFen
                                     sw.Write("" + ",");
                                 }
 
-                                if (del2.Length > 0)//データある場合
+                                if (del2.Length > j)//データある場合
                                 {
                                     sw.Write(Convert.ToSingle(del2[j].LogData).ToString() + ",");
                                 }

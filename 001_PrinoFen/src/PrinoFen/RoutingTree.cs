@@ -870,6 +870,7 @@ namespace PrinoFen
 							{
 								ExListViewItem item = nodDragged;
 								ListToNodeAdd(tv, item, nodCurrent);
+								lstRooting.Items.Remove(item);
 							}
 							else
 							{
@@ -1853,13 +1854,13 @@ namespace PrinoFen
 				list.Terminal.Transmitter.ReceiverNo = target.Transmitter.ReceiverNo;
 			}
 
-			// A clone is added to the tree, but the original list item's Terminal is what gets
-			// selected next.
-			target.Nodes.Add((ExTreeNode)list.Terminal.Clone());
+			// A clone is added to the tree, and that clone is what gets selected next.
+			ExTreeNode nodClone = (ExTreeNode)list.Terminal.Clone();
+			target.Nodes.Add(nodClone);
 			treeNetwork.ResumeLayout(false);
 
 			target.Expand();
-			tv.SelectedNode = list.Terminal;
+			tv.SelectedNode = nodClone;
 			ExTreeNode nodCurrent = (ExTreeNode)tv.SelectedNode;
 			// Terminal is set on the selected node object.
 			nodCurrent.Transmitter.Terminal = true;

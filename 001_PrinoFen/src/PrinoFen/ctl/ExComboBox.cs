@@ -237,7 +237,7 @@ namespace PrinoFen.ctl
 
         #region "Private Method"
         /// <summary>
-        /// No handler is attached in InitializeComponent, so these run only if wired elsewhere.
+        /// These handlers are attached in InitializeComponent.
         /// </summary>
         private void ComboBoxEx_SelectedValueChanged(object sender, System.EventArgs e)
         {
@@ -332,6 +332,9 @@ namespace PrinoFen.ctl
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.SelectedValueChanged += new System.EventHandler(this.ComboBoxEx_SelectedValueChanged);
+            this.TextChanged += new System.EventHandler(this.ComboBoxEx_TextChanged);
+            this.Validated += new System.EventHandler(this.ComboBoxEx_Validated);
         }
     }
 }

@@ -174,12 +174,9 @@ namespace PrinoFen.ctl
             if (m_isStart) return;
             m_isStart = true;
             m_isflush = true;
-            // The loop runs on a thread-pool thread, so BackColor and ForeColor are set from
-            // outside the UI thread.
-            Task.Run(() =>
-            {
-                FlushTask();
-            });
+            // The loop starts on the calling thread and resumes there after each wait, so
+            // BackColor and ForeColor are set on the UI thread.
+            FlushTask();
         }
 
         public void FlushStop()
@@ -221,7 +218,7 @@ namespace PrinoFen.ctl
                                 {
                                     // Console.Beep blocks for 400 ms at 2500 Hz. That stretches
                                     // the on phase to about 1.1 s.
-                                    Console.Beep(2500, 400);
+                                    await Task.Run(() => Console.Beep(2500, 400));
                                 }
                             m_FlushMode = true;
                         }

@@ -74,6 +74,17 @@ namespace PrinoFen
             }
         }
 
+        private void BackUpFailed()
+        {
+            this.m_IsBackUp = false;
+            this.lblStatus.Text = "バックアップ時にエラーが発生しました。";
+            this.lblStatus.StopWatch();
+            if (this.m_isAutoManual)
+            {
+                p_MenuForm.StartSystem();
+            }
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -229,8 +240,9 @@ namespace PrinoFen
                     if (str4 != string.Empty)
                     {
                         m_msg.MessageShowDefault1(this, "バックアップ時にエラーが発生しました。\r\n" + str4, "システムバックアップ", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-                        // After this return, the completion status and StartSystem below are
-                        // skipped.
+                        // After this return, the completion status below is skipped; the system
+                        // is restarted here instead.
+                        this.BackUpFailed();
                         return;
                     }
                     odb.FileEncryptionThread(str2, destinationFileName);
@@ -248,6 +260,9 @@ namespace PrinoFen
             catch (Exception exception)
             {
                 m_debug.DebugLog(exception);
+                m_msg.MessageShowDefault1(this, "バックアップ時にエラーが発生しました。\r\n" + exception.Message, "システムバックアップ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.BackUpFailed();
+                return;
             }
             finally
             {
@@ -259,8 +274,7 @@ namespace PrinoFen
                 }
                 this.btnClose.Enabled = true;
             }
-            // Reached after a caught exception too, so a failure is logged but still shown as
-            // completed.
+            // Reached only when the work finished without an error.
             this.BackUpStatus(1);
             if (this.m_isAutoManual)
             {

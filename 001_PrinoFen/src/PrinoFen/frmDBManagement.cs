@@ -52,8 +52,9 @@ namespace PrinoFen
             if (this.m_fileno == 0)
             {
                 m_msg.MessageShowDefault1(this, "バックアップファイルが選択されていません。", "自動システムバックアップファイルの出力", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
-            // This is OK even when nothing was chosen, so callers must check FileNo for 0.
+            // OK is returned only when a backup set was chosen.
             this.DialogResult = DialogResult.OK;
         }
 

@@ -264,6 +264,7 @@ namespace PrinoFen
                 catch (Exception ex)
                 {
                     m_debug.DebugLog("データベースからファイル作成", ex);
+                    continue;
                 }
 
                 // Only names without "&2" are renamed. "&1" and the extension are stripped and
@@ -278,8 +279,8 @@ namespace PrinoFen
                     filename = filename.Replace("&1", "").Replace(".mdes", "") + "&2.mdes";
                 }
 
-                // The record is written out first and deleted afterwards. A failed write is only
-                // logged, so the deletion still happens when isdel is set.
+                // The record is written out first and deleted afterwards. A failed write is
+                // logged and the record is skipped, so it is neither renamed nor deleted.
                 if (isdel)
                 {
                     db.FileDelete(filename);
@@ -797,7 +798,10 @@ namespace PrinoFen
                 else if (filetype == "レポート(詳細)" || filetype == "レポート(集約)")
                 {
                     List<TransmitterData> lsTran = new List<TransmitterData>();
-                    ReadReportData(lsTran, rpt, path, true);
+                    if (!ReadReportData(lsTran, rpt, path, true))
+                    {
+                        return;
+                    }
                     frmGraphPreview frm = new frmGraphPreview();
                     if (rpt.p_ReportFomat == 1)
                     {
@@ -930,7 +934,11 @@ namespace PrinoFen
                     // For a plain graph or report, the decrypted file is renamed to temp.csv. That
                     // is the path ReadGraphData and ReadReportData read when isdecrypt is false.
                     path = temppath + "/" + "temp.csv";
-                    // MoveTo throws if temp.csv already exists; the catch then returns false.
+                    // An existing temp.csv is removed first so that MoveTo can succeed.
+                    if (File.Exists(path))
+                    {
+                        File.Delete(path);
+                    }
                     fi.MoveTo(path);
                 }
             }
@@ -1511,6 +1519,7 @@ namespace PrinoFen
             }
             finally
             {
+                sr.Close();
                 // 処理が終わったら、改ざん防止のため復号化したファイルを削除する
                 if (File.Exists(path))
                 {
@@ -1897,6 +1906,7 @@ namespace PrinoFen
             }
             finally
             {
+                sr.Close();
                 // 処理が終わったら、改ざん防止のため復号化したファイルを削除する
                 if (File.Exists(path))
                 {

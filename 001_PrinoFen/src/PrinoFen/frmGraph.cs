@@ -1303,7 +1303,10 @@ namespace PrinoFen
             m_ucGraph = new ucGraph[_count];
             // Page 1 always reuses the designer panel ucGraph1. Only pages 2 and later are created
             // at run time and added to Controls.
-            m_ucGraph[0] = this.ucGraph1;
+            if (_count > 0)
+            {
+                m_ucGraph[0] = this.ucGraph1;
+            }
             _isdata = false;
             bool _isOverFlow = false;
 
@@ -1473,6 +1476,11 @@ namespace PrinoFen
             {
                 // Leaves the form on page 1 with numPage at 1, whatever page the drawing loop
                 // ended on.
+                int _built = Array.IndexOf<ucGraph>(m_ucGraph, null);
+                if (_built >= 0)
+                {
+                    Array.Resize(ref m_ucGraph, _built);
+                }
                 if (m_ucGraph.Length != 0)
                 {
                     m_page = 1;

@@ -560,6 +560,7 @@ namespace PrinoFen
                     catch (Exception ex)
                     {
                         m_debug.DebugLog(ex);
+                        return filename;
                     }
 
                 }
@@ -581,6 +582,7 @@ namespace PrinoFen
             }
 
             string signlist = string.Empty;
+            bool signed = false;
             try
             {
                 string strUser = string.Empty;
@@ -722,6 +724,8 @@ namespace PrinoFen
                     m_EsignatureForm.FileListViewUpdate();
                 }
 
+                signed = true;
+
 
                 return filename;
             }
@@ -732,19 +736,22 @@ namespace PrinoFen
             }
             finally
             {
-                // Runs on every path after the writer opened, including failures, so the history
-                // entry and the "added" message appear even when signing stopped partway.
-                using (LogDataDb logdb = new LogDataDb())
+                // Runs on every path after the writer opened; the history entry and the "added"
+                // message appear only when signing completed.
+                if (signed)
                 {
-                    //操作履歴DB
-                    logdb.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "電子記録・署名",
-                        "電子記録に署名追加", m_data.User.Comment,
-                        "[署名したファイル名]\r\n" + filename + "\r\n[署名内容]\r\n" + signlist);
-                }
+                    using (LogDataDb logdb = new LogDataDb())
+                    {
+                        //操作履歴DB
+                        logdb.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "電子記録・署名",
+                            "電子記録に署名追加", m_data.User.Comment,
+                            "[署名したファイル名]\r\n" + filename + "\r\n[署名内容]\r\n" + signlist);
+                    }
 
-                // Pending UI updates are processed before the modal message box appears.
-                Application.DoEvents();
-                m_msg.MessageShowDefault1(this, "署名を追加しました", "電子署名", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    // Pending UI updates are processed before the modal message box appears.
+                    Application.DoEvents();
+                    m_msg.MessageShowDefault1(this, "署名を追加しました", "電子署名", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
 
         }
@@ -826,6 +833,10 @@ namespace PrinoFen
                     lblUser.Text = strUser1;
                     if (!m_data.User.IsHighLevel)
                     { gpLevel.Visible = false; }//署名変更
+                }
+                else
+                {
+                    gpLevel.Visible = false;
                 }
             }
         }

@@ -66,12 +66,11 @@ namespace PrinoFen
 
                 for (int i = 0; i < dgvGraph.Rows.Count; i++)
                 {
-                    if (m_isCheck.Length > i)
+                    int j = Convert.ToInt32(dgvGraph.Rows[i].Cells["colNo"].Value);
+                    if (m_isCheck.Length > j)
                     {
                         // m_isCheck is indexed by colNo, the row's position before sorting, rather
-                        // than by the grid row. The length guard only compares against the grid
-                        // row index i, not against j.
-                        int j = Convert.ToInt32(dgvGraph.Rows[i].Cells["colNo"].Value);
+                        // than by the grid row. The length guard compares against j.
                         dgvGraph.Rows[i].Cells[0].Value = m_isCheck[j];
                     }
                 }

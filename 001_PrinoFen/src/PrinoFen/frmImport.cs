@@ -179,6 +179,8 @@ namespace PrinoFen
                 btnCancel.Text = "閉じる";
                 btnCancel.Enabled = true;
 
+                p_MenuForm.p_IsImport = false;
+
                 return;
             }
             else

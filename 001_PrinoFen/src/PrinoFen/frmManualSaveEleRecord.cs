@@ -43,6 +43,12 @@ namespace PrinoFen
             // message.
             if (fi.Exists)
             {
+                // A count of 0 saves nothing, but the status still reports completion.
+                int _num;
+                if (!int.TryParse(txtnum.Text, out _num))
+                {
+                    return;
+                }
 
                 this.lblStatus.Text = "ファイル保存中";
                 this.lblStatus.ProgressText = "ファイル保存中";
@@ -55,8 +61,7 @@ namespace PrinoFen
                 btnSaveFile.Enabled = false;
 
                 string _filename = Path.GetFileName(_targetfilepath);
-                // A count of 0 saves nothing, but the status still reports completion.
-                int _num = Convert.ToInt32(txtnum.Text);
+                bool _saved = true;
 
                 if (rdoEle.Checked)
                 {
@@ -185,10 +190,11 @@ namespace PrinoFen
                         System.Threading.Thread.Sleep(10);
                         System.Windows.Forms.Application.DoEvents();
                     }
+                    _saved = task.Exception == null;
                 }
 
-                this.lblStatus.Text = "ファイル保存を完了しました";
-                this.lblStatus.BackColor = System.Drawing.Color.DodgerBlue;
+                this.lblStatus.Text = _saved ? "ファイル保存を完了しました" : "ファイル保存に失敗しました";
+                this.lblStatus.BackColor = _saved ? System.Drawing.Color.DodgerBlue : System.Drawing.Color.Red;
                 this.lblStatus.StopWatch();
 
                 btnSansyou.Enabled = true;

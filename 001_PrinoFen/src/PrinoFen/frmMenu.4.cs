@@ -200,6 +200,10 @@ namespace PrinoFen
             {
                 m_tree.DeleteTransmitterNode((ExTreeNode)treeNetwork.SelectedNode);
             }
+            else
+            {
+                m_nodeCopy = null;
+            }
             #endregion
         }
 

@@ -590,7 +590,7 @@ namespace PrinoFen
                     {
                         if (i >= margin)
                             break;
-                        Directory.Delete(files[i], true);
+                        Directory.Delete(dataArray[i]["filename"].ToString(), true);
                     }
                 }
 
@@ -660,7 +660,7 @@ namespace PrinoFen
                 {
                     if (i >= margin)
                         break;
-                    File.Delete(files[i]);
+                    File.Delete(dataArray[i]["filename"].ToString());
                 }
             }
         }
@@ -714,7 +714,7 @@ namespace PrinoFen
                 int increase = m_data.PC.BackupGeneration / 2;
                 if(file1Index >= m_data.PC.BackupGeneration)
                 {
-                    File.Delete(file);
+                    File.Delete(filepath1);
                 }
 
                 // The file with the higher Position is written first. Once that Position exceeds
@@ -737,8 +737,9 @@ namespace PrinoFen
                     m_dbthread.BackUpDataBaseThread(filepath1, false, false);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_debug.DebugLog("差分バックアップ", ex);
             }
         }
 

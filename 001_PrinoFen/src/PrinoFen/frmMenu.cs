@@ -596,6 +596,7 @@ namespace PrinoFen
         /// <param name="e"></param>
         void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
+            m_debug.DebugLog("ThreadException", e.Exception);
         }
 
         /// <summary>

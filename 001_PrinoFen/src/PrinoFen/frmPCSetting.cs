@@ -632,10 +632,11 @@ namespace PrinoFen
             f.ProgressNum = 4;
             f.TopMost = true;
             f.Show(this);
+            try {
             //メール送信
             pc.SmtpServer = pSmtpServer;
-            // Taken straight from the text box; non-numeric text throws before the try block is
-            // entered, leaving the form disabled.
+            // Taken straight from the text box; non-numeric text throws here, and the finally
+            // block still closes the wait form and enables the form again.
             pc.SmtpPort = Convert.ToInt32(txtSmtpPort.Text);
             pc.IsSmtpAuth = pSmtpAuth;
             pc.IsSmtpPop = pSmtpPop;
@@ -668,7 +669,6 @@ namespace PrinoFen
             string ret = string.Empty;
             string debuginfo = string.Empty;
             bool mailcheck = false;
-            try {
                 if (!(fromaddress == string.Empty)) {
                     if (!IsMailFormatCheck(fromaddress)) {
                         // The wait form is closed before any message box so the dialog is not
@@ -737,6 +737,10 @@ namespace PrinoFen
                     m_msg.MessageShowDefault1(this, "テストメールの送信に失敗しました。\r\n\r\n" + ret, "テストメール一斉送信", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             } finally {
+                if (f.Visible) {
+                    f.Close();
+                    f.Dispose();
+                }
                 this.Enabled = true;
             }
 

@@ -116,11 +116,12 @@ namespace PrinoFen
         {
             btnWriteTime.Enabled = false;
             // ComWait returning false means the line could not be taken, so the status shows
-            // cancelled and nothing is sent. In that case the early return skips the finally and
-            // the button stays disabled.
+            // cancelled and nothing is sent. In that case the early return skips the finally, so
+            // the button is re-enabled here.
             if (p_MenuForm.ComWait(m_Receiver) == false)
             {
                 ComStatus(StatusCom.CANCEL);
+                btnWriteTime.Enabled = true;
                 return;
             }
             try
@@ -609,6 +610,12 @@ namespace PrinoFen
             catch (Exception ex)
             {
                 m_debug.DebugLog("btnFileOpen_Click", ex);
+                string strErrTempPath = m_data.PC.DEFAULT_SETTINGPATH + @"\receiver.ini";
+                if (File.Exists(strErrTempPath))
+                {
+                    File.Delete(strErrTempPath);
+                }
+                m_msg.MessageShowDefault1(this, "受信器設定ファイルの読み込みに失敗しました。", "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -817,6 +824,11 @@ namespace PrinoFen
             catch (Exception ex)
             {
                 m_debug.DebugLog("btnFileSave_Click", ex);
+                string strErrTempPath = m_data.PC.DEFAULT_SETTINGPATH + @"\receiver.ini";
+                if (File.Exists(strErrTempPath))
+                {
+                    File.Delete(strErrTempPath);
+                }
             }
         }
 

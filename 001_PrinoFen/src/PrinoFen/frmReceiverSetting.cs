@@ -319,6 +319,9 @@ namespace PrinoFen
             catch (Exception _e)
             {
                 m_debug.DebugLog("ReceiverSettingLANRead", _e);
+                this.btnOk.Enabled = false;
+                m_msg.MessageShowDefault1(this, "受信器設定値読み込みに失敗しました。\r\n" + _e.Message, "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             finally
             {
@@ -370,7 +373,16 @@ namespace PrinoFen
             m_writeread = true;
 
             // When ComWait returns false, the write is abandoned before anything is sent.
-            if (!this.p_MenuForm.ComWait(m_Receiver)) return;
+            if (!this.p_MenuForm.ComWait(m_Receiver))
+            {
+                m_writeread = false;
+                ControlEnable(true);
+                btnCancel.Enabled = true;
+                ComStatus(StatusCom.CANCEL);
+                return;
+            }
+
+            bool _written = false;
 
             btnCancel.Enabled = false;
 
@@ -393,6 +405,7 @@ namespace PrinoFen
 
                     return;
                 }
+                _written = true;
                 if (m_ReadReceiver.IsDHCP != m_WriteReceiver.IsDHCP
                     && m_WriteReceiver.IsDHCP)
                 {
@@ -441,13 +454,19 @@ namespace PrinoFen
             catch (Exception _e)
             {
                 m_debug.DebugLog("受信器OKボタン", _e);
+                m_msg.MessageShowDefault1(this, "受信器設定値書き込みに失敗しました。\r\n" + _e.Message, "受信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                #region Control Enabled
+                ControlEnable(true);
+                #endregion
+                btnCancel.Enabled = true;
+                return;
             }
             finally
             {
-                // The setting-change history and the stored IP and port are updated when any
-                // setting changed, and also when only the DHCP mode changed, because the address
-                // may have moved.
-                if (_beforess != string.Empty || m_ReadReceiver.IsDHCP != m_WriteReceiver.IsDHCP)
+                // Once the write succeeds, the setting-change history and the stored IP and port
+                // are updated when any setting changed, and also when only the DHCP mode changed,
+                // because the address may have moved.
+                if (_written && (_beforess != string.Empty || m_ReadReceiver.IsDHCP != m_WriteReceiver.IsDHCP))
                 {
                     using (var _DbAccess = new LogDataDb())
                     {
@@ -464,26 +483,31 @@ namespace PrinoFen
                     _beforess);
                 }
 
-                // The written data becomes the new baseline, so the next OK press compares against
-                // what was just sent rather than the first read.
-                this.m_ReadReceiver = m_WriteReceiver;
-
-                this.m_ReadReceiver.ReceiverNo = this.m_ReceiverNo;
-
-                //送信器情報取得
-                this.m_ReadReceiver.Transmitter = new TransmitterData[this.m_transmitter.Length];
-                for (int i = 0; i < this.m_transmitter.Length; i++)
+                if (_written)
                 {
-                    this.m_ReadReceiver.Transmitter[i] = this.m_transmitter[i].Clone();
-                    this.m_ReadReceiver.Transmitter[i] = this.m_transmitter[i].Clone();
-                }
-                // The TCP connection object is rebuilt from the written data so later reads and
-                // writes use the new IP and port.
-                this.p_ComMdTCPIP = m_ReadReceiver.GetTcpIpConnect();
-                p_ComMdTCPIP.ID = this.m_ReadReceiver.ID;
+                    // The written data becomes the new baseline, so the next OK press compares against
+                    // what was just sent rather than the first read.
+                    this.m_ReadReceiver = m_WriteReceiver;
 
-                this.m_Receiver.IP = m_ReadReceiver.IP;
-                m_Receiver.TCPPort = m_ReadReceiver.TCPPort;
+                    this.m_ReadReceiver.ReceiverNo = this.m_ReceiverNo;
+
+                    //送信器情報取得
+                    this.m_ReadReceiver.Transmitter = new TransmitterData[this.m_transmitter.Length];
+                    for (int i = 0; i < this.m_transmitter.Length; i++)
+                    {
+                        this.m_ReadReceiver.Transmitter[i] = this.m_transmitter[i].Clone();
+                        this.m_ReadReceiver.Transmitter[i] = this.m_transmitter[i].Clone();
+                    }
+                    // The TCP connection object is rebuilt from the written data so later reads and
+                    // writes use the new IP and port.
+                    this.p_ComMdTCPIP = m_ReadReceiver.GetTcpIpConnect();
+                    p_ComMdTCPIP.ID = this.m_ReadReceiver.ID;
+
+                    this.m_Receiver.IP = m_ReadReceiver.IP;
+                    m_Receiver.TCPPort = m_ReadReceiver.TCPPort;
+                }
+
+                m_writeread = false;
 
                 // ComEnd is paired with the ComWait above and runs even when the write throws.
                 this.p_MenuForm.ComEnd(m_Receiver);

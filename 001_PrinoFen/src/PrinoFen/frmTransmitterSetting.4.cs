@@ -620,9 +620,9 @@ namespace PrinoFen
                         this.dgvSelect.Rows[5].Visible = true;
                     }
                     this.gpScaling.Enabled = true;
-                    // The check uses channel 0's coefficient A, but the text boxes are filled from
-                    // channel 1. When 32771 is found, the boxes start at 0.
-                    if (chdata[0].CoefficientA != 32771)
+                    // The check and the text boxes both use channel 1's coefficients. When 32771
+                    // is found, the boxes start at 0.
+                    if (chdata[1].CoefficientA != 32771)
                     {
                         this.txtA.Text = chdata[1].CoefficientA.ToString();
                         this.txtA.FormatPrepares();
@@ -639,7 +639,7 @@ namespace PrinoFen
                 {
                     // The current cell is moved to row 1 first, so the selection is not left on a
                     // row that is about to be hidden.
-                    if (this.dgvSelect.CurrentCell.RowIndex == 3)
+                    if (this.dgvSelect.CurrentCell.RowIndex == (this.m_isAllMode == false ? 3 : 5))
                     {
                         this.dgvSelect.CurrentCell = this.dgvSelect.Rows[1].Cells[0];
                     }

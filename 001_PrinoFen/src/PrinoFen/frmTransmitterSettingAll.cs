@@ -342,13 +342,13 @@ namespace PrinoFen
                             machineDetail: "送信器名称：「" + _transmitters[i].Name + "」\r\n");
                     }
                 }
-                else if (_transmitters[i].Type == 5 || _transmitters[i].Type == 21)
+                else if (result == WriteStatus.Success && (_transmitters[i].Type == 5 || _transmitters[i].Type == 21))
                 {
                     // 送信器Telの場合、送信器テーブルを更新する
                     using (var db = new LogDataDb())
                     {
                         CHData[] chd = _transmitter.GetChs();
-                        db.UpdateTransmitterUnit(_transmitters[i].ID, chd[2].Unit);
+                        db.UpdateTransmitterUnit(_transmitters[i].ID, chd[3].Unit);
                         db.UpdateScaring(_transmitters[i].ID, chd[3].x1, chd[3].x2);
                         m_data.PC.TbTrn = db.ReadTransmitterData();
                     }

@@ -47,6 +47,7 @@ namespace TCPIP {
         private bool m_isConnect = true;
         private bool m_isNotClose;
         private string m_strerr = string.Empty;
+        private Thread m_rcvThread;
 
         private TcpClient m_tcp = new TcpClient();
         /// <summary>
@@ -116,6 +117,7 @@ namespace TCPIP {
                 if (m_tcp.Connected) {
                     Thread.Sleep(100);
                     System.Threading.Thread thd = new Thread(TCPClientReceive);
+                    m_rcvThread = thd;
                     thd.Start(m_tcp);
                 }
             } catch (SocketException SckEx) {
@@ -165,6 +167,11 @@ namespace TCPIP {
         public string SendandReceive(byte[] bytData, bool isnotClose)
 		{
             try {
+                if (m_rcvThread != null && m_rcvThread.IsAlive) {
+                    m_isNotClose = true;
+                    m_stop_flg = true;
+                    m_rcvThread.Join();
+                }
                 m_isNotClose = isnotClose;
                 m_stop_flg = false;
                 m_strerr = string.Empty;
@@ -180,6 +187,7 @@ namespace TCPIP {
 
                     Thread.Sleep(100);
                     System.Threading.Thread thd = new Thread(TCPClientReceive);
+                    m_rcvThread = thd;
                     thd.Start(m_tcp);
 
 				}else{

@@ -180,6 +180,7 @@ public class clsMailClient
         try
         {
             m_isconnect = false;
+            m_errconnect = string.Empty;
             Thread thread = new Thread(ConnectTcpClient);
             thread.Start();
             for (int n = 0; n < (m_smtptimeout / 10); n++)

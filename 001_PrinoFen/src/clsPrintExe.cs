@@ -105,7 +105,11 @@ public class clsPrintExe
     /// </summary>
     private void PrintInBackground()
     {
-        m_print.Print();
+        try {
+            m_print.Print();
+        } catch (Exception ex) {
+            MessageBox.Show(ex.Message);
+        }
     }
 
 }

@@ -830,8 +830,8 @@ namespace PrinoFen
                 SettingUpdateData(tbSetting, "収録データ自動収集時間", dtLogAutoTime);
 
                 // A SqlException here, for example a deadlock victim or a timeout, is caught
-                // inside the loop and retried. Other exception types skip the retry and go to the
-                // outer catch, which logs them and returns false.
+                // inside the loop and retried; the fifth failure is thrown on. Other exception types
+                // skip the retry. Both go to the outer catch, which logs them and returns false.
                 for (int _loop = 0; _loop < 5; _loop++)
                 {
                     try
@@ -851,6 +851,7 @@ namespace PrinoFen
                         // a success leaves the loop through the break above, so the longest wait
                         // here is about 2.5 s of sleeping plus the command timeouts.
                         Console.WriteLine("[{0}] {1}", exp.Number, exp.Message);
+                        if (_loop == 4) throw;
                     }
                 }
             }
@@ -858,8 +859,8 @@ namespace PrinoFen
             {
                 // デバッグログ出力
                 m_debug.DebugLog(System.Reflection.MethodInfo.GetCurrentMethod().Name, exp);
-                // Only exceptions that are not SqlException end up here, because the inner loops
-                // catch every SqlException themselves.
+                // A SqlException ends up here only when all five Update attempts failed; the read
+                // loop catches every SqlException itself.
                 return false;
             }
 
@@ -922,6 +923,7 @@ namespace PrinoFen
                         // The Update retry loop works the same way as in UpdateAutoTime: up to
                         // five attempts, 500 ms apart, stopping at the first success.
                         Console.WriteLine("[{0}] {1}", exp.Number, exp.Message);
+                        if (_loop == 4) throw;
                     }
                 }
             }
@@ -991,6 +993,7 @@ namespace PrinoFen
                         // The Update retry loop works the same way as in UpdateAutoTime: up to
                         // five attempts, 500 ms apart, stopping at the first success.
                         Console.WriteLine("[{0}] {1}", exp.Number, exp.Message);
+                        if (_loop == 4) throw;
                     }
                 }
             }

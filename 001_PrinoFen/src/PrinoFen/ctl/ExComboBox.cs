@@ -195,7 +195,7 @@ namespace PrinoFen.ctl
             }
             // Control characters skip the byte-length check. Without this, backspace could be
             // refused at the limit.
-            if (Char.IsControl(e.KeyChar)) return;
+            if (Char.IsControl(e.KeyChar)) { base.OnKeyPress(e); return; }
 
             System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
             // The length is counted in Shift_JIS bytes, not characters. For example, with "AB"
@@ -211,6 +211,7 @@ namespace PrinoFen.ctl
             {
                 e.Handled = true;
             }
+            base.OnKeyPress(e);
         }
 
         /// <summary>

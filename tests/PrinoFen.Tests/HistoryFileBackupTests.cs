@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -230,6 +231,31 @@ namespace PrinoFen.Tests
                 read.GetALLSettingData();
                 Assert.Equal(set == 1 ? 600 : 700, read.Data.PC.DBVersion);
             }
+        }
+
+        [Fact]
+        public void AutomaticFullBackupDeletesTheOldestGenerations()
+        {
+            // 自動システムバックアップ（フル）: 世代数 3 を超えた 2 つは作成日時の古いものから消える。日時は一覧の順の逆に付ける
+            string folder = Path.Combine(m_dir, "MD8Backup"), made = Path.Combine(folder, "e.md8ebak");
+            Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "a", "b", "c", "d" }) File.WriteAllText(Path.Combine(folder, name + ".md8ebak"), name);
+            string[] listed = Directory.GetFiles(folder);
+            for (int i = 0; i < listed.Length; i++)
+            {
+                File.SetCreationTime(listed[i], new DateTime(2026, 12, 10).AddDays(-i));
+                File.SetLastWriteTime(listed[i], new DateTime(2026, 12, 10).AddDays(-i));
+            }
+            Ui(() =>
+            {
+                var data = new GlobalData();
+                data.PC.BackUpPath = m_dir;
+                data.PC.BackupGeneration = 3;
+                data.PC.IsBackUpEncryption = false;
+                Call(Menu(data), "BackUpFullAuto", made, ".md8ebak");
+            });
+            Assert.Equal(new[] { listed[0], listed[1], made }.Select(Path.GetFileName).OrderBy(p => p, StringComparer.Ordinal),
+                Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(p => p, StringComparer.Ordinal));
         }
 
         [Fact]

@@ -88,6 +88,23 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void DailyReportFromItsBaseHourDatesTheEmptyHoursByTheirRow()
+        {
+            // 日報の基準時刻 1 時: 行 j は 1 + j 時。データのない 2 時台と翌日 0 時台の行もその日時になる
+            CreateData();
+            PCData pc = new PCData();
+            pc.TbTrn = new LogDataDb().ReadTransmitterData();
+            string err = string.Empty;
+            ReportData rpt = Daily();
+            rpt.StartDayTime = 1;
+            var trans = new ReportFunction().ReadReportData(rpt, pc, new DateTime(2026, 12, 12), new DateTime(2026, 12, 13), 1, pc.TbTrn, ref err);
+
+            ReportCHData[] rows = trans.Find(x => x.ID == 0x010001).GetChs()[0].Report;
+            Assert.Equal(new[] { new DateTime(2026, 12, 12, 1, 0, 0), new DateTime(2026, 12, 12, 2, 0, 0), new DateTime(2026, 12, 13, 0, 0, 0) },
+                new[] { rows[0].p_DateTime, rows[1].p_DateTime, rows[23].p_DateTime });
+        }
+
+        [Fact]
         public void MonthlyReportPutsEachDayInItsRow()
         {
             CreateData();

@@ -233,6 +233,31 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void ReceiverSettingThatCannotBeWrittenKeepsTheRegisteredAddress()
+        {
+            // 読込の後に受信器が止まると 設定適用 は書けない: 書けなかった IP は登録に入らず、履歴も残らない
+            var messages = new List<string>();
+            Run(true, menu =>
+            {
+                Select(menu, 0);
+                Modal<frmReceiverSetting>(f =>
+                {
+                    Pump(() => Status(f) == "設定取得完了", 60);
+                    m_rcv.Kill();
+                    m_rcv.WaitForExit(10000);
+                    Set(f, "pIP", "192.0.2.20");
+                    Call(f, "btnOk_Click");
+                    f.Close();
+                }, messages);
+                Call(menu, "受信器設定ToolStripMenuItem_Click");
+                return 0;
+            });
+            Assert.StartsWith("受信器設定値書き込みに失敗しました。", messages[0]);
+            Assert.Equal("127.0.0.1", Convert.ToString(m_sql.Scalar("USE MD8Eth; SELECT IPアドレス FROM 受信器登録情報")));
+            Assert.Equal(0, Convert.ToInt32(m_sql.Scalar("USE MD8Eth; SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = N'受信器設定変更'")));
+        }
+
+        [Fact]
         public void TransmitterSettingWritesThresholdAndIntervalThatReadBack()
         {
             // 送信器ノード > 送信器設定: CH1 上限警報と収録間隔を変えて 設定書込、値を消してから 設定読込

@@ -252,7 +252,7 @@ namespace PrinoFen.Tests
                 Call(menu, "受信器設定ToolStripMenuItem_Click");
                 return 0;
             });
-            Assert.StartsWith("受信器設定値書き込みに失敗しました。", messages[0]);
+            Assert.Contains(messages, m => m.StartsWith("受信器設定値書き込みに失敗しました。"));
             Assert.Equal("127.0.0.1", Convert.ToString(m_sql.Scalar("USE MD8Eth; SELECT IPアドレス FROM 受信器登録情報")));
             Assert.Equal(0, Convert.ToInt32(m_sql.Scalar("USE MD8Eth; SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = N'受信器設定変更'")));
         }

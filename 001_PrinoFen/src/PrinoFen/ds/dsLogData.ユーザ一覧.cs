@@ -16,7 +16,7 @@ namespace PrinoFen.ds
         //   パスワード作成日時 datetime NULL
         //   ロックアウト日時 datetime NULL
         //   電子署名権限 tinyint NULL DEFAULT 15
-        // 電子署名権限 は古いデータベースでは ALTER TABLE で追加される（LogDataDb.3.cs UserEsignatureColumun）。
+        // 電子署名権限 は古いデータベースでは ALTER TABLE で追加される（LogDataDb.User.cs UserEsignatureColumun）。
 
         /// <summary>ユーザ一覧</summary>
         public class ユーザ一覧DataTable : TypedTable<ユーザ一覧Row>

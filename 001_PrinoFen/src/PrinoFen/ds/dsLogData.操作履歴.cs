@@ -18,7 +18,7 @@ namespace PrinoFen.ds
         //   コメント nvarchar(max) NULL
         //   詳細情報 nvarchar(max) NULL
         // 種別・詳細情報 は列名が残っていないので InsertOperationHistory の引数（classification, detail）と
-        // CSV の見出し（frmMenu.6.cs「詳細情報」）から付けた。
+        // CSV の見出し（frmMenu.Watch.cs「詳細情報」）から付けた。
 
         /// <summary>操作履歴</summary>
         public class 操作履歴DataTable : TypedTable<操作履歴Row>

@@ -10,14 +10,14 @@ using Xunit;
 
 namespace PrinoFen.Tests
 {
-    // 操作履歴・警報履歴・収録データファイルの分割と結合・システムバックアップと復元・エラーログ出力（issue 10）を、
+    // 操作履歴・警報履歴・収録データファイルの分割と結合・システムバックアップと復元・エラーログ出力を、
     // 画面と同じ呼び方で SQL Server スタンドインに対して行う
     [Collection("SqlServer")]
     public class HistoryFileBackupTests
     {
         const BindingFlags Inst = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly SqlServerFixture m_sql;
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "md8jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "md8hist-" + Guid.NewGuid().ToString("N"));
 
         public HistoryFileBackupTests(SqlServerFixture sql)
         {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PrinoFen.Tests
 {
-    // ログイン・ユーザ管理・セキュリティ・バージョン情報（issue 12）を、frmMenu が開くのと同じに画面を開き、
+    // ログイン・ユーザ管理・セキュリティ・バージョン情報を、frmMenu が開くのと同じに画面を開き、
     // ボタンのハンドラを呼んで SQL Server スタンドインに対して行う
     [Collection("SqlServer")]
     public class LoginUserTests

@@ -142,7 +142,7 @@ namespace PrinoFen.Tests
                 {
                     Set(f, "pLogCycle", "3時間");
                     Set(f, "pCsvAuto", true);
-                    Set(f, "pCsvAutoPath", "/tmp/jobs8-csv");
+                    Set(f, "pCsvAutoPath", "/tmp/md8-csvauto");
                     Set(f, "pSmtpServer", "smtp.example.test");
                     Call(f, "btnOk_Click");
                     f.Close();
@@ -155,9 +155,9 @@ namespace PrinoFen.Tests
                 return text;
             });
             Assert.Contains("PCの設定を適用しました", messages);
-            Assert.Equal("3時間,/tmp/jobs8-csv,smtp.example.test", reopened);
+            Assert.Equal("3時間,/tmp/md8-csvauto,smtp.example.test", reopened);
             Assert.Equal("3時間", Setting("収録データ収集周期", "設定値string"));
-            Assert.Equal("/tmp/jobs8-csv", Setting("CSV自動保存パス", "設定値string"));
+            Assert.Equal("/tmp/md8-csvauto", Setting("CSV自動保存パス", "設定値string"));
             Assert.Equal("smtp.example.test", Setting("SMTPサーバー名", "設定値string"));
             // 月報の時刻は 0001 年で書かれる（datetime では更新がここで止まり、後の行が保存されない）
             Assert.Equal(1, Convert.ToDateTime(m_sql.Scalar("USE MD8Eth; SELECT 設定値DateTime FROM 設定データ WHERE 項目名称 = N'月報自動出力時間'")).Year);

@@ -51,12 +51,12 @@ namespace PrinoFen
             {
                 // Bits 0 to 4 map to mail destinations 1 to 5. Any higher bits are ignored. For
                 // example, a value of 0x13 sets Mail1, Mail2 and Mail5.
-                int num2 = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
-                transmitter[i].IsMail1 = Convert.ToBoolean((num2 & 1) == 1);
-                transmitter[i].IsMail2 = Convert.ToBoolean((num2 & 2) == 2);
-                transmitter[i].IsMail3 = Convert.ToBoolean((num2 & 4) == 4);
-                transmitter[i].IsMail4 = Convert.ToBoolean((num2 & 8) == 8);
-                transmitter[i].IsMail5 = Convert.ToBoolean((num2 & 0x10) == 0x10);
+                int mailBits = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
+                transmitter[i].IsMail1 = Convert.ToBoolean((mailBits & 1) == 1);
+                transmitter[i].IsMail2 = Convert.ToBoolean((mailBits & 2) == 2);
+                transmitter[i].IsMail3 = Convert.ToBoolean((mailBits & 4) == 4);
+                transmitter[i].IsMail4 = Convert.ToBoolean((mailBits & 8) == 8);
+                transmitter[i].IsMail5 = Convert.ToBoolean((mailBits & 0x10) == 0x10);
             }
         }
 
@@ -84,21 +84,21 @@ namespace PrinoFen
             sendData[11] = Convert.ToByte(receiver.Transmitter.Length);
             // With more than 127 transmitters, the byte count overflows a byte and Convert.ToByte
             // throws before anything is sent.
-            sendData[12] = Convert.ToByte((int) (receiver.Transmitter.Length * 2));
-            int num = 13;
+            sendData[12] = Convert.ToByte(receiver.Transmitter.Length * 2);
+            int index = 13;
             TransmitterData[] transmitter = receiver.Transmitter;
             for (int i = 0; i < transmitter.Length; i++)
             {
-                byte num2 = Convert.ToByte(transmitter[i].IsMail1);
-                byte num3 = Convert.ToByte((int) (Convert.ToByte(transmitter[i].IsMail2) << 1));
-                byte num4 = Convert.ToByte((int) (Convert.ToByte(transmitter[i].IsMail3) << 2));
-                byte num5 = Convert.ToByte((int) (Convert.ToByte(transmitter[i].IsMail4) << 3));
-                byte num6 = Convert.ToByte((int) (Convert.ToByte(transmitter[i].IsMail5) << 4));
-                sendData[num + (i * 2)] = 0;
+                byte mail1 = Convert.ToByte(transmitter[i].IsMail1);
+                byte mail2 = Convert.ToByte(Convert.ToByte(transmitter[i].IsMail2) << 1);
+                byte mail3 = Convert.ToByte(Convert.ToByte(transmitter[i].IsMail3) << 2);
+                byte mail4 = Convert.ToByte(Convert.ToByte(transmitter[i].IsMail4) << 3);
+                byte mail5 = Convert.ToByte(Convert.ToByte(transmitter[i].IsMail5) << 4);
+                sendData[index + (i * 2)] = 0;
                 // The five flags occupy separate bits, so adding them is the same as OR-ing them.
                 // For example, Mail1 and Mail4 give 1 + 8 = 9. The high byte of the register is
                 // always 0.
-                sendData[(num + 1) + (i * 2)] = Convert.ToByte((int) ((((num2 + num3) + num4) + num5) + num6));
+                sendData[(index + 1) + (i * 2)] = Convert.ToByte((((mail1 + mail2) + mail3) + mail4) + mail5);
             }
 
             return this.ReceiveWait(sendData, logdata, "Write");
@@ -136,8 +136,7 @@ namespace PrinoFen
             {
                 // Each group number is one register. The write side sends only its low byte, so
                 // group numbers above 255 cannot round-trip.
-                int num = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
-                receiver.GroupNo[i] = num;
+                receiver.GroupNo[i] = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
             }
         }
 
@@ -157,15 +156,15 @@ namespace PrinoFen
             this.AddReference(sendData, 700);
             sendData[10] = 0;
             sendData[11] = Convert.ToByte(receiver.Transmitter.Length);
-            sendData[12] = Convert.ToByte((int) (receiver.Transmitter.Length * 2));
-            int num = 13;
+            sendData[12] = Convert.ToByte(receiver.Transmitter.Length * 2);
+            int index = 13;
             TransmitterData[] transmitter = receiver.Transmitter;
             for (int i = 0; i < transmitter.Length; i++)
             {
-                sendData[num + (i * 2)] = 0;
+                sendData[index + (i * 2)] = 0;
                 // Convert.ToByte throws if a group number is outside 0-255, and then nothing is
                 // sent.
-                sendData[(num + 1) + (i * 2)] = Convert.ToByte(receiver.GroupNo[i]);
+                sendData[(index + 1) + (i * 2)] = Convert.ToByte(receiver.GroupNo[i]);
             }
 
             return this.ReceiveWait(sendData, logdata, "Write");
@@ -201,10 +200,10 @@ namespace PrinoFen
             TransmitterData[] transmitter = receiver.Transmitter;
             for (int i = 0; i < transmitter.Length; i++)
             {
-                int num2 = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
+                int monitorBits = this.TwoByteToInt32(recv[9 + (i * 2)], recv[10 + (i * 2)]);
                 // Only bit 0 carries the monitor flag. The other bits of the register are
                 // discarded.
-                transmitter[i].IsMonitor = Convert.ToBoolean((num2 & 1) == 1);
+                transmitter[i].IsMonitor = Convert.ToBoolean((monitorBits & 1) == 1);
             }
         }
 
@@ -224,7 +223,7 @@ namespace PrinoFen
             this.AddReference(sendData, 800);
             sendData[10] = 0;
             sendData[11] = Convert.ToByte(receiver.Transmitter.Length);
-            sendData[12] = Convert.ToByte((int) (receiver.Transmitter.Length * 2));
+            sendData[12] = Convert.ToByte(receiver.Transmitter.Length * 2);
             int index = 13;
             TransmitterData[] transmitter = receiver.Transmitter;
             for (int i = 0; i < transmitter.Length; i++)
@@ -393,21 +392,21 @@ namespace PrinoFen
             // 7 registers make 14 data bytes, which matches the 0x1b (27) byte frame: 13 header
             // bytes plus 14.
             sendData[12] = 14;
-            int num = 13;
-            sendData[num] = (byte) chArray[2];
-            sendData[num + 1] = (byte) chArray[3];
-            sendData[num + 2] = (byte) chArray2[0];
-            sendData[num + 3] = (byte) chArray2[1];
-            sendData[num + 4] = (byte) chArray3[0];
-            sendData[num + 5] = (byte) chArray3[1];
-            sendData[num + 6] = (byte) chArray4[0];
-            sendData[num + 7] = (byte) chArray4[1];
-            sendData[num + 8] = (byte) chArray5[0];
-            sendData[num + 9] = (byte) chArray5[1];
-            sendData[num + 10] = (byte) chArray6[0];
-            sendData[num + 11] = (byte) chArray6[1];
-            sendData[num + 12] = (byte) chArray7[0];
-            sendData[num + 13] = (byte) chArray7[1];
+            int index = 13;
+            sendData[index] = (byte) chArray[2];
+            sendData[index + 1] = (byte) chArray[3];
+            sendData[index + 2] = (byte) chArray2[0];
+            sendData[index + 3] = (byte) chArray2[1];
+            sendData[index + 4] = (byte) chArray3[0];
+            sendData[index + 5] = (byte) chArray3[1];
+            sendData[index + 6] = (byte) chArray4[0];
+            sendData[index + 7] = (byte) chArray4[1];
+            sendData[index + 8] = (byte) chArray5[0];
+            sendData[index + 9] = (byte) chArray5[1];
+            sendData[index + 10] = (byte) chArray6[0];
+            sendData[index + 11] = (byte) chArray6[1];
+            sendData[index + 12] = (byte) chArray7[0];
+            sendData[index + 13] = (byte) chArray7[1];
             return this.ReceiveWait(sendData, logdata, "Write");
         }
 
@@ -448,13 +447,13 @@ namespace PrinoFen
             byte[] recv = (byte[]) this.m_bytbuf.ToArray(typeof(byte));
             // Bit 4 (0x10) is skipped. The flags sit at bits 0-3, 5 and 6, and SendKeyLock packs
             // them back in the same positions.
-            int num = this.TwoByteToInt32(recv[9], recv[10]);
-            receiver.IsKeyLockConnect = Convert.ToBoolean((num & 1) == 1);
-            receiver.IsKeyLockAlarmClear = Convert.ToBoolean((num & 2) == 2);
-            receiver.IsKeyLockReset = Convert.ToBoolean((num & 4) == 4);
-            receiver.IsKeyLockMail = Convert.ToBoolean((num & 8) == 8);
-            receiver.IsKeyLockNetwork = Convert.ToBoolean((num & 0x20) == 0x20);
-            receiver.IsKeyLockInit = Convert.ToBoolean((num & 0x40) == 0x40);
+            int keyLock = this.TwoByteToInt32(recv[9], recv[10]);
+            receiver.IsKeyLockConnect = Convert.ToBoolean((keyLock & 1) == 1);
+            receiver.IsKeyLockAlarmClear = Convert.ToBoolean((keyLock & 2) == 2);
+            receiver.IsKeyLockReset = Convert.ToBoolean((keyLock & 4) == 4);
+            receiver.IsKeyLockMail = Convert.ToBoolean((keyLock & 8) == 8);
+            receiver.IsKeyLockNetwork = Convert.ToBoolean((keyLock & 0x20) == 0x20);
+            receiver.IsKeyLockInit = Convert.ToBoolean((keyLock & 0x40) == 0x40);
         }
 
         public string RecivePolarity()
@@ -523,7 +522,7 @@ namespace PrinoFen
         {
             // Bit layout: Connect 0, AlarmClear 1, Reset 2, Mail 3, Network 5, Init 6. The highest
             // possible value is 0x6F, so the sum always fits in a byte.
-            return (byte) (((((Convert.ToByte(receiver.IsKeyLockConnect) + Convert.ToByte((int) (Convert.ToByte(receiver.IsKeyLockAlarmClear) << 1))) + Convert.ToByte((int) (Convert.ToByte(receiver.IsKeyLockReset) << 2))) + Convert.ToByte((int) (Convert.ToByte(receiver.IsKeyLockMail) << 3))) + Convert.ToByte((int) (Convert.ToByte(receiver.IsKeyLockNetwork) << 5))) + Convert.ToByte((int) (Convert.ToByte(receiver.IsKeyLockInit) << 6)));
+            return (byte) (((((Convert.ToByte(receiver.IsKeyLockConnect) + Convert.ToByte(Convert.ToByte(receiver.IsKeyLockAlarmClear) << 1)) + Convert.ToByte(Convert.ToByte(receiver.IsKeyLockReset) << 2)) + Convert.ToByte(Convert.ToByte(receiver.IsKeyLockMail) << 3)) + Convert.ToByte(Convert.ToByte(receiver.IsKeyLockNetwork) << 5)) + Convert.ToByte(Convert.ToByte(receiver.IsKeyLockInit) << 6));
         }
 
         public byte SendPolarity(string polarity)
@@ -594,10 +593,8 @@ namespace PrinoFen
             }
             // The DHCP flag is register 10 and the DNS flag is register 20 of this block. Only the
             // value 1 counts as on.
-            int num = this.TwoByteToInt32(recv[0x1d], recv[30]);
-            receiver.IsDHCP = Convert.ToBoolean(num == 1);
-            num = this.TwoByteToInt32(recv[0x31], recv[50]);
-            receiver.IsDNS = Convert.ToBoolean(num == 1);
+            receiver.IsDHCP = Convert.ToBoolean(this.TwoByteToInt32(recv[0x1d], recv[30]) == 1);
+            receiver.IsDNS = Convert.ToBoolean(this.TwoByteToInt32(recv[0x31], recv[50]) == 1);
             if (((recv[0x33] != 0) || (recv[0x34] != 0)) || ((recv[0x35] != 0) || (recv[0x36] != 0)))
             {
                 receiver.DnsPrimary = string.Concat(new object[] { recv[0x33], ".", recv[0x34], ".", recv[0x35], ".", recv[0x36] });
@@ -799,14 +796,11 @@ namespace PrinoFen
         public void ReceiveNetoworkSetting2(ReceiverData receiver)
         {
             byte[] recv = (byte[]) this.m_bytbuf.ToArray(typeof(byte));
-            int num = this.TwoByteToInt32(recv[9], recv[10]);
             // The port and timeout are big-endian 16-bit values. The MAC lock time is register 10
             // (recv[29], recv[30]).
-            receiver.TCPPort = num;
-            num = this.TwoByteToInt32(recv[11], recv[12]);
-            receiver.TCPIPTimeOut = num;
-            num = this.TwoByteToInt32(recv[0x1d], recv[30]);
-            receiver.MacLockTime = num;
+            receiver.TCPPort = this.TwoByteToInt32(recv[9], recv[10]);
+            receiver.TCPIPTimeOut = this.TwoByteToInt32(recv[11], recv[12]);
+            receiver.MacLockTime = this.TwoByteToInt32(recv[0x1d], recv[30]);
         }
 
         public string NetoworkSetting2Write(ReceiverData receiver)
@@ -829,12 +823,12 @@ namespace PrinoFen
             int index = 13;
             // Each value is split into high and low bytes. For example, port 502 gives 0x01, 0xF6.
             // Bits above 16 are dropped.
-            sendData[index] = Convert.ToByte((int) ((receiver.TCPPort >> 8) & 0xff));
-            sendData[index + 1] = Convert.ToByte((int) (receiver.TCPPort & 0xff));
-            sendData[index + 2] = Convert.ToByte((int) ((receiver.TCPIPTimeOut >> 8) & 0xff));
-            sendData[index + 3] = Convert.ToByte((int) (receiver.TCPIPTimeOut & 0xff));
-            sendData[index + 20] = Convert.ToByte((int) ((receiver.MacLockTime >> 8) & 0xff));
-            sendData[index + 21] = Convert.ToByte((int) (receiver.MacLockTime & 0xff));
+            sendData[index] = Convert.ToByte((receiver.TCPPort >> 8) & 0xff);
+            sendData[index + 1] = Convert.ToByte(receiver.TCPPort & 0xff);
+            sendData[index + 2] = Convert.ToByte((receiver.TCPIPTimeOut >> 8) & 0xff);
+            sendData[index + 3] = Convert.ToByte(receiver.TCPIPTimeOut & 0xff);
+            sendData[index + 20] = Convert.ToByte((receiver.MacLockTime >> 8) & 0xff);
+            sendData[index + 21] = Convert.ToByte(receiver.MacLockTime & 0xff);
             return this.ReceiveWait(sendData, logdata, "Write");
         }
 
@@ -867,51 +861,50 @@ namespace PrinoFen
         public void ReceiveNetoworkSetting3(ReceiverData receiver)
         {
             byte[] recv = (byte[]) this.m_bytbuf.ToArray(typeof(byte));
-            int num = this.TwoByteToInt32(recv[9], recv[10]);
+            int mask = this.TwoByteToInt32(recv[9], recv[10]);
             for (int i = 0; i < receiver.IsIpFiltering.Length; i++)
             {
                 // Bit i of the mask enables IP filter entry i. The shift count is masked to 0-31.
-                receiver.IsIpFiltering[i] = Convert.ToBoolean((num & (((int) 1) << (i & 0x1f))) == (((int) 1) << (i & 0x1f)));
-                int num3 = 0;
+                receiver.IsIpFiltering[i] = Convert.ToBoolean((mask & (1 << (i & 0x1f))) == (1 << (i & 0x1f)));
+                int zeroCount = 0;
                 for (int j = 0; j < 4; j++)
                 {
                     // Entry i is at recv[11 + i*4]. The loop appends to the existing string, so
                     // IpFiltering entries are expected to start empty.
-                    byte num5 = recv[11 + ((i * 4) + j)];
-                    if (num5 == 0)
+                    byte octet = recv[11 + ((i * 4) + j)];
+                    if (octet == 0)
                     {
-                        num3++;
+                        zeroCount++;
                     }
                     if (j < 3)
                     {
-                        string str = receiver.IpFiltering[i];
-                        receiver.IpFiltering[i] = str + num5.ToString() + ".";
+                        receiver.IpFiltering[i] = receiver.IpFiltering[i] + octet.ToString() + ".";
                         continue;
                     }
-                    receiver.IpFiltering[i] = receiver.IpFiltering[i] + num5.ToString();
+                    receiver.IpFiltering[i] = receiver.IpFiltering[i] + octet.ToString();
                 }
                 // An all-zero address becomes an empty string.
-                if (num3 >= 4)
+                if (zeroCount >= 4)
                 {
                     receiver.IpFiltering[i] = string.Empty;
                 }
             }
             // The MAC enable mask is register 30, at recv[0x45]. The MAC addresses follow at
             // recv[0x47], six bytes each.
-            num = this.TwoByteToInt32(recv[0x45], recv[70]);
-            string str2 = string.Empty;
+            mask = this.TwoByteToInt32(recv[0x45], recv[70]);
+            string mac = string.Empty;
             for (int j = 0; j < receiver.IsMACFiltering.Length; j++)
             {
-                str2 = string.Empty;
-                receiver.IsMACFiltering[j] = Convert.ToBoolean((num & (((int) 1) << (j & 0x1f))) == (((int) 1) << (j & 0x1f)));
+                mac = string.Empty;
+                receiver.IsMACFiltering[j] = Convert.ToBoolean((mask & (1 << (j & 0x1f))) == (1 << (j & 0x1f)));
                 for (int k = 0; k < 6; k++)
                 {
-                    byte num7 = recv[0x47 + ((j * 6) + k)];
+                    byte macByte = recv[0x47 + ((j * 6) + k)];
                     // Each MAC address is stored as 12 uppercase hex digits with no separators.
                     // For example, the bytes 00 1A 2B 3C 4D 5E give "001A2B3C4D5E".
-                    str2 = str2 + num7.ToString("X2");
+                    mac = mac + macByte.ToString("X2");
                 }
-                receiver.MACFiltering[j] = str2;
+                receiver.MACFiltering[j] = mac;
             }
         }
 
@@ -936,11 +929,11 @@ namespace PrinoFen
             int index = 13;
             for (int i = 0; i < receiver.IpFiltering.Length; i++)
             {
-                byte num2 = Convert.ToByte(receiver.IsIpFiltering[i]);
+                byte ipOn = Convert.ToByte(receiver.IsIpFiltering[i]);
                 sendData[index] = 0;
                 // The enable flags are accumulated into one byte with +=. Because each entry adds
                 // a distinct bit, this matches OR.
-                sendData[index + 1] += Convert.ToByte((int) (num2 << i));
+                sendData[index + 1] += Convert.ToByte(ipOn << i);
                 if (receiver.IpFiltering[i] != string.Empty)
                 {
                     string[] strArray = receiver.IpFiltering[i].Split(new char[] { '.' });
@@ -954,24 +947,24 @@ namespace PrinoFen
             }
             for (int j = 0; j < receiver.MACFiltering.Length; j++)
             {
-                byte num4 = Convert.ToByte(receiver.IsMACFiltering[j]);
+                byte macOn = Convert.ToByte(receiver.IsMACFiltering[j]);
                 // Payload offset 60 is the MAC enable register, matching recv[0x45] on the read
                 // side.
                 sendData[index + 60] = 0;
-                sendData[(index + 60) + 1] += Convert.ToByte((int) (num4 << j));
+                sendData[(index + 60) + 1] += Convert.ToByte(macOn << j);
                 if (receiver.MACFiltering[j] != string.Empty)
                 {
                     char[] chArray = receiver.MACFiltering[j].ToCharArray();
-                    string val = string.Empty;
+                    string hex = string.Empty;
                     for (int k = 0; k < 6; k++)
                     {
                         // Only complete hex pairs are sent. A short string fills the leading bytes
                         // and leaves the rest zero. Non-hex characters make Convert.ToByte throw.
                         if (receiver.MACFiltering[j].Length >= ((k * 2) + 2))
                         {
-                            val = receiver.MACFiltering[j].Substring(k * 2, 2);
+                            hex = receiver.MACFiltering[j].Substring(k * 2, 2);
                             // 0x3e + index is payload offset 62, which lines up with recv[0x47].
-                            sendData[(0x3e + index) + (j * 6) + k] = Convert.ToByte(val, 0x10);
+                            sendData[(0x3e + index) + (j * 6) + k] = Convert.ToByte(hex, 0x10);
                         }
                     }
                 }
@@ -1007,36 +1000,35 @@ namespace PrinoFen
         public void ReceiveClockSetting(ReceiverData receiver)
         {
             byte[] recv = (byte[]) this.m_bytbuf.ToArray(typeof(byte));
-            int num = this.TwoByteToInt32(recv[9], recv[10]);
-            receiver.IsSntp = Convert.ToBoolean(num == 1);
+            receiver.IsSntp = Convert.ToBoolean(this.TwoByteToInt32(recv[9], recv[10]) == 1);
             // Both server names are 64 ASCII bytes with zeros skipped. Characters are added to
             // whatever the properties already hold.
             for (int i = 0; i < 0x40; i++)
             {
-                byte num3 = recv[11 + i];
-                if (num3 > 0)
+                byte ascii = recv[11 + i];
+                if (ascii > 0)
                 {
-                    char ch = (char)num3;
+                    char ch = (char)ascii;
                     receiver.SntpServerPrimary = receiver.SntpServerPrimary + ch.ToString();
                 }
-                num3 = recv[11 + (0x40 + i)];
-                if (num3 > 0)
+                ascii = recv[11 + (0x40 + i)];
+                if (ascii > 0)
                 {
-                    char ch2 = (char)num3;
+                    char ch2 = (char)ascii;
                     receiver.SntpServerSecondary = receiver.SntpServerSecondary + ch2.ToString();
                 }
             }
             TimeSpan span = new TimeSpan();
             // The sync time is register 65 (recv[0x8b]). It is read as minutes after midnight, so
             // 90 means 01:30.
-            int num4 = this.TwoByteToInt32(recv[0x8b], recv[140]);
+            int minutes = this.TwoByteToInt32(recv[0x8b], recv[140]);
             // The values 0x8003 and 0x7f00 are treated as "no time set" and map to midnight.
             // Values of 0x5dc (1500) or more leave SntpTime unchanged.
-            if ((num4 != 0x8003) && (num4 != 0x7f00))
+            if ((minutes != NO_DATA) && (minutes != 0x7f00))
             {
-                if (num4 < 0x5dc)
+                if (minutes < 0x5dc)
                 {
-                    span = new TimeSpan(0, num4, 0);
+                    span = new TimeSpan(0, minutes, 0);
                     receiver.SntpTime = DateTime.ParseExact(span.ToString(), "HH:mm:ss", null);
                 }
             }

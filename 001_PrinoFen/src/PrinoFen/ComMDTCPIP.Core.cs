@@ -703,7 +703,7 @@ namespace PrinoFen
             int icount = 0;
 
             // Both 32771 and 0 are treated as no alarm and return early, before any bit test.
-            if (data == 32771 || data == 0) // 警報なし
+            if (data == NO_DATA || data == 0) // 警報なし
             {
                 return "測定警報無し";
             }
@@ -789,7 +789,7 @@ namespace PrinoFen
             int icount = 0;
 
             // Both 32771 and 0 mean no device fault and return early.
-            if (data == 32771 || data == 0) // 設定無し
+            if (data == NO_DATA || data == 0) // 設定無し
             {
                 return "機器異常警報無し";
             }

@@ -400,7 +400,7 @@ namespace PrinoFen
             string ret = string.Empty;
             // Only the exact value 32771 prints as "---". Any other value goes through the
             // dec-based formatting below.
-            if (chdata == 32771)
+            if (chdata == ModbusCommand.DummyData)
             {
                 ret = "---";
             }

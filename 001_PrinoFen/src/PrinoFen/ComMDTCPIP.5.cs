@@ -527,7 +527,7 @@ namespace PrinoFen
                 {
                     // A CoefficientA of 0x8003 marks "not set", and coefficient and name words are
                     // then sent as zero.
-                    if (data[chnum - 1].CoefficientA == 0x8003)
+                    if (data[chnum - 1].CoefficientA == ModbusCommand.DummyData)
                     {
                         val = 0;
                         bytSend[count + 2] = Convert.ToByte((val >> 8) & 0xff);

@@ -348,7 +348,7 @@ namespace PrinoFen
 							// ChNum 32771 makes CH1 null. The same value is stored as the CH
 							// reading when a channel has no samples, so the two cases are told
 							// apart only by null versus 32771.
-							if (warning.ChNum != 32771)
+							if (warning.ChNum != ModbusCommand.DummyData)
 							{
 								if (j < warning.ChNum)
 								{
@@ -375,7 +375,7 @@ namespace PrinoFen
 								警報履歴Row["CH1"] = DBNull.Value;
 							}
 						}
-						else if (warning.ChNum != 32771)
+						else if (warning.ChNum != ModbusCommand.DummyData)
 						{
 							if (j < warning.ChNum)
 							{

@@ -112,7 +112,7 @@ namespace PrinoFen
                         // Rows whose raw value equals 32771 are printed as "---" plus the unit
                         // instead of a converted reading; every other value goes through
                         // ParametersChange.
-                        if (Convert.ToDouble(ch[j].Data[i]) != 32771)
+                        if (Convert.ToDouble(ch[j].Data[i]) != ModbusCommand.DummyData)
                         {
                             out_text = out_text + p_MenuForm.ParametersChange(Convert.ToSingle(ch[j].Data[i]), ch[j].Decimal, ch[j].Unit).PadLeft(11);
                         }

@@ -410,7 +410,7 @@ namespace PrinoFen
 
                         // A CoefficientA of 32771 means scaling is not used. In that case A = 1
                         // and B = 0 make the converted value equal the raw one.
-                        if ( ch[i].CoefficientA != 32771 ) // スケリングチェック "使用しない"
+                        if ( ch[i].CoefficientA != ModbusCommand.DummyData ) // スケリングチェック "使用しない"
                         {
                             chkScaling.Checked = true;
                             lblSpan.Text = ch[i].CoefficientA.ToString();

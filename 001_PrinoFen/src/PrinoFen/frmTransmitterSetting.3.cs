@@ -69,8 +69,8 @@ namespace PrinoFen
                     {
                         // With scaling off, both coefficients get the same value that TextWarning
                         // returns for an empty box.
-                        _chs[i].CoefficientA = 32771;
-                        _chs[i].CoefficientB = 32771;
+                        _chs[i].CoefficientA = ModbusCommand.DummyData;
+                        _chs[i].CoefficientB = ModbusCommand.DummyData;
                         // The alarm boxes of channel 1 are cleared before the alarm fields are
                         // read below. Because of this order, channel 1 always goes out with every
                         // alarm off when scaling is unchecked.
@@ -122,14 +122,14 @@ namespace PrinoFen
                     _chs[i].AdditionLowChk = _ucCH[i].chkAdditionAlarm.Checked;
                     _chs[i].AdditionLowValue = TextWarning(_ucCH[i].txtAdditionAlarm.Text);
                     _chs[i].AdditionHighChk = false;
-                    _chs[i].AdditionHighValue = 32771;
+                    _chs[i].AdditionHighValue = ModbusCommand.DummyData;
                 }
                 else
                 {
                     _chs[i].AdditionHighChk = _ucCH[i].chkAdditionAlarm.Checked;
                     _chs[i].AdditionHighValue = TextWarning(_ucCH[i].txtAdditionAlarm.Text);
                     _chs[i].AdditionLowChk = false;
-                    _chs[i].AdditionLowValue = 32771;
+                    _chs[i].AdditionLowValue = ModbusCommand.DummyData;
                 }
                 _chs[i].AdditionRefValue = TextWarning(_ucCH[i].txtAdditionRef.Text);
                 _chs[i].UpandDownNum = Convert.ToInt16(_ucCH[i].numUpDown.Value);
@@ -137,7 +137,7 @@ namespace PrinoFen
                 // For example, 1.5 is stored as -1.5. The empty-box value is passed through
                 // unchanged so it still reads as empty.
                 float _d = TextWarning(_ucCH[i].txtDownDev.Text);
-                if (_d != 32771)
+                if (_d != ModbusCommand.DummyData)
                     _chs[i].DownDevValue = -_d;
                 else
                     _chs[i].DownDevValue = _d;
@@ -227,7 +227,7 @@ namespace PrinoFen
         /// </summary>
         private float TextWarning(string text)
         {
-            if (text == string.Empty) return 32771f;
+            if (text == string.Empty) return ModbusCommand.DummyData;
             else return Convert.ToSingle(text);
         }
 

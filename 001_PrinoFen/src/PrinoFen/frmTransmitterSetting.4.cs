@@ -95,12 +95,12 @@ namespace PrinoFen
                             // A coefficient A of 32771 on the old side is reported as scaling
                             // being switched on. On the new side it is reported as scaling being
                             // switched off.
-                            if (befchdata[i].CoefficientA == 32771)
+                            if (befchdata[i].CoefficientA == ModbusCommand.DummyData)
                             {
                                 change += "スケーリング機能を使用しない → スケーリング機能を使用する";
                                 change += " 係数A：" + ValueDecimal(aftchdata[i].CoefficientA, ftadigit, "") + " 係数B：" + ValueDecimal(aftchdata[i].CoefficientB, ftbdigit, "") + "\r\n";
                             }
-                            else if (aftchdata[i].CoefficientA == 32771)
+                            else if (aftchdata[i].CoefficientA == ModbusCommand.DummyData)
                             {
                                 change += "スケーリング機能を使用する";
                                 change += " 係数A：" + ValueDecimal(befchdata[i].CoefficientA, befadigit, "") + " 係数B：" + ValueDecimal(befchdata[i].CoefficientB, befbdigit, "") + " → スケーリング機能を使用しない" + "\r\n";
@@ -117,7 +117,7 @@ namespace PrinoFen
                             // Coefficient B is reported on its own only when neither side holds
                             // 32771. The on/off cases are already covered by the coefficient A
                             // text above.
-                            if (befchdata[i].CoefficientB != 32771 && aftchdata[i].CoefficientB != 32771)
+                            if (befchdata[i].CoefficientB != ModbusCommand.DummyData && aftchdata[i].CoefficientB != ModbusCommand.DummyData)
                             {
                                 change += " 係数B：" + ValueDecimal(befchdata[i].CoefficientB, bebdigit, "") + " → " + ValueDecimal(aftchdata[i].CoefficientB, aftbdigit, "") + "\r\n";
                             }
@@ -622,7 +622,7 @@ namespace PrinoFen
                     this.gpScaling.Enabled = true;
                     // The check and the text boxes both use channel 1's coefficients. When 32771
                     // is found, the boxes start at 0.
-                    if (chdata[1].CoefficientA != 32771)
+                    if (chdata[1].CoefficientA != ModbusCommand.DummyData)
                     {
                         this.txtA.Text = chdata[1].CoefficientA.ToString();
                         this.txtA.FormatPrepares();

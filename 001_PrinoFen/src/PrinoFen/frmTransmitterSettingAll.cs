@@ -128,11 +128,11 @@ namespace PrinoFen
 			val[1].Decimal = 1;
 			val[2].Unit = "V";
 			val[2].Decimal = 3;
-			val[2].CoefficientA = 32771;
-			val[2].CoefficientB = 32771;
+			val[2].CoefficientA = ModbusCommand.DummyData;
+			val[2].CoefficientB = ModbusCommand.DummyData;
 
-			val[3].CoefficientA = 32771;
-            val[3].CoefficientB = 32771;
+			val[3].CoefficientA = ModbusCommand.DummyData;
+            val[3].CoefficientB = ModbusCommand.DummyData;
 
             m_trn.ChNum = 4;
         }
@@ -760,7 +760,7 @@ namespace PrinoFen
                 short BDec = (short)(chd[1].CoefficientBDecimal + 1);
                 // 32771 is the coefficient value that Load gives CH3 and CH4 for the no-scaling
                 // state. Any other value is logged as scaling in use.
-                if (chd[1].CoefficientA != 32771)
+                if (chd[1].CoefficientA != ModbusCommand.DummyData)
                 {
                     detail += "スケーリング機能を使用する";
                     detail = detail + " 係数A：" + ValueDecimal(chd[1].CoefficientA, ADec, "") + " 係数B：" + ValueDecimal(chd[1].CoefficientB, BDec, "") + "\r\n";

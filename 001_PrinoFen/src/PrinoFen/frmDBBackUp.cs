@@ -147,12 +147,12 @@ namespace PrinoFen
                 // The size comes back in megabytes. It is multiplied by 1024 twice to get bytes,
                 // so 1.5 MB becomes 1,572,864 bytes.
                 m_dbthread.DBSizeThread(ref LogSize);
-                long num4 = 0L;
+                long requiredBytes = 0L;
                 if (this.m_isAutoManual)
                 {
                     LogSize *= 1024.0f;
                     LogSize *= 1024.0f;
-                    num4 = Convert.ToInt64(culc.ToRoundUp((double)LogSize, 0));
+                    requiredBytes = Convert.ToInt64(culc.ToRoundUp((double)LogSize, 0));
                     string pathRoot = Path.GetPathRoot(m_data.PC.DEFAULT_SETTINGPATH);
                     string d = Path.GetPathRoot(this.m_backuppath);
                     // When the backup goes to the same drive as the settings path, the temporary
@@ -160,13 +160,13 @@ namespace PrinoFen
                     // required.
                     if (pathRoot == d)
                     {
-                        num4 *= 2L;
+                        requiredBytes *= 2L;
                     }
                     // The temporary .bak is written under the settings path before encryption, so
                     // that drive must have room even when the destination is on another drive.
-                    if (!p_MenuForm.IsSavePathCheck(m_data.PC.DEFAULT_SETTINGPATH, num4))
+                    if (!p_MenuForm.IsSavePathCheck(m_data.PC.DEFAULT_SETTINGPATH, requiredBytes))
                     {
-                        string formatSizeString = p_MenuForm.GetFormatSizeString((float)num4, 0x400, "#,##0.##");
+                        string formatSizeString = p_MenuForm.GetFormatSizeString((float)requiredBytes, 0x400, "#,##0.##");
                         string message = "システムドライブの空き容量が足りません。\r\n" + formatSizeString + "の空き容量が必要です。";
                         m_msg.MessageShowDefault1(this, message, strMod, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         this.Close();
@@ -183,15 +183,15 @@ namespace PrinoFen
                     m_dbthread.DBSizeThread(ref LogSize);
                     LogSize *= 1024.0f;
                     LogSize *= 1024.0f;
-                    num4 = Convert.ToInt64(culc.ToRoundUp((double)(LogSize + bytes), 0));
+                    requiredBytes = Convert.ToInt64(culc.ToRoundUp((double)(LogSize + bytes), 0));
                 }
-                // For manual mode, num4 may already be doubled, so the destination check uses the
+                // For manual mode, requiredBytes may already be doubled, so the destination check uses the
                 // same-drive figure.
-                if (!p_MenuForm.IsSavePathCheck(this.m_backuppath, num4))
+                if (!p_MenuForm.IsSavePathCheck(this.m_backuppath, requiredBytes))
                 {
-                    string str7 = p_MenuForm.GetFormatSizeString((float)num4, 0x400, "#,##0.##");
-                    string str8 = "保存先の空き容量が足りません。\r\n" + str7 + "の空き容量が必要です。";
-                    m_msg.MessageShowDefault1(this, str8, strMod, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    string formatSizeString = p_MenuForm.GetFormatSizeString((float)requiredBytes, 0x400, "#,##0.##");
+                    string message = "保存先の空き容量が足りません。\r\n" + formatSizeString + "の空き容量が必要です。";
+                    m_msg.MessageShowDefault1(this, message, strMod, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.Close();
                 }
                 else
@@ -214,8 +214,8 @@ namespace PrinoFen
         private void frmDBBackUp_Shown(object sender, EventArgs e)
         {
             this.BackUpStatus(0);
-            string str = DateTime.Now.ToString("yyyyMMddHHmmss");
-            string str2 = string.Empty;
+            string timestamp = DateTime.Now.ToString("yyyyMMddHHmmss");
+            string bakPath = string.Empty;
             try
             {
                 this.btnClose.Enabled = false;
@@ -225,7 +225,7 @@ namespace PrinoFen
                 {
                     // The temporary backup is named by timestamp under the settings path, so
                     // repeated runs do not collide. It is deleted in finally.
-                    str2 = m_data.PC.DEFAULT_SETTINGPATH + @"\" + str + ".bak";
+                    bakPath = m_data.PC.DEFAULT_SETTINGPATH + @"\" + timestamp + ".bak";
                     // The history entry is written before the backup runs, so it is recorded even
                     // if the backup later fails.
                     odb.OperationHistoryThread(m_data.User.UserID, m_data.User.FullName, "システムバックアップ", "システムバックアップ完了", m_data.User.Comment, "[作成したファイルパス]\r\n" + this.m_backuppath);
@@ -233,28 +233,27 @@ namespace PrinoFen
                     {
                         odb.IndexDataBaseThread(m_data.PC.FillFactor);
                     }
-                    string str4 = string.Empty;
-                    str4 = odb.BackUpDataBaseThread(str2, true, false);
+                    string error = odb.BackUpDataBaseThread(bakPath, true, false);
                     // A non-empty string is the error text. It returns without encrypting, but
                     // finally still deletes the temporary file.
-                    if (str4 != string.Empty)
+                    if (error != string.Empty)
                     {
-                        m_msg.MessageShowDefault1(this, "バックアップ時にエラーが発生しました。\r\n" + str4, "システムバックアップ", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                        m_msg.MessageShowDefault1(this, "バックアップ時にエラーが発生しました。\r\n" + error, "システムバックアップ", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                         // After this return, the completion status below is skipped; the system
                         // is restarted here instead.
                         this.BackUpFailed();
                         return;
                     }
-                    odb.FileEncryptionThread(str2, destinationFileName);
+                    odb.FileEncryptionThread(bakPath, destinationFileName);
                 }
                 else
                 {
                     // The export encrypts the fixed automatic backup file. This file is not
                     // deleted afterwards, because the delete is limited to manual mode.
-                    str2 = m_data.PC.BackUpPath + @"\MD8SecurityEth.bak";
-                    destinationFileName = destinationFileName + @"\" + str + this.m_Extension;
+                    bakPath = m_data.PC.BackUpPath + @"\MD8SecurityEth.bak";
+                    destinationFileName = destinationFileName + @"\" + timestamp + this.m_Extension;
                     odb.OperationHistoryThread(m_data.User.UserID, m_data.User.FullName, "システムバックアップ", "自動システムバックアップファイルの出力", m_data.User.Comment, "[出力したフォルダパス]\r\n" + this.m_backuppath);
-                    odb.FileEncryptionThread(str2, destinationFileName);
+                    odb.FileEncryptionThread(bakPath, destinationFileName);
                 }
             }
             catch (Exception exception)
@@ -268,9 +267,9 @@ namespace PrinoFen
             {
                 // Only the manual mode's temporary copy is removed. It also runs after an
                 // exception, so a failed run leaves no plaintext .bak behind.
-                if (this.m_isAutoManual && File.Exists(str2))
+                if (this.m_isAutoManual && File.Exists(bakPath))
                 {
-                    new FileInfo(str2).Delete();
+                    new FileInfo(bakPath).Delete();
                 }
                 this.btnClose.Enabled = true;
             }

@@ -175,23 +175,23 @@ namespace PrinoFen
 		/// </summary>
 		private void 収録データ自動収集停止開始ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			string text = string.Empty;
+			string behavior = string.Empty;
 			if (this.m_data.PC.IsLogCollectStop)
 			{
 				this.m_data.PC.IsLogCollectStop = false;
 				this.収録データ自動収集停止開始ToolStripMenuItem.Text = "収録データ自動収集停止";
-				text = "収録データ自動収集開始";
+				behavior = "収録データ自動収集開始";
 				this.statuslabel5.Text = string.Empty;
 			}
 			else
 			{
 				this.m_data.PC.IsLogCollectStop = true;
 				this.収録データ自動収集停止開始ToolStripMenuItem.Text = "収録データ自動収集開始";
-				text = "収録データ自動収集停止";
+				behavior = "収録データ自動収集停止";
 				this.statuslabel5.Text = "収録データ自動収集停止中";
 			}
 			this.m_logdatacollection.p_IsLogStop = this.m_data.PC.IsLogCollectStop;
-			this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "収録データ自動収集", text, string.Empty, string.Empty);
+			this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "収録データ自動収集", behavior, string.Empty, string.Empty);
 		}
 
 		private void エラーログ出力ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -286,15 +286,14 @@ namespace PrinoFen
 			{
 				this.Enabled = false;
 				this.m_isListEnable = false;
-				string text = string.Empty;
-				text = this.SaveTreeLAN(exTreeNode.Receiver);
+				string errmsg = this.SaveTreeLAN(exTreeNode.Receiver);
 				// A non-empty string from SaveTreeLAN is an error message. The method returns
 				// here, but the finally block still runs to release the lock and restore the UI,
 				// and the success message is skipped.
-				if (text != string.Empty)
+				if (errmsg != string.Empty)
 				{
-					this.WatchComErrorLAN(exTreeNode.Receiver, text);
-					this.m_msg.MessageShowDefault1(this, text, "無線経路保存", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					this.WatchComErrorLAN(exTreeNode.Receiver, errmsg);
+					this.m_msg.MessageShowDefault1(this, errmsg, "無線経路保存", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
 				}
 				// The transmitter list is captured before the root-change flag is cleared and the
@@ -402,7 +401,7 @@ namespace PrinoFen
 				comMDTCPIP.ID = exTreeNode.Receiver.ID;
 				comMDTCPIP.pRetryCount = this.m_data.PC.TcpRetry;
 				comMDTCPIP.pTimeOut = this.m_data.PC.TcpTimeOut;
-				string text = string.Empty;
+				string errmsg = string.Empty;
 				try
 				{
 					// ComWait claims exclusive communication with the receiver. If it fails, the
@@ -412,12 +411,12 @@ namespace PrinoFen
 					{
 						return;
 					}
-					text = comMDTCPIP.TcpPortOpen();
-					if (text != string.Empty)
+					errmsg = comMDTCPIP.TcpPortOpen();
+					if (errmsg != string.Empty)
 					{
 						return;
 					}
-					text = this.AlarmLEDClearLAN(comMDTCPIP, exTreeNode.Receiver);
+					errmsg = this.AlarmLEDClearLAN(comMDTCPIP, exTreeNode.Receiver);
 				}
 				finally
 				{
@@ -425,14 +424,14 @@ namespace PrinoFen
 					// before the message box so the watch state is updated even if the dialog is
 					// kept open.
 					comMDTCPIP.TcpPortClose();
-					if (text != string.Empty)
+					if (errmsg != string.Empty)
 					{
-						this.WatchComErrorLAN(exTreeNode.Receiver, text);
+						this.WatchComErrorLAN(exTreeNode.Receiver, errmsg);
 					}
 					this.ComEnd(exTreeNode.Receiver);
-					if (text != string.Empty)
+					if (errmsg != string.Empty)
 					{
-						this.m_msg.MessageShowDefault1(this, text, "受信器接点警報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						this.m_msg.MessageShowDefault1(this, errmsg, "受信器接点警報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 				}
 			}
@@ -456,20 +455,20 @@ namespace PrinoFen
 		/// </summary>
 		public string AlarmLEDClearLAN(ComMDTCPIP _commdtcp, ReceiverData receiver)
 		{
-			string text = _commdtcp.AlarmAbnormalOutputWrite(false);
-			if (text != string.Empty)
+			string errmsg = _commdtcp.AlarmAbnormalOutputWrite(false);
+			if (errmsg != string.Empty)
 			{
-				return text;
+				return errmsg;
 			}
-			text = _commdtcp.AlarmOutpuReleaseWrite();
-			if (text != string.Empty)
+			errmsg = _commdtcp.AlarmOutpuReleaseWrite();
+			if (errmsg != string.Empty)
 			{
-				return text;
+				return errmsg;
 			}
-			text = _commdtcp.TerminalCountRead(receiver.p_TotalStatus);
-			if (text != string.Empty)
+			errmsg = _commdtcp.TerminalCountRead(receiver.p_TotalStatus);
+			if (errmsg != string.Empty)
 			{
-				return text;
+				return errmsg;
 			}
 			this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "受信器設定", receiver.ID, receiver.Name, "受信器接点警報クリア", string.Empty, string.Empty);
 			return string.Empty;
@@ -551,32 +550,31 @@ namespace PrinoFen
 			{
 				return;
 			}
-			string text = string.Empty;
+			string filePath = string.Empty;
 			ReceiverData receiver = exTreeNode.Receiver;
 			clsFileDialog clsFileDialog = new clsFileDialog();
 			new PCData();
 			clsFileDialog.p_FileName = receiver.ID.ToString("X") + ".routemd8";
 			clsFileDialog.p_Filter = "無線経路ファイル|*.routemd8";
 			clsFileDialog.p_CheckFileExists = false;
-			text = clsFileDialog.fnc_strSaveFile();
-			if (text == string.Empty)
+			filePath = clsFileDialog.fnc_strSaveFile();
+			if (filePath == string.Empty)
 			{
 				return;
 			}
 			// The extension is appended only when the chosen path does not already contain
 			// ".routemd8" anywhere in it.
-			if (!text.Contains(".routemd8"))
+			if (!filePath.Contains(".routemd8"))
 			{
-				text += ".routemd8";
+				filePath += ".routemd8";
 			}
-			string text2 = this.m_data.PC.DEFAULT_SETTINGPATH + "\\route.csv";
-			ExTreeNode exTreeNode2 = exTreeNode;
-			List<ExTreeNode[]> pcRootNode = this.m_data.GetPcRootNode(exTreeNode2);
+			string csvPath = this.m_data.PC.DEFAULT_SETTINGPATH + "\\route.csv";
+			List<ExTreeNode[]> pcRootNode = this.m_data.GetPcRootNode(exTreeNode);
 			Encoding encoding = Encoding.GetEncoding("Shift_JIS");
 			StreamWriter streamWriter;
 			try
 			{
-				streamWriter = new StreamWriter(text2, false, encoding);
+				streamWriter = new StreamWriter(csvPath, false, encoding);
 			}
 			catch (FileNotFoundException)
 			{
@@ -590,12 +588,12 @@ namespace PrinoFen
 			{
 				return;
 			}
-			if (!this.IsSavePathCheck(text2))
+			if (!this.IsSavePathCheck(csvPath))
 			{
 				this.m_msg.MessageShowDefault1(this, "保存先の空き容量が足りません", "無線経路をファイルに保存", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			if (text2 == string.Empty)
+			if (csvPath == string.Empty)
 			{
 				return;
 			}
@@ -606,33 +604,33 @@ namespace PrinoFen
 				// (relay), 0x20B (terminal)] is written as "*10A,20B".
 				for (int i = 0; i < pcRootNode.Count; i++)
 				{
-					ExTreeNode[] array = pcRootNode[i];
-					for (int j = 0; j < array.Length; j++)
+					ExTreeNode[] route = pcRootNode[i];
+					for (int j = 0; j < route.Length; j++)
 					{
-						int num = array[j].Transmitter.ID;
-						string text3 = string.Empty;
-						if (!array[j].Transmitter.Terminal)
+						int id = route[j].Transmitter.ID;
+						string mark = string.Empty;
+						if (!route[j].Transmitter.Terminal)
 						{
-							text3 = "*";
+							mark = "*";
 						}
-						if (j != array.Length - 1)
+						if (j != route.Length - 1)
 						{
-							streamWriter.Write(text3 + num.ToString("X") + ",");
+							streamWriter.Write(mark + id.ToString("X") + ",");
 						}
 						else
 						{
-							streamWriter.Write(text3 + num.ToString("X") + "\r\n");
+							streamWriter.Write(mark + id.ToString("X") + "\r\n");
 						}
 					}
 				}
 				streamWriter.Close();
-				new clsCommonKey().EncryptFile(text2, text, "KEY_PLACEHOLDER_");
-				this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "無線経路ツリーの変更", receiver.ID, receiver.Name, "無線経路をファイルに保存", string.Empty, "[保存したファイルパス]\r\n" + text);
+				new clsCommonKey().EncryptFile(csvPath, filePath, "KEY_PLACEHOLDER_");
+				this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "無線経路ツリーの変更", receiver.ID, receiver.Name, "無線経路をファイルに保存", string.Empty, "[保存したファイルパス]\r\n" + filePath);
 				this.m_msg.MessageShowDefault1(this, "ファイルに保存しました。", "無線経路をファイルに保存", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				this.m_debug.DebugLog("無線経路をファイルに保存ToolStripMenuItem_Click", ex4);
+				this.m_debug.DebugLog("無線経路をファイルに保存ToolStripMenuItem_Click", ex);
 			}
 		}
 
@@ -648,50 +646,50 @@ namespace PrinoFen
 				return;
 			}
 			clsFileDialog clsFileDialog = new clsFileDialog();
-			string text = string.Empty;
+			string filePath = string.Empty;
 			ReceiverData receiver = exTreeNode.Receiver;
 			clsFileDialog.p_Filter = "無線経路ファイル|*.routemd8";
 			clsFileDialog.p_CheckFileExists = false;
 			clsFileDialog.p_Title = "無線経路ファイルを選択してください";
-			text = clsFileDialog.fnc_strOpenFile(this);
-			if (text == string.Empty)
+			filePath = clsFileDialog.fnc_strOpenFile(this);
+			if (filePath == string.Empty)
 			{
 				return;
 			}
 			clsCommonKey clsCommonKey = new clsCommonKey();
-			string text2 = this.m_data.PC.DEFAULT_SETTINGPATH + "\\route.csv";
-			if (!clsCommonKey.DecryptFile(text, text2, "KEY_PLACEHOLDER_"))
+			string csvPath = this.m_data.PC.DEFAULT_SETTINGPATH + "\\route.csv";
+			if (!clsCommonKey.DecryptFile(filePath, csvPath, "KEY_PLACEHOLDER_"))
 			{
 				// A partial decrypt output is removed so that a corrupt temporary file is not left
 				// behind.
-				if (File.Exists(text2))
+				if (File.Exists(csvPath))
 				{
-					new FileInfo(text2).Delete();
+					new FileInfo(csvPath).Delete();
 				}
 				this.m_msg.MessageShowDefault1(this, "無線経路データを読み込めませんでした。\r\nファイルが破損している可能性があります。", "無線経路をファイルから読み込み", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			StreamReader streamReader = new StreamReader(text2, Encoding.GetEncoding("Shift_JIS"));
+			StreamReader streamReader = new StreamReader(csvPath, Encoding.GetEncoding("Shift_JIS"));
 			try
 			{
-				List<TransmitterData[]> list = new List<TransmitterData[]>();
+				List<TransmitterData[]> routes = new List<TransmitterData[]>();
 				ArrayList arrayList = new ArrayList();
 				ArrayList arrayList2 = new ArrayList();
 				while (!streamReader.EndOfStream)
 				{
-					string[] array = streamReader.ReadLine().Split(new char[] { ',' });
+					string[] fields = streamReader.ReadLine().Split(new char[] { ',' });
 					// Each line is read from last to first, so the reversed list starts with the
 					// last ID written on the line. Empty fields are skipped.
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < fields.Length; i++)
 					{
 						TransmitterData transmitterData = new TransmitterData();
-						string text3 = array[array.Length - i - 1];
-						if (text3 != string.Empty)
+						string field = fields[fields.Length - i - 1];
+						if (field != string.Empty)
 						{
-							if (text3.IndexOf("*") > -1)
+							if (field.IndexOf("*") > -1)
 							{
 								transmitterData.Terminal = false;
-								text3 = text3.Replace("*", "");
+								field = field.Replace("*", "");
 							}
 							else
 							{
@@ -699,10 +697,9 @@ namespace PrinoFen
 							}
 							// The ID is parsed as hex, and bits 16 to 23 give the transmitter
 							// type. For example, "12ABCD" is 0x12ABCD, and its type is 0x12.
-							int num = Convert.ToInt32(text3, 16);
-							byte b = Convert.ToByte((num >> 16) & 255);
-							transmitterData.Type = b;
-							transmitterData.ID = num;
+							int id = Convert.ToInt32(field, 16);
+							transmitterData.Type = Convert.ToByte((id >> 16) & 255);
+							transmitterData.ID = id;
 							transmitterData.GroupNo = 1;
 							arrayList2.Add(transmitterData);
 						}
@@ -711,22 +708,22 @@ namespace PrinoFen
 					// per line. An empty line leaves arrayList2 empty and throws here; the catch
 					// block only logs it.
 					arrayList.Add((TransmitterData)arrayList2[arrayList2.Count - 1]);
-					list.Add((TransmitterData[])arrayList2.ToArray(typeof(TransmitterData)));
+					routes.Add((TransmitterData[])arrayList2.ToArray(typeof(TransmitterData)));
 					arrayList2.Clear();
 				}
 				// The tree is replaced only if switching to route-editing mode is allowed. Each
 				// route's last element is passed as its endpoint.
 				if (this.m_tree.IsChangeRooting(exTreeNode))
 				{
-					TransmitterData[] array2 = new TransmitterData[list.Count];
-					for (int j = 0; j < list.Count; j++)
+					TransmitterData[] endpoints = new TransmitterData[routes.Count];
+					for (int j = 0; j < routes.Count; j++)
 					{
-						TransmitterData[] array3 = list[j];
-						array2[j] = array3[array3.Length - 1];
+						TransmitterData[] route = routes[j];
+						endpoints[j] = route[route.Length - 1];
 					}
 					exTreeNode.Nodes.Clear();
 					this.treeNetwork.SuspendLayout();
-					this.AllRootingTreeCreate(exTreeNode, list, array2);
+					this.AllRootingTreeCreate(exTreeNode, routes, endpoints);
 					exTreeNode.ExpandAll();
 					this.treeNetwork.Refresh();
 					this.treeNetwork.ResumeLayout(false);
@@ -739,13 +736,13 @@ namespace PrinoFen
 			finally
 			{
 				streamReader.Close();
-				if (File.Exists(text2))
+				if (File.Exists(csvPath))
 				{
-					new FileInfo(text2).Delete();
+					new FileInfo(csvPath).Delete();
 				}
 				// The import is logged to the operation history even when parsing failed or the
 				// tree was left unchanged.
-				this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "無線経路ツリーの変更", receiver.ID, receiver.Name, "無線経路をファイルから読み込み", string.Empty, "[読み込んだファイルパス]\r\n" + text);
+				this.m_dbthread.OperationHistoryThread(this.m_data.User.UserID, this.m_data.User.FullName, "無線経路ツリーの変更", receiver.ID, receiver.Name, "無線経路をファイルから読み込み", string.Empty, "[読み込んだファイルパス]\r\n" + filePath);
 			}
 		}
 
@@ -775,14 +772,14 @@ namespace PrinoFen
 						logDataDb.DeleteItiranData();
 						this.UpdateItiran(true);
 						this.UpdateDataRead(true);
-						bool flag = false;
+						bool anyRootChange = false;
 						for (int i = 0; i < this.m_data.Receiver.Length; i++)
 						{
-							flag |= this.m_data.Receiver[i].IsRootChange;
+							anyRootChange |= this.m_data.Receiver[i].IsRootChange;
 						}
 						// The route-change status text is cleared only when no remaining receiver
 						// has unsaved route edits.
-						if (!flag)
+						if (!anyRootChange)
 						{
 							this.Status2Clear();
 						}

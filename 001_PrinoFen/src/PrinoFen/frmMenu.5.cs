@@ -22,22 +22,22 @@ namespace PrinoFen
 		/// </summary>
 		public string TreeAddReceiver(ComMDTCPIP commdtcp, ExTreeNode nodReceiver, ReceiverData receiver, int id, bool isConn)
 		{
-			DataRow[] array = this.m_data.PC.TbRcv.Select(string.Concat(new object[]
+			DataRow[] rows = this.m_data.PC.TbRcv.Select(string.Concat(new object[]
 			{
 				"受信器ID = ",
 				id
 			}));
-			if (array.Length > 0)
+			if (rows.Length > 0)
 			{
 				// This writes the name on the node's old Receiver. The next line replaces it with
 				// the receiver, which is also given the name.
-				nodReceiver.Receiver.Name = array[0]["受信器名称"].ToString();
-				receiver.Name = array[0]["受信器名称"].ToString();
+				nodReceiver.Receiver.Name = rows[0]["受信器名称"].ToString();
+				receiver.Name = rows[0]["受信器名称"].ToString();
 			}
 			nodReceiver.Receiver = receiver;
 			this.AddReceiverNode(nodReceiver, id);
-			string text = this.ComReceiverReconnection(commdtcp, receiver, nodReceiver, false, isConn);
-			if (text != string.Empty)
+			string errmsg = this.ComReceiverReconnection(commdtcp, receiver, nodReceiver, false, isConn);
+			if (errmsg != string.Empty)
 			{
 				this.GlobalTerminalsDataUpdate(receiver);
 			}
@@ -45,7 +45,7 @@ namespace PrinoFen
 			logDataDb.InsertReceiverData(id);
 			this.m_data.PC.TbRcv = logDataDb.ReadReciverData();
 			this.InsertData();
-			return text;
+			return errmsg;
 		}
 
 		private void AddReceiverNode(ExTreeNode nodReceiver, int id)
@@ -78,22 +78,22 @@ namespace PrinoFen
 		/// </summary>
 		public string ComReceiverConnCheck(ComMDTCPIP commdtcp, ReceiverData receiver)
 		{
-			string text = string.Empty;
+			string errmsg = string.Empty;
 			commdtcp.pRetryCount = 1;
 			commdtcp.pTimeOut = this.m_data.PC.TcpTimeOut;
 			try
 			{
-				text = commdtcp.TcpPortOpen();
-				if (text != string.Empty)
+				errmsg = commdtcp.TcpPortOpen();
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
-				text = commdtcp.ReceiverIDCheck(receiver.ID);
-				if (text != string.Empty)
+				errmsg = commdtcp.ReceiverIDCheck(receiver.ID);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
-				if (text == string.Empty)
+				if (errmsg == string.Empty)
 				{
 					frmWaitForm _frm = new frmWaitForm();
 					// BeginInvoke keeps this worker thread from blocking on the UI. The close call
@@ -110,16 +110,16 @@ namespace PrinoFen
 					{
 						ExTreeNode exTreeNode = this.ReceiverNodeSearch(receiver);
 						exTreeNode.Receiver = receiver;
-						text = this.ComReceiverReconnection(commdtcp, receiver, exTreeNode, true, false);
-						if (text != string.Empty)
+						errmsg = this.ComReceiverReconnection(commdtcp, receiver, exTreeNode, true, false);
+						if (errmsg != string.Empty)
 						{
-							this.WatchComErrorLAN(receiver, text);
+							this.WatchComErrorLAN(receiver, errmsg);
 							return string.Empty;
 						}
-						text = this.ReceiverParamSetting(commdtcp, receiver, false);
-						if (text != string.Empty)
+						errmsg = this.ReceiverParamSetting(commdtcp, receiver, false);
+						if (errmsg != string.Empty)
 						{
-							this.WatchComErrorLAN(receiver, text);
+							this.WatchComErrorLAN(receiver, errmsg);
 							return string.Empty;
 						}
 					}
@@ -138,13 +138,13 @@ namespace PrinoFen
 			{
 				commdtcp.TcpPortClose();
 			}
-			if (text == string.Empty)
+			if (errmsg == string.Empty)
 			{
 				receiver.IsConn = true;
 				new LogDataDb().UpdateReceiverRegConnData(receiver.ID, receiver.IsConn, receiver.ErrorData);
 				this.WatchComUsualLAN(receiver);
 			}
-			return text;
+			return errmsg;
 		}
 
 		public string ComReceiverReconnection(ComMDTCPIP commdtcp, ReceiverData receiver, ExTreeNode nodReceiver, bool isReturn)
@@ -161,50 +161,50 @@ namespace PrinoFen
 		{
 			try
 			{
-				string text = string.Empty;
+				string errmsg = string.Empty;
 				// The ID check is tried once. After that, the configured retry count applies to
 				// the remaining reads.
 				commdtcp.pRetryCount = 1;
 				if (isConn)
 				{
-					text = commdtcp.TcpPortOpen();
-					if (text != string.Empty)
+					errmsg = commdtcp.TcpPortOpen();
+					if (errmsg != string.Empty)
 					{
-						return text;
+						return errmsg;
 					}
 				}
-				text = commdtcp.ReceiverIDCheck(receiver.ID);
-				if (text != string.Empty)
+				errmsg = commdtcp.ReceiverIDCheck(receiver.ID);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				// The transmitter list is cleared before reading. If the terminal count is zero,
 				// the receiver ends up with no transmitters.
 				receiver.Transmitter = new TransmitterData[0];
 				commdtcp.pRetryCount = this.m_data.PC.TcpRetry;
-				text = commdtcp.ReceiverVersion(receiver);
-				if (text != string.Empty)
+				errmsg = commdtcp.ReceiverVersion(receiver);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
-				text = commdtcp.TerminalCountRead(receiver.p_TotalStatus);
-				if (text != string.Empty)
+				errmsg = commdtcp.TerminalCountRead(receiver.p_TotalStatus);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				List<TransmitterData[]> _lstroot = new List<TransmitterData[]>();
-				text = this.CreateRootingNode(commdtcp, receiver, _lstroot);
-				if (text != string.Empty)
+				errmsg = this.CreateRootingNode(commdtcp, receiver, _lstroot);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				ComData comData = new ComData();
 				int terminalCount = receiver.p_TotalStatus.TerminalCount;
 				List<TransmitterInfo[]> _infos = new List<TransmitterInfo[]>();
-				text = comData.ComStatusLANAll(commdtcp, terminalCount, _infos);
-				if (text != string.Empty)
+				errmsg = comData.ComStatusLANAll(commdtcp, terminalCount, _infos);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				this.m_dbthread.LogDataDataLossAllExtractThread(receiver.Transmitter, this.m_data.PC);
 				this.LogDataLossWarningAlarm();
@@ -215,10 +215,10 @@ namespace PrinoFen
 					this.UpdateItiran(true);
 					this.UpdateDataRead(true);
 				}
-				text = this.DataLossComLAN(commdtcp, receiver);
-				if (text != string.Empty)
+				errmsg = this.DataLossComLAN(commdtcp, receiver);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				bool _ret = false;
 				// Rebuilding the tree must run on the UI thread. IsConn is set only here, after
@@ -259,40 +259,40 @@ namespace PrinoFen
 		/// </summary>
 		public string ReceiverParamSetting(ComMDTCPIP commdtcp, ReceiverData receiver, bool isConn)
 		{
-			string text = string.Empty;
+			string errmsg = string.Empty;
 			ComData comData = new ComData();
 			try
 			{
 				if (isConn)
 				{
-					text = commdtcp.TcpPortOpen();
-					if (text != string.Empty)
+					errmsg = commdtcp.TcpPortOpen();
+					if (errmsg != string.Empty)
 					{
-						return text;
+						return errmsg;
 					}
 				}
-				text = this.ClockAdjustLAN(commdtcp, this.m_data.PC, receiver);
-				if (text != string.Empty)
+				errmsg = this.ClockAdjustLAN(commdtcp, this.m_data.PC, receiver);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				int terminalCount = receiver.p_TotalStatus.TerminalCount;
 				LogDataDb logDataDb = new LogDataDb();
 				logDataDb.ReadEventTime(receiver);
 				ReceiverData receiverData = receiver.Clone();
 				TransmitterData[] transmitter = receiver.Transmitter;
-				TransmitterData[] array = new TransmitterData[transmitter.Length];
+				TransmitterData[] snapshots = new TransmitterData[transmitter.Length];
 				// Replaces the status with a deep copy, so the receiverData clone does not share a
 				// Status with the receiver that is about to be refreshed.
 				receiver.p_TotalStatus = clsClone.CloneDeep<Status>(receiver.p_TotalStatus);
 				for (int i = 0; i < transmitter.Length; i++)
 				{
-					array[i] = transmitter[i].Clone();
+					snapshots[i] = transmitter[i].Clone();
 				}
-				text = commdtcp.EventDateRead(receiver.p_TotalStatus);
-				if (text != string.Empty)
+				errmsg = commdtcp.EventDateRead(receiver.p_TotalStatus);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 				this.UpdateDateCheckReceiver(commdtcp, receiver, receiverData);
 				// The start flags are raised on the receiver, while those of each transmitter are
@@ -301,12 +301,12 @@ namespace PrinoFen
 				receiver.p_TotalStatus.IsSettingReadStart = true;
 				receiver.p_TotalStatus.IsSettingWriteStart = true;
 				receiver.p_TotalStatus.IsMonitorStart = true;
-				text = commdtcp.TerminalAllStatus(receiver);
-				if (text != string.Empty)
+				errmsg = commdtcp.TerminalAllStatus(receiver);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
-				this.UpdateDateCheckTransmitter(commdtcp, receiver, receiverData, transmitter, array);
+				this.UpdateDateCheckTransmitter(commdtcp, receiver, receiverData, transmitter, snapshots);
 				for (int j = 0; j < transmitter.Length; j++)
 				{
 					transmitter[j].Status.IsLogCollectStart = false;
@@ -314,15 +314,15 @@ namespace PrinoFen
 					transmitter[j].Status.IsSettingWriteStart = false;
 					transmitter[j].Status.IsMonitorStart = false;
 				}
-				text = this.WarningWatchLAN(commdtcp, receiver);
-				if (text != string.Empty)
+				errmsg = this.WarningWatchLAN(commdtcp, receiver);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
-				text = comData.ComLANAllMonitorData(commdtcp, this.m_data.PC, this.m_data.Group, receiver, transmitter);
-				if (text != string.Empty)
+				errmsg = comData.ComLANAllMonitorData(commdtcp, this.m_data.PC, this.m_data.Group, receiver, transmitter);
+				if (errmsg != string.Empty)
 				{
-					return text;
+					return errmsg;
 				}
 			}
 			finally
@@ -342,40 +342,40 @@ namespace PrinoFen
 		/// </summary>
 		private string CreateRootingNode(ComMDTCPIP commdtcp, ReceiverData receiver, List<TransmitterData[]> _lstroot)
 		{
-			string text = string.Empty;
+			string errmsg = string.Empty;
 			int terminalCount = receiver.p_TotalStatus.TerminalCount;
 			string result;
 			if (terminalCount <= 0)
 			{
-				result = text;
+				result = errmsg;
 			}
 			else
 			{
 				try
 				{
-					text = commdtcp.RootingAllRead(terminalCount, _lstroot);
-					if (text != string.Empty)
+					errmsg = commdtcp.RootingAllRead(terminalCount, _lstroot);
+					if (errmsg != string.Empty)
 					{
-						result = text;
+						result = errmsg;
 					}
 					else
 					{
-						TransmitterData[] array = new TransmitterData[_lstroot.Count];
+						TransmitterData[] endpoints = new TransmitterData[_lstroot.Count];
 						for (int i = 0; i < _lstroot.Count; i++)
 						{
-							TransmitterData[] array2 = _lstroot[i];
-							array[i] = array2[array2.Length - 1];
+							TransmitterData[] route = _lstroot[i];
+							endpoints[i] = route[route.Length - 1];
 						}
 						// The relay read is sent for the end transmitters only.
 						// receiver.Transmitter is set only after this read succeeds.
-						text = commdtcp.SendRelayRead(1, array);
-						if (text != string.Empty)
+						errmsg = commdtcp.SendRelayRead(1, endpoints);
+						if (errmsg != string.Empty)
 						{
-							result = text;
+							result = errmsg;
 						}
 						else
 						{
-							receiver.Transmitter = array;
+							receiver.Transmitter = endpoints;
 							result = string.Empty;
 						}
 					}
@@ -425,14 +425,14 @@ namespace PrinoFen
 		/// </summary>
 		private bool AllRootingTreeCreate(ExTreeNode nodReceiver, List<TransmitterData[]> lstroot, TransmitterData[] transmitter)
 		{
-			ExTreeNode[] array = new ExTreeNode[lstroot.Count];
+			ExTreeNode[] heads = new ExTreeNode[lstroot.Count];
 			try
 			{
 				try
 				{
 					for (int i = 0; i < lstroot.Count; i++)
 					{
-						ExTreeNode[] array2 = new ExTreeNode[lstroot[i].Length];
+						ExTreeNode[] path = new ExTreeNode[lstroot[i].Length];
 						for (int j = 0; j < lstroot[i].Length; j++)
 						{
 							ExTreeNode exTreeNode = new ExTreeNode();
@@ -440,18 +440,18 @@ namespace PrinoFen
 							exTreeNode.SelectedImageIndex = 2;
 							exTreeNode.ImageIndex = 2;
 							exTreeNode.Transmitter = lstroot[i][j];
-							array2[j] = exTreeNode;
+							path[j] = exTreeNode;
 						}
 						// Links the path into a chain, so that each node becomes the single child
-						// of the node before it. A path of A,B,C gives A→B→C, and array[i] keeps A
+						// of the node before it. A path of A,B,C gives A→B→C, and heads[i] keeps A
 						// as the head.
-						for (int j = 0; j < array2.Length - 1; j++)
+						for (int j = 0; j < path.Length - 1; j++)
 						{
-							array2[j].Nodes.Add(array2[j + 1]);
+							path[j].Nodes.Add(path[j + 1]);
 						}
-						if (array2.Length > 0)
+						if (path.Length > 0)
 						{
-							array[i] = array2[0];
+							heads[i] = path[0];
 						}
 					}
 				}
@@ -459,32 +459,32 @@ namespace PrinoFen
 				{
 					this.m_debug.DebugLog("AllRootingTreeCreate 1", ex);
 				}
-				if (array.Length > 0)
+				if (heads.Length > 0)
 				{
-					if (array[0] == null)
+					if (heads[0] == null)
 					{
 						return false;
 					}
 					// The first path always hangs directly under the receiver. The receiver gets a
-					// clone, so array[0] itself stays out of the tree.
-					nodReceiver.Nodes.Add((ExTreeNode)array[0].Clone());
+					// clone, so heads[0] itself stays out of the tree.
+					nodReceiver.Nodes.Add((ExTreeNode)heads[0].Clone());
 					try
 					{
 						// Later paths are merged into the tree built so far, one path at a time.
-						for (int i = 0; i < array.Length - 1; i++)
+						for (int i = 0; i < heads.Length - 1; i++)
 						{
 							GlobalData globalData = new GlobalData();
-							if (array[i + 1] == null)
+							if (heads[i + 1] == null)
 							{
 								return false;
 							}
 							ExTreeNode exTreeNode2 = new ExTreeNode();
-							// The wrapper node gives array[i+1] a parent, so that the head of the
+							// The wrapper node gives heads[i+1] a parent, so that the head of the
 							// path is also seen with a non-null Parent in the pair check below.
-							exTreeNode2.Nodes.Add(array[i + 1]);
+							exTreeNode2.Nodes.Add(heads[i + 1]);
 							ArrayList allNodes = globalData.GetAllNodes(nodReceiver.Nodes);
 							ArrayList allNodes2 = globalData.GetAllNodes(exTreeNode2.Nodes);
-							int num = 0;
+							int matched = 0;
 							// Both node lists are walked from the end. The first tree node whose
 							// transmitter ID matches the parent of a node in the new path receives
 							// a clone of that node, and nothing further is tried for this path. If
@@ -499,15 +499,15 @@ namespace PrinoFen
 									if (exTreeNode4.Parent != null && exTreeNode3.Transmitter.ID == ((ExTreeNode)exTreeNode4.Parent).Transmitter.ID)
 									{
 										exTreeNode3.Nodes.Add((ExTreeNode)exTreeNode4.Clone());
-										num++;
+										matched++;
 										break;
 									}
 								}
-								if (num > 0)
+								if (matched > 0)
 								{
 									break;
 								}
-								if (j == allNodes.Count - 1 && num <= 0)
+								if (j == allNodes.Count - 1 && matched <= 0)
 								{
 									nodReceiver.Nodes.Add((ExTreeNode)exTreeNode2.Nodes[0].Clone());
 								}
@@ -535,19 +535,19 @@ namespace PrinoFen
 					for (int k = 0; k < allNodes3.Count; k++)
 					{
 						ExTreeNode exTreeNode5 = allNodes3[k] as ExTreeNode;
-						string text = string.Empty;
-						int num2 = 1;
-						DataRow[] array3 = this.m_data.PC.TbTrn.Select("送信器ID = '" + exTreeNode5.Transmitter.ID.ToString() + "'");
-						if (array3.Length > 0)
+						string name = string.Empty;
+						int groupNo = 1;
+						DataRow[] rows = this.m_data.PC.TbTrn.Select("送信器ID = '" + exTreeNode5.Transmitter.ID.ToString() + "'");
+						if (rows.Length > 0)
 						{
-							text = array3[0]["送信器名称"].ToString();
-							num2 = Convert.ToInt32(array3[0]["グループ番号"]);
+							name = rows[0]["送信器名称"].ToString();
+							groupNo = Convert.ToInt32(rows[0]["グループ番号"]);
 						}
 						exTreeNode5.Transmitter.ReceiverNo = nodReceiver.Receiver.ReceiverNo;
-						exTreeNode5.Transmitter.Name = text;
-						exTreeNode5.Transmitter.GroupNo = num2;
+						exTreeNode5.Transmitter.Name = name;
+						exTreeNode5.Transmitter.GroupNo = groupNo;
 						exTreeNode5.Transmitter.Terminal = transmitter[k].Terminal;
-						exTreeNode5.Tag = exTreeNode5.Transmitter.ID.ToString("X") + "\n" + text;
+						exTreeNode5.Tag = exTreeNode5.Transmitter.ID.ToString("X") + "\n" + name;
 					}
 				}
 				catch (Exception ex)
@@ -564,18 +564,16 @@ namespace PrinoFen
 
 		private void OneRootingTreeAdd(ExTreeNode _nodReceiver, ExTreeNode[] _lstroot)
 		{
-			int num = 1;
-			ExTreeNode[] array = _lstroot;
 			ExTreeNode exTreeNode = new ExTreeNode();
-			int num2 = 0;
-			while (num2 < array.Length - num)
+			int i = 0;
+			while (i < _lstroot.Length - 1)
 			{
-				array[num2].Nodes.Add(array[num2 + 1]);
-				num2++;
+				_lstroot[i].Nodes.Add(_lstroot[i + 1]);
+				i++;
 			}
-			if (array.Length > 0)
+			if (_lstroot.Length > 0)
 			{
-				exTreeNode = array[0];
+				exTreeNode = _lstroot[0];
 			}
 			_nodReceiver.Nodes.Add((ExTreeNode)exTreeNode.Clone());
 		}
@@ -611,8 +609,7 @@ namespace PrinoFen
 
 		private void ReceiverBloadCastAutoReg(object sender, ComMDTCPIP.ReceiverUdpEventArgs e)
 		{
-			ReceiverData value = e.Receiver;
-			this._arReceiver.Add(value);
+			this._arReceiver.Add(e.Receiver);
 		}
 
 		/// <summary>
@@ -631,18 +628,17 @@ namespace PrinoFen
 				{
 					try
 					{
-						bool flag = false;
-						ReceiverData[] array = (ReceiverData[])this._arReceiver.ToArray(typeof(ReceiverData));
-						for (int i = 0; i < array.Length; i++)
+						bool registered = false;
+						ReceiverData[] found = (ReceiverData[])this._arReceiver.ToArray(typeof(ReceiverData));
+						for (int i = 0; i < found.Length; i++)
 						{
 							if (this.m_data.PC.TbRcvReg.Rows.Count >= 6)
 							{
 								break;
 							}
-							if (this.m_data.PC.TbRcvReg.Select("受信器ID = '" + array[i].ID.ToString() + "'").Length == 0)
+							if (this.m_data.PC.TbRcvReg.Select("受信器ID = '" + found[i].ID.ToString() + "'").Length == 0)
 							{
-								ReceiverData receiverData = default(ReceiverData);
-								receiverData = array[i];
+								ReceiverData receiverData = found[i];
 								// The receiver number is the current receiver count plus one.
 								// Registering two receivers in one pass gives both the same
 								// number, unless GlobalDataUpdate grows m_data.Receiver in
@@ -651,37 +647,37 @@ namespace PrinoFen
 								receiverData.IsNewReg = true;
 								ExTreeNode exTreeNode = new ExTreeNode();
 								exTreeNode.Receiver = receiverData;
-								string text = string.Empty;
+								string errmsg = string.Empty;
 								ComMDTCPIP tcpIpConnect = exTreeNode.Receiver.GetTcpIpConnect();
 								tcpIpConnect.pTimeOut = this.m_data.PC.TcpTimeOut;
 								tcpIpConnect.pRetryCount = this.m_data.PC.TcpRetry;
 								tcpIpConnect.ID = exTreeNode.Receiver.ID;
 								try
 								{
-									text = tcpIpConnect.TcpPortOpen();
-									if (text == string.Empty)
+									errmsg = tcpIpConnect.TcpPortOpen();
+									if (errmsg == string.Empty)
 									{
-										text = tcpIpConnect.ReceiverIDCheck(exTreeNode.Receiver.ID);
-										if (text == string.Empty)
+										errmsg = tcpIpConnect.ReceiverIDCheck(exTreeNode.Receiver.ID);
+										if (errmsg == string.Empty)
 										{
 											// The registration row is written only after the port
 											// opens and the ID check succeeds. An unreachable
 											// receiver is left out without a message.
-											logDB.InsertReceiverRegData(array[i].ID, array[i].MAC, array[i].IP, array[i].TCPPort, this.m_data.PC.TbRcvReg.Count);
+											logDB.InsertReceiverRegData(found[i].ID, found[i].MAC, found[i].IP, found[i].TCPPort, this.m_data.PC.TbRcvReg.Count);
 											this.m_data.PC.TbRcvReg = logDB.ReadReceiverRegData();
-											flag = true;
-											text = this.TreeAddReceiver(tcpIpConnect, exTreeNode, receiverData, array[i].ID, false);
-											if (text != string.Empty)
+											registered = true;
+											errmsg = this.TreeAddReceiver(tcpIpConnect, exTreeNode, receiverData, found[i].ID, false);
+											if (errmsg != string.Empty)
 											{
-												this.WatchComErrorLAN(exTreeNode.Receiver, text);
+												this.WatchComErrorLAN(exTreeNode.Receiver, errmsg);
 											}
 											logDB.InsertOperationHistory(this.m_data.User.UserID, this.m_data.User.FullName, "受信器設定", exTreeNode.Receiver.ID, exTreeNode.Receiver.Name, "受信器登録", string.Empty, string.Empty);
-											text = this.ReceiverParamSetting(tcpIpConnect, receiverData, false);
-											if (text != string.Empty)
+											errmsg = this.ReceiverParamSetting(tcpIpConnect, receiverData, false);
+											if (errmsg != string.Empty)
 											{
-												this.WatchComErrorLAN(receiverData, text);
+												this.WatchComErrorLAN(receiverData, errmsg);
 											}
-											flag = true;
+											registered = true;
 											exTreeNode.Receiver.Transmitter = receiverData.Transmitter;
 											exTreeNode.Receiver.IsNewReg = false;
 											this.GlobalDataUpdate();
@@ -694,7 +690,7 @@ namespace PrinoFen
 								}
 							}
 						}
-						if (flag)
+						if (registered)
 						{
 							for (int i = 0; i < this.m_data.Receiver.Length; i++)
 							{
@@ -725,37 +721,37 @@ namespace PrinoFen
 		/// </summary>
 		public string ReceiverIDMessage(PCData pc, ReceiverData receiver)
 		{
-			string text = string.Empty;
-			DataRow[] array = pc.TbRcv.Select(string.Concat(new object[]
+			string name = string.Empty;
+			DataRow[] rows = pc.TbRcv.Select(string.Concat(new object[]
 			{
 				"受信器ID = '",
 				receiver.ID,
 				"'"
 			}));
-			if (array.Length > 0)
+			if (rows.Length > 0)
 			{
-				object obj = array[0]["受信器名称"];
-				if (obj != null)
+				object cell = rows[0]["受信器名称"];
+				if (cell != null)
 				{
-					if (obj.ToString() != string.Empty)
+					if (cell.ToString() != string.Empty)
 					{
-						text = obj.ToString();
+						name = cell.ToString();
 					}
 					else
 					{
-						text = "ID:" + receiver.ID.ToString("X");
+						name = "ID:" + receiver.ID.ToString("X");
 					}
 				}
 				else
 				{
-					text = "ID:" + receiver.ID.ToString("X");
+					name = "ID:" + receiver.ID.ToString("X");
 				}
 			}
 			else
 			{
-				text = "ID:" + receiver.ID.ToString("X");
+				name = "ID:" + receiver.ID.ToString("X");
 			}
-			return text;
+			return name;
 		}
 
 		public string TransmitterIDMessage(TransmitterData transmitter)
@@ -891,9 +887,9 @@ namespace PrinoFen
 					if (Directory.Exists(hTMLPath) && this.m_data.PC.HTMLFileName != string.Empty)
 					{
 						this.m_isItiranHtml = true;
-						string text = this.WriteItiranHtmlCSV(hTMLPath, true);
+						string htmlError = this.WriteItiranHtmlCSV(hTMLPath, true);
 						this.m_isItiranHtml = false;
-						if (text != string.Empty)
+						if (htmlError != string.Empty)
 						{
 							// The dialog is created anew only when it is hidden. Otherwise the
 							// open dialog gets focus, so repeated errors do not stack windows.
@@ -906,7 +902,7 @@ namespace PrinoFen
 								this.m_frm.HTMLErrorMessageDialog.User = this.m_data.User;
 								this.m_frm.HTMLErrorMessageDialog.IsHistory = false;
 								this.m_frm.HTMLErrorMessageDialog.Class = "HTMLファイル出力";
-								this.m_frm.HTMLErrorMessageDialog.DetailMsg = "[エラー内容]\r\n" + text;
+								this.m_frm.HTMLErrorMessageDialog.DetailMsg = "[エラー内容]\r\n" + htmlError;
 								this.m_frm.HTMLErrorMessageDialog.ContentMsg = "HTMLファイル作成エラー確認";
 								this.m_frm.HTMLErrorMessageDialog.Message = "HTMLファイル作成時にエラーが発生しました";
 								this.m_frm.HTMLErrorMessageDialog.Show(this);
@@ -919,21 +915,21 @@ namespace PrinoFen
 						}
 					}
 				}
-				string text2 = string.Empty;
+				string csvDir = string.Empty;
 				if (this.m_data.PC.IsCSVAuto)
 				{
-					text2 = this.m_data.PC.CsvAutoPath;
+					csvDir = this.m_data.PC.CsvAutoPath;
 				}
 				else
 				{
-					text2 = this.m_data.PC.DEFAULT_SAVEPATH;
+					csvDir = this.m_data.PC.DEFAULT_SAVEPATH;
 				}
-				if (Directory.Exists(text2) && !this.m_isItiranCSV)
+				if (Directory.Exists(csvDir) && !this.m_isItiranCSV)
 				{
 					this.m_isItiranCSV = true;
-					string text3 = this.WriteItiranHtmlCSV(text2, false);
+					string csvError = this.WriteItiranHtmlCSV(csvDir, false);
 					this.m_isItiranCSV = false;
-					if (text3 != string.Empty)
+					if (csvError != string.Empty)
 					{
 						if (!this.m_frm.CSVErrorMessageDialog.Visible)
 						{
@@ -944,7 +940,7 @@ namespace PrinoFen
 							this.m_frm.CSVErrorMessageDialog.User = this.m_data.User;
 							this.m_frm.CSVErrorMessageDialog.IsHistory = false;
 							this.m_frm.CSVErrorMessageDialog.Class = "一覧CSVファイルの出力";
-							this.m_frm.CSVErrorMessageDialog.DetailMsg = "[エラー内容]\r\n" + text3;
+							this.m_frm.CSVErrorMessageDialog.DetailMsg = "[エラー内容]\r\n" + csvError;
 							this.m_frm.CSVErrorMessageDialog.ContentMsg = "一覧CSVファイル作成エラー確認";
 							this.m_frm.CSVErrorMessageDialog.Message = "一覧CSVファイル作成時にエラーが発生しました";
 							this.m_frm.CSVErrorMessageDialog.Show(this);
@@ -956,9 +952,8 @@ namespace PrinoFen
 						}
 					}
 				}
-				TransmitterData[] array = this.m_data.Transmitter;
 				ThreadDB threadDB = new ThreadDB();
-				threadDB.ItiranDataUpdateThread(array);
+				threadDB.ItiranDataUpdateThread(this.m_data.Transmitter);
 			}));
 		}
 
@@ -1058,10 +1053,10 @@ namespace PrinoFen
 				for (int i = 0; i < pcRootNode.Count; i++)
 				{
 					ExTreeNode[] value = pcRootNode[i];
-					TransmitterInfo[] array = infos[i];
+					TransmitterInfo[] info = infos[i];
 					for (int j = 0; j < value.Length; j++)
 					{
-						value[j].Transmitter.Info = array[j].Clone();
+						value[j].Transmitter.Info = info[j].Clone();
 					}
 					pcRootNode[i] = (ExTreeNode[])value.Clone();
 				}

@@ -111,28 +111,28 @@ namespace PrinoFen
             m_trn.TerminalBlock = true;
             m_trn.Type = 19;
 
-            var val = new CHData[4];
-            for (short i = 0; i < val.Length; i++)
+            var chs = new CHData[4];
+            for (short i = 0; i < chs.Length; i++)
             {
-                val[i] = new CHData();
+                chs[i] = new CHData();
             }
 
             // 子送信器データを設定
-            m_trn.SetChs(val);
+            m_trn.SetChs(chs);
 
-            val[0].Unit = "℃";
-			val[0].Decimal = 1;
+            chs[0].Unit = "℃";
+			chs[0].Decimal = 1;
 
-			val[1].Unit = "%RH";
+			chs[1].Unit = "%RH";
 
-			val[1].Decimal = 1;
-			val[2].Unit = "V";
-			val[2].Decimal = 3;
-			val[2].CoefficientA = ModbusCommand.DummyData;
-			val[2].CoefficientB = ModbusCommand.DummyData;
+			chs[1].Decimal = 1;
+			chs[2].Unit = "V";
+			chs[2].Decimal = 3;
+			chs[2].CoefficientA = ModbusCommand.DummyData;
+			chs[2].CoefficientB = ModbusCommand.DummyData;
 
-			val[3].CoefficientA = ModbusCommand.DummyData;
-            val[3].CoefficientB = ModbusCommand.DummyData;
+			chs[3].CoefficientA = ModbusCommand.DummyData;
+            chs[3].CoefficientB = ModbusCommand.DummyData;
 
             m_trn.ChNum = 4;
         }
@@ -142,19 +142,19 @@ namespace PrinoFen
         /// </summary>
         private void btnSetting_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool anyChecked = false;
 
             // 選択行がない場合はメッセージ
             for (int i = 0; i < dgvTransmitterItiran.Rows.Count; i++)
             {
                 if(Convert.ToBoolean(dgvTransmitterItiran.Rows[i].Cells[0].Value) == true)
                 {
-                    flag = true;
+                    anyChecked = true;
                 }
             }
             // The dialog is opened only when at least one row is checked; otherwise
             // TransmitterAllWrite would have nothing to do.
-            if (flag == false)
+            if (anyChecked == false)
             {
                 m_msg.MessageShowDefault1(this, "送信器が選択されていません。", "送信器一括設定", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

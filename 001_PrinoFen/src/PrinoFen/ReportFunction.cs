@@ -187,18 +187,18 @@ namespace PrinoFen
                             ch[0].Decimal = 1;
                         }
 
-                        // num starts at the CH1 decimal places and is then reset to each channel's
+                        // aveDecimal starts at the CH1 decimal places and is then reset to each channel's
                         // own. It sets the rounding for the period query and the format of the
                         // averages.
-                        int num = ch[0].Decimal;
+                        int aveDecimal = ch[0].Decimal;
                         for (int k = 0; k < ch.Length; k++)
                         {
                             if (ch[k].Enabled)
                             {
-                                num = ch[k].Decimal;
+                                aveDecimal = ch[k].Decimal;
 
                                 //抽出範囲の平均
-                                DataTable tbtotal = db.LogDataPeriodTotal(_dtstart, _dtend, tran, ref strerr, k + 1, _rpt.p_ReportType, num);
+                                DataTable tbtotal = db.LogDataPeriodTotal(_dtstart, _dtend, tran, ref strerr, k + 1, _rpt.p_ReportType, aveDecimal);
                                
                                 // Builds a format string with as many zeros after the point as
                                 // Decimal. For example, Decimal 2 gives "0.00", and Decimal 0
@@ -210,7 +210,7 @@ namespace PrinoFen
                                     strformatmax += "0";
                                 }
                                 string strformatave = "0";
-                                for (int j = 0; j < num; j++)
+                                for (int j = 0; j < aveDecimal; j++)
                                 {
                                     if (j == 0) strformatave += ".";
                                     strformatave += "0";
@@ -218,8 +218,8 @@ namespace PrinoFen
 
                                 string strch = "CH" + (k + 1).ToString();
 
-                                int num1 = 0;
-                                bool flag1 = false;
+                                int slot = 0;
+                                bool wrapped = false;
                                 DateTime date = new DateTime();
                                 for (int j = 0; j < ch[k].Report.Length; j++)
                                 {
@@ -237,47 +237,47 @@ namespace PrinoFen
                                         if (23 >= _rpt.StartDayTime + j)
                                         {
                                             date = _dtstart;
-                                            num1 = _rpt.StartDayTime + j;
+                                            slot = _rpt.StartDayTime + j;
                                         }
                                         else
                                         {
                                             date = _dtend;
-                                            if (!flag1)
+                                            if (!wrapped)
                                             {
-                                                num1 = 0;
-                                                flag1 = true;
+                                                slot = 0;
+                                                wrapped = true;
                                             }
                                             else
                                             {
-                                                num1++;
+                                                slot++;
                                             }
                                         }
-                                        str = "日時 = '" + date.ToString("yyyy-MM-dd") + " " + num1.ToString("00") + "'";
+                                        str = "日時 = '" + date.ToString("yyyy-MM-dd") + " " + slot.ToString("00") + "'";
                                     }
                                     else if (_rpt.p_ReportType == 1)
                                     {
                                         // In a monthly report, rows start at day StartDayTime of
                                         // the start month. Days beyond that month's length move to
-                                        // _dtend's month. num1 is reset to 0 and then incremented,
+                                        // _dtend's month. slot is reset to 0 and then incremented,
                                         // so the first wrapped day is 01. For example, in a 30-day
                                         // month with StartDayTime 25, j = 5 gives day 30 and j = 6
                                         // gives day 01 of the next month.
                                         if (DateTime.DaysInMonth(_dtstart.Year, _dtstart.Month) >= _rpt.StartDayTime + j)
                                         {
                                             date = _dtstart;
-                                            num1 = _rpt.StartDayTime + j;
+                                            slot = _rpt.StartDayTime + j;
                                         }
                                         else
                                         {
                                             date = _dtend;
-                                            if (!flag1)
+                                            if (!wrapped)
                                             {
-                                                num1 = 0;
-                                                flag1 = true;
+                                                slot = 0;
+                                                wrapped = true;
                                             }
-                                            num1++;
+                                            slot++;
                                         }
-                                        str = "日時 = '" + date.ToString("yyyy-MM") + "-" + num1.ToString("00") + "'";
+                                        str = "日時 = '" + date.ToString("yyyy-MM") + "-" + slot.ToString("00") + "'";
                                     }
 
                                     DataRow[] tbtotalrow = new DataRow[0];
@@ -302,20 +302,20 @@ namespace PrinoFen
                                             ch[k].Report[j].p_DateTime = Convert.ToDateTime(tbtotalrow[0]["日時"].ToString());
                                         }
                                         // Max and Min use the channel's own decimal places, and
-                                        // Ave uses num.
-                                        float num2 = Convert.ToSingle(tbtotalrow[0][strch + "MAX"]);
-                                        ch[k].Report[j].Max = num2.ToString(strformatmax);
-                                        num2 = Convert.ToSingle(tbtotalrow[0][strch + "MIN"]);
-                                        ch[k].Report[j].Min = num2.ToString(strformatmax);
-                                        num2 = Convert.ToSingle(tbtotalrow[0][strch + "AVG"]);
-                                        ch[k].Report[j].Ave = num2.ToString(strformatave);
+                                        // Ave uses aveDecimal.
+                                        float value = Convert.ToSingle(tbtotalrow[0][strch + "MAX"]);
+                                        ch[k].Report[j].Max = value.ToString(strformatmax);
+                                        value = Convert.ToSingle(tbtotalrow[0][strch + "MIN"]);
+                                        ch[k].Report[j].Min = value.ToString(strformatmax);
+                                        value = Convert.ToSingle(tbtotalrow[0][strch + "AVG"]);
+                                        ch[k].Report[j].Ave = value.ToString(strformatave);
                                     }
                                     else
                                     {
                                         if(_rpt.p_ReportType == 0)
-                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM/dd") + " " + num1.ToString("00") + ":00:00");
+                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM/dd") + " " + slot.ToString("00") + ":00:00");
                                         else
-                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM") + "/" + num1.ToString("00"));
+                                            ch[k].Report[j].p_DateTime = Convert.ToDateTime(date.ToString("yyyy/MM") + "/" + slot.ToString("00"));
                                     }
                                 }
 
@@ -339,8 +339,8 @@ namespace PrinoFen
                                     {
                                         if (j + 1 < rows1.Length)
                                         {
-                                            TimeSpan num2 = Convert.ToDateTime(rows1[j + 1]["日付"]) - dt1;
-                                            int numer = Convert.ToInt32(num2.TotalSeconds / s1);
+                                            TimeSpan gap = Convert.ToDateTime(rows1[j + 1]["日付"]) - dt1;
+                                            int numer = Convert.ToInt32(gap.TotalSeconds / s1);
                                             //最後の数字の場合はプラス１じゃなく、１にしておく(最後の構成が中途半端なため)
                                             if (numer == 0) numer = 1;
                                             ch[k].LogErrorNum += numer;
@@ -680,7 +680,7 @@ namespace PrinoFen
                 return;
             }
 
-            bool flag = false;
+            bool failed = false;
             string filenamestr = string.Empty;
             int year = 0, month = 0, day = 0;
 
@@ -726,16 +726,16 @@ namespace PrinoFen
 
                             GraphData.LogValue[] del1 = ch[0].Graph.GetLogData();
                             GraphData.LogValue[] del2 = ch[1].Graph.GetLogData();
-                            // num is the length of the longer channel array. Each data row takes
+                            // rowCount is the length of the longer channel array. Each data row takes
                             // its timestamp from that array.
-                            int num;
+                            int rowCount;
                             if (del1.Length > del2.Length)
                             {
-                                num = del1.Length;
+                                rowCount = del1.Length;
                             }
                             else
                             {
-                                num = del2.Length;
+                                rowCount = del2.Length;
                             }
 
                             //送信器情報
@@ -787,7 +787,7 @@ namespace PrinoFen
                             }
 
                             sw.Write("日時, CH1, CH2" + "\r\n");
-                            for (int j = 0; j < num; j++)
+                            for (int j = 0; j < rowCount; j++)
                             {
                                 if (del1.Length > del2.Length)
                                 {
@@ -954,11 +954,11 @@ namespace PrinoFen
                 FileInfo fi = new FileInfo(exportpath);
                 if (fi.Exists)
                 {
-                    // An empty string from FileBinaryUpdate is treated as failure. flag is set so
+                    // An empty string from FileBinaryUpdate is treated as failure. failed is set so
                     // that no success message or history entry follows.
                     if (db.FileBinaryUpdate(filenamestr, fi.Length, DateTime.Now, report.p_ReportType, 0, sauto, year, month, day, exportpath) == String.Empty)
                     {
-                        flag = true;
+                        failed = true;
                         if (frm != null)
                             m_msg.MessageShowDefault1(frm, "電子記録・署名用" + msg + "ファイルが保存できません。", "電子記録・署名用" + msg + "ファイル作成",
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -981,7 +981,7 @@ namespace PrinoFen
             catch (Exception e)
             {
                 m_debug.DebugLog("GraphDataOutPut", e);
-                flag = true;
+                failed = true;
             }
             finally
             {
@@ -995,7 +995,7 @@ namespace PrinoFen
 
             // The history entry and the message are written only when a parent form is given, so
             // calls without a form leave no operation history.
-            if (flag == false)
+            if (failed == false)
             {
                 if (frm != null)
                 {
@@ -1052,7 +1052,7 @@ namespace PrinoFen
                 return;
             }
 
-            bool flag = false;
+            bool failed = false;
             String strtitle = string.Empty;
             String filenamestr = string.Empty;
             int year = 0, month = 0, day = 0;
@@ -1227,8 +1227,8 @@ namespace PrinoFen
             }
             catch (Exception e)
             {
-                // flag suppresses the history entry and the success message after an exception.
-                flag = true;
+                // failed suppresses the history entry and the success message after an exception.
+                failed = true;
                 m_debug.DebugLog("ReportDataOutPut", e);
             }
             finally
@@ -1240,7 +1240,7 @@ namespace PrinoFen
                 }
             }
 
-            if (flag == false)
+            if (failed == false)
             {
                 if (frm != null)
                 {

@@ -32,28 +32,28 @@ namespace PrinoFen
 
                 tblMailAddress = adpMailAddress.GetData();
                 MailSetting[] ms = pc.Mails;
-                int num = 0;
+                int mailIndex = 0;
                 rows = (dsLogData.メールアドレス設定Row[])tblMailAddress.Select();
                 for (int i = 0; i < ms.Length; i++)
                 {
                     if (i < rows.Length)
                     {
-                        num = rows[i].No - 1;
-                        rows[i].送信先アドレス送信可否 = ms[num].IsSendAddress;
-                        rows[i].送信先アドレス = ms[num].SendAddress;
-                        rows[i].送信先グループ1 = ms[num].IsGroup[0];
-                        rows[i].送信先グループ2 = ms[num].IsGroup[1];
-                        rows[i].送信先グループ3 = ms[num].IsGroup[2];
-                        rows[i].送信先グループ4 = ms[num].IsGroup[3];
-                        rows[i].送信先グループ5 = ms[num].IsGroup[4];
-                        rows[i].送信先グループ6 = ms[num].IsGroup[5];
-                        rows[i].送信先グループ7 = ms[num].IsGroup[6];
-                        rows[i].送信先グループ8 = ms[num].IsGroup[7];
-                        rows[i].送信先グループ9 = ms[num].IsGroup[8];
-                        rows[i].送信先グループ10 = ms[num].IsGroup[9];
-                        rows[i].送信先グループ11 = ms[num].IsGroup[10];
-                        rows[i].送信先グループ12 = ms[num].IsGroup[11];
-                        rows[i].収録データ欠損時 = ms[num].IsLossLogDataMail;
+                        mailIndex = rows[i].No - 1;
+                        rows[i].送信先アドレス送信可否 = ms[mailIndex].IsSendAddress;
+                        rows[i].送信先アドレス = ms[mailIndex].SendAddress;
+                        rows[i].送信先グループ1 = ms[mailIndex].IsGroup[0];
+                        rows[i].送信先グループ2 = ms[mailIndex].IsGroup[1];
+                        rows[i].送信先グループ3 = ms[mailIndex].IsGroup[2];
+                        rows[i].送信先グループ4 = ms[mailIndex].IsGroup[3];
+                        rows[i].送信先グループ5 = ms[mailIndex].IsGroup[4];
+                        rows[i].送信先グループ6 = ms[mailIndex].IsGroup[5];
+                        rows[i].送信先グループ7 = ms[mailIndex].IsGroup[6];
+                        rows[i].送信先グループ8 = ms[mailIndex].IsGroup[7];
+                        rows[i].送信先グループ9 = ms[mailIndex].IsGroup[8];
+                        rows[i].送信先グループ10 = ms[mailIndex].IsGroup[9];
+                        rows[i].送信先グループ11 = ms[mailIndex].IsGroup[10];
+                        rows[i].送信先グループ12 = ms[mailIndex].IsGroup[11];
+                        rows[i].収録データ欠損時 = ms[mailIndex].IsLossLogDataMail;
                     }
                     else
                     {

@@ -152,12 +152,12 @@ namespace PrinoFen
 					警報履歴Row.送信器ID = transmitter.ID;
 					// The filter is built by string concatenation of the numeric ID, so the value
 					// is always digits and cannot alter the expression.
-					DataRow[] array = tbtrn.Select("送信器ID = '" + transmitter.ID.ToString() + "'");
-					if (array.Length != 0)
+					DataRow[] rows = tbtrn.Select("送信器ID = '" + transmitter.ID.ToString() + "'");
+					if (rows.Length != 0)
 					{
-						if (!(array[0]["送信器名称"] is DBNull))
+						if (!(rows[0]["送信器名称"] is DBNull))
 						{
-							警報履歴Row.送信器名 = array[0]["送信器名称"].ToString();
+							警報履歴Row.送信器名 = rows[0]["送信器名称"].ToString();
 						}
 						else
 						{
@@ -199,23 +199,23 @@ namespace PrinoFen
 				else
 				{
 					// This changes the flag on the existing row and writes it back with Update.
-					dsLogData.警報履歴Row[] array2 = (dsLogData.警報履歴Row[])警報履歴DataTable.Select();
+					dsLogData.警報履歴Row[] rows = (dsLogData.警報履歴Row[])警報履歴DataTable.Select();
 					if (iswarning)
 					{
-						array2[0].データ欠損警報 = 1;
+						rows[0].データ欠損警報 = 1;
 					}
 					else
 					{
-						array2[0].データ欠損警報 = 0;
+						rows[0].データ欠損警報 = 0;
 					}
-					警報履歴TableAdapter.Update(array2[0]);
+					警報履歴TableAdapter.Update(rows[0]);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				// The log tag here reads "InsertWarningHistory", not this method's name, which
 				// matters when searching the debug log.
-				m_debug.DebugLog("InsertWarningHistory", ex2);
+				m_debug.DebugLog("InsertWarningHistory", ex);
 				return false;
 			}
 			finally
@@ -279,9 +279,9 @@ namespace PrinoFen
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				m_debug.DebugLog("InsertReciverWarningHistory", ex2);
+				m_debug.DebugLog("InsertReciverWarningHistory", ex);
 				return false;
 			}
 			// No finally block here, so the connection the adapter used is neither explicitly
@@ -410,10 +410,10 @@ namespace PrinoFen
 							警報履歴TableAdapter.Update(警報履歴Row);
 							break;
 						}
-						catch (SqlException ex2)
+						catch (SqlException ex)
 						{
 							Thread.Sleep(500);
-							Console.WriteLine("[{0}] {1}", ex2.Number, ex2.Message);
+							Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
 							if (k == 4) throw;
 						}
 					}
@@ -425,9 +425,9 @@ namespace PrinoFen
 					m_debug.LogWrite("InsertWarningHistory", "警報履歴日付がなぜか同じ\r\n送信器ID：" + warning.ID.ToString("X") + "\r\n日付：" + warning.EndDate.ToString("yyyy/MM/dd HH:mm:ss"));
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				m_debug.DebugLog("InsertWarningHistory", ex3);
+				m_debug.DebugLog("InsertWarningHistory", ex);
 				return false;
 			}
 			finally
@@ -451,7 +451,7 @@ namespace PrinoFen
 		/// </summary>
 		public string[] ReadOpHistoryGroupUserID(ref string strerr)
 		{
-			string[] array = new string[0];
+			string[] userIds = new string[0];
 			SqlCommand sqlCommand = new SqlCommand();
 			SqlConnection sqlConnection = new SqlConnection();
 			sqlConnection.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSummaryTimeOut);
@@ -475,7 +475,7 @@ namespace PrinoFen
 				sqlDataReader.Close();
 				if (arrayList.Count > 0)
 				{
-					array = (string[])arrayList.ToArray(typeof(string));
+					userIds = (string[])arrayList.ToArray(typeof(string));
 				}
 			}
 			catch (Exception ex)
@@ -491,12 +491,12 @@ namespace PrinoFen
 					sqlConnection.Close();
 				}
 			}
-			return array;
+			return userIds;
 		}
 
 		public int[] ReadOpHistoryGroupReceiverID(ref string strerr)
 		{
-			int[] array = new int[0];
+			int[] receiverIds = new int[0];
 			SqlCommand sqlCommand = new SqlCommand();
 			SqlConnection sqlConnection = new SqlConnection();
 			sqlConnection.ConnectionString = ConnectionSQLServer(m_dbtimeout.ndbSummaryTimeOut);
@@ -520,7 +520,7 @@ namespace PrinoFen
 				sqlDataReader.Close();
 				if (arrayList.Count > 0)
 				{
-					array = (int[])arrayList.ToArray(typeof(int));
+					receiverIds = (int[])arrayList.ToArray(typeof(int));
 				}
 			}
 			catch (Exception ex)
@@ -535,7 +535,7 @@ namespace PrinoFen
 					sqlConnection.Close();
 				}
 			}
-			return array;
+			return receiverIds;
 		}
 
 		public dsLogData.操作履歴DataTable ReadOpHistory()
@@ -823,9 +823,9 @@ namespace PrinoFen
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				m_debug.DebugLog("InsertOperationHistory", ex2);
+				m_debug.DebugLog("InsertOperationHistory", ex);
 				return false;
 			}
 			finally
@@ -855,12 +855,12 @@ namespace PrinoFen
 				sqlConnection.Open();
 				SqlCommand sqlCommand = new SqlCommand(cmdText, sqlConnection);
 				SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
-				int num = 0;
+				int count = 0;
 				if (sqlDataReader.Read())
 				{
-					num = Convert.ToInt32(sqlDataReader[0].ToString());
+					count = Convert.ToInt32(sqlDataReader[0].ToString());
 				}
-				if (num <= 0)
+				if (count <= 0)
 				{
 					result = false;
 				}

@@ -1013,13 +1013,13 @@ namespace PrinoFen
 
                     #region 受信器イベント時刻情報を最新に更新
 
-                    using (LogDataDb cls3 = new LogDataDb())
+                    using (LogDataDb db = new LogDataDb())
                     {
                         // Each receiver's event time is stored, so the next start has the latest
                         // times to work from.
                         for (int i = 0; i < m_data.Receiver.Length; i++)
                         {
-                            cls3.UpdateEventTime(m_data.Receiver[i]);
+                            db.UpdateEventTime(m_data.Receiver[i]);
                         }
                     }
 
@@ -1031,9 +1031,9 @@ namespace PrinoFen
                 // The exit entry is written synchronously with LogDataDb rather than through the
                 // history thread, so it is stored before the process ends. It is written for
                 // restarts as well.
-                using (LogDataDb cls3 = new LogDataDb())
+                using (LogDataDb db = new LogDataDb())
                 {
-                    cls3.InsertOperationHistory(
+                    db.InsertOperationHistory(
                          m_data.User.UserID,
                          m_data.User.FullName,
                          "アプリケーションの起動/終了",
@@ -1076,12 +1076,11 @@ namespace PrinoFen
                 // CallBatchExe(false), the in-memory one-shot flag and the stored flashing state,
                 // in that order.
                 WarningState(Alarm.Release);
-                AlarmOutput cls1 = new AlarmOutput();
-                cls1.CallBatchExe(false);
+                new AlarmOutput().CallBatchExe(false);
                 m_oneflush = false;
-                LogDataDb cls2 = new LogDataDb();
-                cls2.AralrmFulshingUpdate(false);
-                cls2.InsertOperationHistory(
+                LogDataDb db = new LogDataDb();
+                db.AralrmFulshingUpdate(false);
+                db.InsertOperationHistory(
                    m_data.User.UserID,
                    m_data.User.FullName,
                    "PC設定",

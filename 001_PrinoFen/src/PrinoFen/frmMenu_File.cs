@@ -350,8 +350,8 @@ namespace PrinoFen
                                     // columns. For example, "23.5℃" becomes "23.5" followed by
                                     // "℃". String.Split ignores an empty separator, so when the
                                     // unit is empty the whole text stays in the value column.
-                                    string[] num = data.Split(new[] { ch[no].Unit }, StringSplitOptions.None);
-                                    sw.Write(num[0] + "," + ch[no].Unit + ",");
+                                    string[] parts = data.Split(new[] { ch[no].Unit }, StringSplitOptions.None);
+                                    sw.Write(parts[0] + "," + ch[no].Unit + ",");
                                 }   // if End
                             }
                             else
@@ -364,8 +364,8 @@ namespace PrinoFen
                                 }
                                 else
                                 {
-                                    string[] num = data.Split(new[] { ch[no].Unit }, StringSplitOptions.None);
-                                    sw.Write(num[0] + "," + ch[no].Unit+ ",");
+                                    string[] parts = data.Split(new[] { ch[no].Unit }, StringSplitOptions.None);
+                                    sw.Write(parts[0] + "," + ch[no].Unit+ ",");
                                 }   // if End
                             }
                             // _chcount counts only enabled channels. The accumulated-value step
@@ -408,8 +408,8 @@ namespace PrinoFen
                                 // The accumulated text is split on "℃・Day", so only the number
                                 // goes into the value column and the unit is written as a fixed
                                 // string.
-                                string[] num = ParametersChangeAdd(ch[_chcount - 1].AdditionValue, ch[_chcount - 1].Decimal, ch[_chcount - 1].Unit).Split(new[] { "℃・Day" }, StringSplitOptions.None);
-                                sw.Write(num[0] + ",℃・Day,");
+                                string[] parts = ParametersChangeAdd(ch[_chcount - 1].AdditionValue, ch[_chcount - 1].Decimal, ch[_chcount - 1].Unit).Split(new[] { "℃・Day" }, StringSplitOptions.None);
+                                sw.Write(parts[0] + ",℃・Day,");
                             }
                             else
                             {
@@ -823,7 +823,7 @@ namespace PrinoFen
                             MailSetting[] ms = pcData.Mails;
                             string str_af = string.Empty;
                             string str_nf = string.Empty;
-                            System.Collections.ArrayList array = new System.Collections.ArrayList();
+                            System.Collections.ArrayList addresses = new System.Collections.ArrayList();
                             // Match is not anchored, so an address passes when any part of it fits
                             // the pattern.
                             Regex regex = new Regex(@"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
@@ -838,7 +838,7 @@ namespace PrinoFen
                                         if (regex.Match(ms[mn].SendAddress).Success == true)
                                         {
                                             // 正常
-                                            array.Add(ms[mn].SendAddress);
+                                            addresses.Add(ms[mn].SendAddress);
                                             // Slots are numbered from 1 in the log. For example,
                                             // mn = 0 is logged as 送信先1.
                                             str_af = str_af + "送信先" + (mn + 1).ToString() + "：" + ms[mn].SendAddress + "\r\n";
@@ -854,10 +854,10 @@ namespace PrinoFen
 
                             string rslt_mail = string.Empty;
                             // With no valid address, nothing is sent and rslt_mail stays empty.
-                            if (array.Count > 0)
+                            if (addresses.Count > 0)
                             {
                                 MailRun mail = new MailRun();
-                                string[] argv = (string[])array.ToArray(typeof(string));
+                                string[] argv = (string[])addresses.ToArray(typeof(string));
                                 rslt_mail = mail.SendMailData(pcData, pcData.FromAddress, argv, "一覧画面データ", "一覧画面データ添付", srcpath);
                                 // After sending there is a half-second pause before the history is
                                 // logged.

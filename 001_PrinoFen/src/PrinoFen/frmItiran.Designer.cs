@@ -500,7 +500,7 @@ namespace PrinoFen
                     // 警報文字色は赤で固定（送信器単品から）
                     dgvItiran.Rows[i].Cells[5].Style.ForeColor = System.Drawing.Color.Red;
 
-                    int num = 0;
+                    int enabledCount = 0;
 
                     for( int j = 0; j < ch.Length; j++ )
                     {
@@ -552,7 +552,7 @@ namespace PrinoFen
                                 dgvItiran.Rows[i].Cells[index].Style.BackColor = System.Drawing.Color.White;
                             }
 
-                            num++;
+                            enabledCount++;
                         }
                         else
                         {
@@ -579,7 +579,7 @@ namespace PrinoFen
                         }
                     }
 
-                    if( num >= 2 )
+                    if( enabledCount >= 2 )
                     {
                         for( int j = 0; j < ch.Length; j++ )
                         {

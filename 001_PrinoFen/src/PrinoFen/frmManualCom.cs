@@ -146,7 +146,7 @@ namespace PrinoFen
                 return;
             }
 
-            List<TransmitterInfo[]> list = new List<TransmitterInfo[]>();
+            List<TransmitterInfo[]> infos = new List<TransmitterInfo[]>();
 
             if (!p_MenuForm.ComWait(m_Receiver))
             {
@@ -179,7 +179,7 @@ namespace PrinoFen
                         break;
                     }
                 }
-                ret = p_ComMdTCPIP.ManualEquipmentInfoRead(transmitterData.TerminalNo, list);
+                ret = p_ComMdTCPIP.ManualEquipmentInfoRead(transmitterData.TerminalNo, infos);
                 if (ret != string.Empty)
                 {
                     return;
@@ -187,7 +187,7 @@ namespace PrinoFen
 
                 // Only the first returned array is used. Entry i is matched to route node i, so
                 // the array must hold at least as many entries as root.Length, in the same order.
-                TransmitterInfo[] transmitter = list[0];
+                TransmitterInfo[] transmitter = infos[0];
                 for (int i = 0; i < root.Length; i++)
                 {
                     root[i].Transmitter.Info = transmitter[i];
@@ -338,12 +338,11 @@ namespace PrinoFen
         /// </summary>
         private ExTreeNode[] GetRootNode(ExTreeNode node)
         {
-            ArrayList array = new ArrayList();
-            array = m_data.GetRootNode(node);
-            ExTreeNode[] root = new ExTreeNode[array.Count];
-            for (int i = 0; i < array.Count; i++)
+            ArrayList nodes = m_data.GetRootNode(node);
+            ExTreeNode[] root = new ExTreeNode[nodes.Count];
+            for (int i = 0; i < nodes.Count; i++)
             {
-                root[i] = array[i] as ExTreeNode;
+                root[i] = nodes[i] as ExTreeNode;
             }
             return root;
         }

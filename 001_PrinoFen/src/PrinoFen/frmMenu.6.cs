@@ -437,7 +437,7 @@ namespace PrinoFen
 					if (m_data.Security.UserLockPeriod == 0)
 						return true;
 
-					bool flag = false;
+					bool released = false;
 
 					DataRow[] row = m_data.PC.TbUser.Select();
 
@@ -456,7 +456,7 @@ namespace PrinoFen
 								// UserLockPeriod. Zero disables release, as checked above.
 								if (mindiff >= m_data.Security.UserLockPeriod)
 								{
-									flag = true;
+									released = true;
 									string userid = row[i]["ユーザID"].ToString();
 
 									db.UpdateUserDataLockRelease(userid);
@@ -466,7 +466,7 @@ namespace PrinoFen
 							}
 						}
 
-						if (flag)
+						if (released)
 						{
 							// The user table is reread only when something was released, so the
 							// login form sees the new lock state.

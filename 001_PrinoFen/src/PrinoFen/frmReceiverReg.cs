@@ -127,7 +127,7 @@ namespace PrinoFen
             ExTreeNode exTreeNode = new ExTreeNode();
             exTreeNode.Receiver = receiverData;
 
-            string text = string.Empty;
+            string errmsg = string.Empty;
             this.Enabled = false;
             p_MenuForm.ThreadingMonitorEnter();
             ComMDTCPIP tcpIpConnect = receiverData.GetTcpIpConnect();
@@ -136,30 +136,30 @@ namespace PrinoFen
                 tcpIpConnect.pTimeOut = m_data.PC.TcpTimeOut;
                 tcpIpConnect.pRetryCount = m_data.PC.TcpRetry;
                 tcpIpConnect.ID = id;
-                text = tcpIpConnect.TcpPortOpen();
-                if (text == string.Empty)
+                errmsg = tcpIpConnect.TcpPortOpen();
+                if (errmsg == string.Empty)
                 {
-                    text = tcpIpConnect.ReceiverIDCheck(id);
+                    errmsg = tcpIpConnect.ReceiverIDCheck(id);
                 }
-                if (text != string.Empty)
+                if (errmsg != string.Empty)
                 {
-                    m_msg.MessageShowDefault1(this, "受信器に接続できませんでした。\r\n" + text, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    m_msg.MessageShowDefault1(this, "受信器に接続できませんでした。\r\n" + errmsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
 
                 LogDataDb logDB = new LogDataDb();
                 logDB.InsertReceiverRegData(id, receiverData.MAC, ip, port, m_data.PC.TbRcvReg.Count);
                 m_data.PC.TbRcvReg = logDB.ReadReceiverRegData();
-                text = p_MenuForm.TreeAddReceiver(tcpIpConnect, exTreeNode, receiverData, id, false);
-                if (text != string.Empty)
+                errmsg = p_MenuForm.TreeAddReceiver(tcpIpConnect, exTreeNode, receiverData, id, false);
+                if (errmsg != string.Empty)
                 {
-                    p_MenuForm.WatchComErrorLAN(exTreeNode.Receiver, text);
+                    p_MenuForm.WatchComErrorLAN(exTreeNode.Receiver, errmsg);
                 }
                 logDB.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "受信器設定", exTreeNode.Receiver.ID, exTreeNode.Receiver.Name, "受信器登録", string.Empty, string.Empty);
-                text = p_MenuForm.ReceiverParamSetting(tcpIpConnect, receiverData, false);
-                if (text != string.Empty)
+                errmsg = p_MenuForm.ReceiverParamSetting(tcpIpConnect, receiverData, false);
+                if (errmsg != string.Empty)
                 {
-                    p_MenuForm.WatchComErrorLAN(receiverData, text);
+                    p_MenuForm.WatchComErrorLAN(receiverData, errmsg);
                 }
                 exTreeNode.Receiver.Transmitter = receiverData.Transmitter;
                 exTreeNode.Receiver.IsNewReg = false;
@@ -200,7 +200,7 @@ namespace PrinoFen
             {
                 return false;
             }
-            string text = string.Empty;
+            string errmsg = string.Empty;
             this.Enabled = false;
             ComMDTCPIP tcpIpConnect = new ComMDTCPIP(ip, port);
             try
@@ -208,15 +208,15 @@ namespace PrinoFen
                 tcpIpConnect.pTimeOut = m_data.PC.TcpTimeOut;
                 tcpIpConnect.pRetryCount = m_data.PC.TcpRetry;
                 tcpIpConnect.ID = m_receiver.ID;
-                text = tcpIpConnect.TcpPortOpen();
-                if (text == string.Empty)
+                errmsg = tcpIpConnect.TcpPortOpen();
+                if (errmsg == string.Empty)
                 {
-                    text = tcpIpConnect.ReceiverIDCheck(m_receiver.ID);
+                    errmsg = tcpIpConnect.ReceiverIDCheck(m_receiver.ID);
                 }
                 tcpIpConnect.TcpPortClose();
-                if (text != string.Empty)
+                if (errmsg != string.Empty)
                 {
-                    m_msg.MessageShowDefault1(this, "受信器に接続できませんでした。\r\n" + text, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    m_msg.MessageShowDefault1(this, "受信器に接続できませんでした。\r\n" + errmsg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
 

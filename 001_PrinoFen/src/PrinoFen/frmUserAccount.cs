@@ -558,8 +558,8 @@ namespace PrinoFen
         /// </summary>
         private bool IsLock(dsLogData.ユーザ一覧Row row)
         {
-            int num = row["入力失敗回数"] == DBNull.Value ? 0 : row.入力失敗回数;
-            return m_data.Security.UserLockNum != 0 && num >= m_data.Security.UserLockNum;
+            int failCount = row["入力失敗回数"] == DBNull.Value ? 0 : row.入力失敗回数;
+            return m_data.Security.UserLockNum != 0 && failCount >= m_data.Security.UserLockNum;
         }
 
         /// <summary>

@@ -353,7 +353,7 @@ namespace PrinoFen
 						ExListViewItem dragitem = null;
 						for (int i = 0; i < lstRooting.Items.Count; i++)
 						{
-							ExListViewItem item = (ExListViewItem)(object)lstRooting.Items[i];
+							ExListViewItem item = (ExListViewItem)lstRooting.Items[i];
 							// If the ID is already in the list, that item is highlighted and the
 							// effect becomes Move instead of Copy, which signals to the user that
 							// the transmitter is already unregistered.
@@ -950,7 +950,7 @@ namespace PrinoFen
 			else if (node.ImageIndex == TerminalKind.TRANSMITTER)
 			{
 				treeNetwork.ContextMenuStrip = cmsTransmitterMenu;
-				ExTreeNode nod = (ExTreeNode)(object)node;
+				ExTreeNode nod = (ExTreeNode)node;
 
 				if (nod.Transmitter.Terminal)//nod.Transmitter.Terminalが終端ならtrue
 				{
@@ -1093,18 +1093,18 @@ namespace PrinoFen
 		/// <summary>引数の送信器とリストへ登録済みの送信器のIDを比較し返却<br>true:OK　false:NG</summary>
 		public bool IsUnRegIDCheck(TransmitterData listtransmitter)
 		{
-			bool flag = true;
+			bool unregistered = true;
 
 			for (int i = 0; i < lstRooting.Items.Count; i++)
 			{
-				ExListViewItem item = (ExListViewItem)(object)lstRooting.Items[i];
+				ExListViewItem item = (ExListViewItem)lstRooting.Items[i];
 				if (item.Terminal.Transmitter.ID == listtransmitter.ID)
 				{
-					flag = false;
+					unregistered = false;
 					break;
 				}
 			}
-			return flag;
+			return unregistered;
 		}
 
 		/// <summary>
@@ -1901,7 +1901,7 @@ namespace PrinoFen
 
 			// The tag must hold "ID\nName" with both parts; an empty tag makes the index 1 below
 			// throw.
-			string[] list = _nod.Tag.ToString().Split(new char[] { '\n' });
+			string[] parts = _nod.Tag.ToString().Split(new char[] { '\n' });
 
 			//リストに追加する送信器は終端にする
 			_nod.Transmitter.Terminal = true;
@@ -1915,14 +1915,14 @@ namespace PrinoFen
 				{
 					return;
 				}
-				item.Name = list[Define.INT_DEFAULT];
-				if (list[Define.INT_ONE] != string.Empty)
+				item.Name = parts[Define.INT_DEFAULT];
+				if (parts[Define.INT_ONE] != string.Empty)
 				{
-					item.Text = list[Define.INT_ONE];
+					item.Text = parts[Define.INT_ONE];
 				}
 				else
 				{
-					item.Text = "ID:" + list[Define.INT_DEFAULT];
+					item.Text = "ID:" + parts[Define.INT_DEFAULT];
 				}
 				// The top node is cloned, but the descendants below are added as the original node
 				// objects.
@@ -2136,13 +2136,13 @@ namespace PrinoFen
 
 				// The receiver's transmitter data is cloned before the children are cleared, so
 				// the restored nodes get the current names and IDs rather than the backed-up ones.
-				TransmitterData[] list = (TransmitterData[])nodreceiver.Receiver.Transmitter.Clone();
+				TransmitterData[] transmitters = (TransmitterData[])nodreceiver.Receiver.Transmitter.Clone();
 
 				//受信器の子NODEを空にする
 				nodreceiver.Nodes.Clear();
 
 				//バックアップの受信器に現在の送信器データを設定
-				m_nodReceiverBackUp[nodreceiver.Receiver.ReceiverNo - 1].Receiver.Transmitter = list;
+				m_nodReceiverBackUp[nodreceiver.Receiver.ReceiverNo - 1].Receiver.Transmitter = transmitters;
 
 				//バックアップの全NODEを取得
 				ArrayList nod = m_data.GetAllNodes(m_nodReceiverBackUp[nodreceiver.Receiver.ReceiverNo - 1].Nodes);
@@ -2153,7 +2153,7 @@ namespace PrinoFen
 					ExTreeNode nodParam = (ExTreeNode)nod[i];
 
 					//対応する送信器データ
-					TransmitterData trans = list[nodParam.Transmitter.TerminalNo - 1];
+					TransmitterData trans = transmitters[nodParam.Transmitter.TerminalNo - 1];
 
 					// The tag is rebuilt in the "ID\nName" form that TreeDrawNode and AddNoRegList
 					// split on '\n'; for example ID 0x1A2B named "A" gives "1A2B\nA".
@@ -2177,7 +2177,7 @@ namespace PrinoFen
 
 				for (int i = 0; i < lstRooting.Items.Count; i++)
 				{
-					((ExListViewItem)(object)lstRooting.Items[i]).Terminal.Nodes.Clear();
+					((ExListViewItem)lstRooting.Items[i]).Terminal.Nodes.Clear();
 				}
 
 

@@ -101,7 +101,7 @@ namespace TCPIP {
                 // finish.
                 m_isConnect = false;
                 var th = new Thread(TCPClientOpenSend);
-                th.Start((object)bytData);
+                th.Start(bytData);
                 // Keeps the UI pumping messages while the connect and send run on the worker
                 // thread.
                 while (!m_isConnect) {

@@ -954,13 +954,13 @@ public class clsMailClient
         if (ns != null)
         {
             //ESMTP
-            ns.Write(bytBuffer, 0, (int)bytBuffer.Length);
+            ns.Write(bytBuffer, 0, bytBuffer.Length);
             ns.Flush();
         }
         else
         {
             //sslstream
-            ss.Write(bytBuffer, 0, (int)bytBuffer.Length);
+            ss.Write(bytBuffer, 0, bytBuffer.Length);
             ss.Flush();
             
         }
@@ -991,12 +991,12 @@ public class clsMailClient
         if (ns != null)
         {
             //ESMTP
-            ns.Write(bytBuffer, 0, (int)bytBuffer.Length);
+            ns.Write(bytBuffer, 0, bytBuffer.Length);
         }
         else if (ss != null)
         {
             //sslstream
-            ss.Write(bytBuffer, 0, (int)bytBuffer.Length);
+            ss.Write(bytBuffer, 0, bytBuffer.Length);
         }
     }
 

@@ -52,7 +52,7 @@ namespace PrinoFen {
 			//---グラフィック機能を使用する
 			if (pc.IsGraphic != pctarget.IsGraphic) {
 				str += "グラフィック機能を使用する：";
-				if ((bool)pc.IsGraphic == true) {
+				if (pc.IsGraphic == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -63,7 +63,7 @@ namespace PrinoFen {
 			//---日報/月報機能を使用する
 			if (pc.IsAutoReport != pctarget.IsAutoReport) {
 				str += "日報/月報機能を使用する：";
-				if ((bool)pc.IsAutoReport == true) {
+				if (pc.IsAutoReport == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -74,7 +74,7 @@ namespace PrinoFen {
 			//---時計同期
 			if (pc.ClockSync != pctarget.ClockSync) {
 				str += "時計設定：";
-				if ((bool)pc.ClockSync == true) {
+				if (pc.ClockSync == true) {
 					str += "PCの時刻と同期 → 同期しない\r\n";
 				} else {
 					str += "同期しない → PCの時刻と同期\r\n";
@@ -85,7 +85,7 @@ namespace PrinoFen {
 			//警報フラッシング
 			if (pc.IsWarningFlush != pctarget.IsWarningFlush) {
 				str += "警報フラッシング：";
-				if ((bool)pc.IsWarningFlush == true) {
+				if (pc.IsWarningFlush == true) {
 					str += "ON → OFF\r\n";
 				} else {
 					str += "OFF → ON\r\n";
@@ -96,7 +96,7 @@ namespace PrinoFen {
 			//警報サウンド
 			if (pc.IsWarningSound != pctarget.IsWarningSound) {
 				str += "警報サウンド：";
-				if ((bool)pc.IsWarningSound == true) {
+				if (pc.IsWarningSound == true) {
 					str += "ON → OFF\r\n";
 				} else {
 					str += "OFF → ON\r\n";
@@ -107,7 +107,7 @@ namespace PrinoFen {
 			//警報メール
 			if (pc.IsWarningMail != pctarget.IsWarningMail) {
 				str += "警報メール：";
-				if ((bool)pc.IsWarningMail == true) {
+				if (pc.IsWarningMail == true) {
 					str += "ON → OFF\r\n";
 				} else {
 					str += "OFF → ON\r\n";
@@ -118,12 +118,12 @@ namespace PrinoFen {
 				str += "データ欠損警報：";
 				// A DataLoss of 0 is shown as "設定無し" rather than "残り0"; any other value is printed
 				// as is.
-				if ((int)pc.DataLoss != 0) {
+				if (pc.DataLoss != 0) {
 					str += "残り" + Convert.ToString(pc.DataLoss) + " → ";
 				} else {
 					str += "設定無し → ";
 				}
-				if ((int)pctarget.DataLoss != 0) {
+				if (pctarget.DataLoss != 0) {
 					str += "残り" + Convert.ToString(pctarget.DataLoss) + "\r\n";
 				} else {
 					str += "設定無し\r\n";
@@ -134,12 +134,12 @@ namespace PrinoFen {
 				str += "受信器通信エラーメール：";
 				// A value of 0 here also means no setting; otherwise the value is printed in
 				// minutes.
-				if ((int)pc.RecieverErrMail != 0) {
+				if (pc.RecieverErrMail != 0) {
 					str += Convert.ToString(pc.RecieverErrMail) + "分 → ";
 				} else {
 					str += "設定無し → ";
 				}
-				if ((int)pctarget.RecieverErrMail != 0) {
+				if (pctarget.RecieverErrMail != 0) {
 					str += Convert.ToString(pctarget.RecieverErrMail) + "分\r\n";
 				} else {
 					str += "設定無し\r\n";
@@ -417,7 +417,7 @@ namespace PrinoFen {
 					int autoStart = strSetting.Length;
 					if (group[i].Report[x].IsAutoReport != grouptarget[i].Report[x].IsAutoReport) {
 						strSetting += "帳票自動出力：";
-						if ((bool)group[i].Report[x].IsAutoReport == true) {
+						if (group[i].Report[x].IsAutoReport == true) {
 							strSetting += "有効 → 無効\r\n";
 						} else {
 							strSetting += "無効 → 有効\r\n";
@@ -426,7 +426,7 @@ namespace PrinoFen {
 					}
 					if (group[i].Report[x].IsAutoPDF != grouptarget[i].Report[x].IsAutoPDF) {
 						strSetting += "PDF出力：";
-						if ((bool)group[i].Report[x].IsAutoPDF == true) {
+						if (group[i].Report[x].IsAutoPDF == true) {
 							strSetting += "有効 → 無効\r\n";
 						} else {
 							strSetting += "無効 → 有効\r\n";
@@ -435,7 +435,7 @@ namespace PrinoFen {
 					}
 					if (group[i].Report[x].IsAutoPrint != grouptarget[i].Report[x].IsAutoPrint) {
 						strSetting += "自動印刷：";
-						if ((bool)group[i].Report[x].IsAutoPrint == true) {
+						if (group[i].Report[x].IsAutoPrint == true) {
 							strSetting += "有効 → 無効\r\n";
 						} else {
 							strSetting += "無効 → 有効\r\n";
@@ -578,12 +578,12 @@ namespace PrinoFen {
 				// When authentication becomes required, the method chosen in the edited settings
 				// is listed. IsSmtpPop true means SMTP authentication and false means POP before
 				// SMTP. Passwords are listed by label only and their values are never written.
-				if ((bool)pc.IsSmtpAuth == true) {
+				if (pc.IsSmtpAuth == true) {
 					str += "必要 → 不必要\r\n";
 				} else {
 					str += "不必要 → 必要\r\n";
 					//SMTP認証が有効の時
-					if ((bool)pctarget.IsSmtpPop == true) {
+					if (pctarget.IsSmtpPop == true) {
 						//SMTP送信時認証印刷
 						str += "SMTP送信時認証：有効\r\n";
 						str += "(ユーザID)：" + pctarget.SmtpUserID + "\r\n";
@@ -591,7 +591,7 @@ namespace PrinoFen {
 						str += "(接続の保護)：";
 						// SSLTSL 0, 1 and 2 map to none, SSL/TLS and STARTTLS. Any other value
 						// writes nothing after the label.
-						switch ((int)pctarget.SSLTSL) {
+						switch (pctarget.SSLTSL) {
 							case 0:
 								str += "無し";
 								break;
@@ -618,14 +618,14 @@ namespace PrinoFen {
 			} else if (pc.IsSmtpPop != pctarget.IsSmtpPop) {
 				//SMTP送信時認証
 				str += "SMTP送信時認証：";
-				if ((bool)pc.IsSmtpPop == true) {
+				if (pc.IsSmtpPop == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
 					str += "(ユーザID)：" + pctarget.SmtpUserID + "\r\n";
 					str += "(パスワード)：\r\n";
 					str += "(接続の保護)：";
-					switch ((int)pctarget.SSLTSL) {
+					switch (pctarget.SSLTSL) {
 						case 0:
 							str += "無し";
 							break;
@@ -641,7 +641,7 @@ namespace PrinoFen {
 				//POPbeforeSMTP
 				str += "POP before SMTP設定：";
 				// POP before SMTP counts as enabled exactly when IsSmtpPop is false.
-				if ((bool)pc.IsSmtpPop == false) {
+				if (pc.IsSmtpPop == false) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -679,7 +679,7 @@ namespace PrinoFen {
 					}
 					string ssltslpre = string.Empty;
 					string ssltslnow = string.Empty;
-					switch ((int)pc.SSLTSL) {
+					switch (pc.SSLTSL) {
 						case 0:
 							ssltslpre = "無し";
 							break;
@@ -690,7 +690,7 @@ namespace PrinoFen {
 							ssltslpre = "STARTTLS";
 							break;
 					}
-					switch ((int)pctarget.SSLTSL) {
+					switch (pctarget.SSLTSL) {
 						case 0:
 							ssltslnow = "無し";
 							break;
@@ -746,7 +746,7 @@ namespace PrinoFen {
 			for (int i = 0; i < mails.Length; i++) {
 				if (mails[i].IsSendAddress != pc.Mails[i].IsSendAddress) {
 					str += "送信先" + (i + 1) + "：";
-					if ((bool)mails[i].IsSendAddress == true) {
+					if (mails[i].IsSendAddress == true) {
 						str += "有効 → 無効\r\n";
 					} else {
 						str += "無効 → 有効\r\n";
@@ -760,7 +760,7 @@ namespace PrinoFen {
 					if (mails[i].IsGroup[x] != pc.Mails[i].IsGroup[x]) {
 						// The group name comes from m_group at the same position.
 						str += "送信先" + (i + 1) + "： " + "グループ番号" + (x + 1) + "「" + m_group[x].GroupName + "」";
-						if ((bool)mails[i].IsGroup[x] == true) {
+						if (mails[i].IsGroup[x] == true) {
 							str += " 有効 → 無効\r\n";
 						} else {
 							str += " 無効 → 有効\r\n";
@@ -769,7 +769,7 @@ namespace PrinoFen {
 				}
 				if (mails[i].IsLossLogDataMail != pc.Mails[i].IsLossLogDataMail) {
 					str += "送信先" + (i + 1) + "： 収録データ欠損時 ";
-					if ((bool)mails[i].IsLossLogDataMail == true) {
+					if (mails[i].IsLossLogDataMail == true) {
 						str += "有効 → 無効\r\n";
 					} else {
 						str += "無効 → 有効\r\n";
@@ -784,7 +784,7 @@ namespace PrinoFen {
 				// Turning automatic CSV output on also lists its destination, save time and data
 				// range from the edited settings.
 				str += "CSVファイル自動出力設定：";
-				if ((bool)pc.IsCSVAuto == true) {
+				if (pc.IsCSVAuto == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -795,7 +795,7 @@ namespace PrinoFen {
 					str += "(保存収録データ範囲)：";
 					str += pctarget.dtCSVEnd.Hour.ToString("00") + "時" + pctarget.dtCSVEnd.Minute.ToString("00") + "分" + "までの1日分のデータ";
 				}
-			} else if ((bool)pc.IsCSVAuto == true) {
+			} else if (pc.IsCSVAuto == true) {
 				// bmodify makes sure the "有効" heading is written once, before the first changed
 				// CSV detail.
 				bool bmodify = false;
@@ -831,7 +831,7 @@ namespace PrinoFen {
 			//出力フォーマット
 			if (pc.IsFomat1 != pctarget.IsFomat1) {
 				str += "出力フォーマット グラフ：";
-				if ((bool)pc.IsFomat1 == true) {
+				if (pc.IsFomat1 == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -839,7 +839,7 @@ namespace PrinoFen {
 			}
 			if (pc.IsFomat2 != pctarget.IsFomat2) {
 				str += "出力フォーマット レポート(詳細)：";
-				if ((bool)pc.IsFomat2 == true) {
+				if (pc.IsFomat2 == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -847,7 +847,7 @@ namespace PrinoFen {
 			}
 			if (pc.IsFomat3 != pctarget.IsFomat3) {
 				str += "出力フォーマット レポート(集約)：";
-				if ((bool)pc.IsFomat3 == true) {
+				if (pc.IsFomat3 == true) {
 					str += "有効 → 無効\r\n";
 				} else {
 					str += "無効 → 有効\r\n";
@@ -904,7 +904,7 @@ namespace PrinoFen {
 			//FTP設定
 			if (pc.IsFTP != pctarget.IsFTP) {
 				str += "FTP送信：";
-				if ((bool)pc.IsFTP == true) {
+				if (pc.IsFTP == true) {
 					str += "行う → 行わない\r\n";
 				} else {
 					str += "行わない → 行う\r\n";
@@ -930,7 +930,7 @@ namespace PrinoFen {
 				// bFtpSet makes sure "FTP送信：行う" is written once, before the first changed FTP
 				// detail.
 				bool bFtpSet = false;
-				if ((bool)pc.IsFTP == true) {
+				if (pc.IsFTP == true) {
 					if (pc.FTPPath != pctarget.FTPPath) {
 						if (bFtpSet == false) {
 							str += "FTP送信：行う\r\n";
@@ -1001,7 +1001,7 @@ namespace PrinoFen {
 			//HTML
 			if (pc.IsHTML != pctarget.IsHTML) {
 				str += "HTMLファイル保存を：";
-				if ((bool)pc.IsHTML == true) {
+				if (pc.IsHTML == true) {
 					str += "行う → 行わない\r\n";
 				} else {
 					str += "行わない → 行う\r\n";
@@ -1010,7 +1010,7 @@ namespace PrinoFen {
 					str += "HTML保存フォルダ：";
 					str += pctarget.HTMLPath + "\r\n";
 				}
-			} else if ((bool)pc.IsHTML == true) {
+			} else if (pc.IsHTML == true) {
 				if (pc.HTMLFileName != pctarget.HTMLFileName) {
 					str += "HTMLファイル名：";
 					str += pc.HTMLFileName + " → " + pctarget.HTMLFileName;

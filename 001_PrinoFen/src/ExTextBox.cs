@@ -127,12 +127,12 @@ public class ExTextBox : TextBox
         int intMsg = m.Msg;
         //貼り付け(クリップボードから)  
         if (intMsg == WM_PASTE) {
-            object obj = Clipboard.GetDataObject().GetData(DataFormats.Text);
+            object data = Clipboard.GetDataObject().GetData(DataFormats.Text);
             // With no text on the clipboard the paste message is dropped.
-            if (obj == null) {
+            if (data == null) {
                 return;
             }
-            string str = obj.ToString();
+            string str = data.ToString();
 
 
             // Any double-byte character drops the whole paste rather than removing just that

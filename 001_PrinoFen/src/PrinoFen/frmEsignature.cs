@@ -653,7 +653,7 @@ namespace PrinoFen
                                                 ,createmethod
                                                 ,Convert.ToDateTime(row[i]["作成日時"]).ToString("yyyy/MM/dd HH:mm:ss")
                                                 ,Convert.ToDateTime(row[i]["更新日時"]).ToString("yyyy/MM/dd HH:mm:ss")
-                                                ,GetFormatSizeString((float)Convert.ToSingle(row[i]["サイズ"]), 1024, "#,##0.##")
+                                                ,GetFormatSizeString(Convert.ToSingle(row[i]["サイズ"]), 1024, "#,##0.##")
                     };
                     lsvFile.Items.Add(new ListViewItem(file));
                 }

@@ -226,11 +226,11 @@ namespace PrinoFen
                 ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
                 if (nodSelected.SelectedImageIndex == 2)
                 {
-                    ArrayList list = m_data.GetAllNodes(nodSelected.Nodes);
+                    ArrayList nodes = m_data.GetAllNodes(nodSelected.Nodes);
                     // Counts the node itself and all nodes below it. For example, 95 listed plus 4
                     // children plus 1 makes 100, which is allowed, while 96 listed gives 101,
                     // which is refused.
-                    if (lstRooting.Items.Count + list.Count + 1 > 100)
+                    if (lstRooting.Items.Count + nodes.Count + 1 > 100)
                     {
                         MessageBox.Show("予備器エリアに登録できる送信器は100台までです。\r\n100台を超える送信器は予備器エリアに追加できません。", "予備器エリア", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;

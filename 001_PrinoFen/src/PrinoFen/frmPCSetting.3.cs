@@ -761,12 +761,12 @@ namespace PrinoFen
         /// </summary>
         private static int ComboNumber(string text)
         {
-            string num = string.Empty;
+            string digits = string.Empty;
             foreach (char c in text)
             {
-                if (char.IsDigit(c)) num += c;
+                if (char.IsDigit(c)) digits += c;
             }
-            return num == string.Empty ? 0 : Convert.ToInt32(num);
+            return digits == string.Empty ? 0 : Convert.ToInt32(digits);
         }
 
         /// <summary>

@@ -336,7 +336,7 @@ namespace PrinoFen
                 double addMax = 0;
 
                 // decimal power
-                double num = Math.Pow(10, ch[i].Decimal);
+                double decimalPower = Math.Pow(10, ch[i].Decimal);
 
                 // Types 5 and 21 are scaling transmitters. In all-mode, channels 2 and 3 are
                 // treated the same way.
@@ -562,8 +562,8 @@ namespace PrinoFen
                             // The limit is ±30000 counts scaled by the decimal places. For
                             // example, 1 decimal gives ±3000 and 2 decimals give ±300. Deviation
                             // and offset ranges stay at 0 here.
-                            maxnum = 30000 / num;
-                            minnum = (-30000 / num);
+                            maxnum = 30000 / decimalPower;
+                            minnum = (-30000 / decimalPower);
                             break;
                     }
                 }

@@ -59,8 +59,8 @@ namespace PrinoFen
         {
             try
             {
-                object obj = ExecScalar("SELECT [ファイルデータ] FROM [電子記録ファイル] WHERE [ファイル名] = @name", m_dbtimeout.ndbLogReadTimeOut, "@name", name);
-                data = (obj == null || obj == DBNull.Value) ? new byte[0] : (byte[])obj;
+                object value = ExecScalar("SELECT [ファイルデータ] FROM [電子記録ファイル] WHERE [ファイル名] = @name", m_dbtimeout.ndbLogReadTimeOut, "@name", name);
+                data = (value == null || value == DBNull.Value) ? new byte[0] : (byte[])value;
             }
             catch (Exception ex)
             {
@@ -180,8 +180,8 @@ namespace PrinoFen
         /// </summary>
         public long FileSizeRead()
         {
-            object obj = ExecScalar("SELECT SUM([サイズ]) FROM [電子記録ファイル]", m_dbtimeout.ndbLogReadTimeOut);
-            return (obj == null || obj == DBNull.Value) ? 0 : Convert.ToInt64(obj);
+            object value = ExecScalar("SELECT SUM([サイズ]) FROM [電子記録ファイル]", m_dbtimeout.ndbLogReadTimeOut);
+            return (value == null || value == DBNull.Value) ? 0 : Convert.ToInt64(value);
         }
         #endregion
     }

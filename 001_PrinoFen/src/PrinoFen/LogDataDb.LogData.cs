@@ -279,10 +279,10 @@ namespace PrinoFen
             log.BeforeDate = DateTime.MinValue;
             try
             {
-                object obj = ExecScalar("SELECT MAX([日付]) FROM [収録データ] WHERE [送信器ID] = @id", m_dbtimeout.ndbLogReadTimeOut, "@id", log.ID);
-                if (obj != null && obj != DBNull.Value)
+                object value = ExecScalar("SELECT MAX([日付]) FROM [収録データ] WHERE [送信器ID] = @id", m_dbtimeout.ndbLogReadTimeOut, "@id", log.ID);
+                if (value != null && value != DBNull.Value)
                 {
-                    log.BeforeDate = Convert.ToDateTime(obj);
+                    log.BeforeDate = Convert.ToDateTime(value);
                 }
             }
             catch (Exception ex)

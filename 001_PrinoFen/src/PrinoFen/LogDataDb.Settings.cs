@@ -437,10 +437,10 @@ namespace PrinoFen
         {
             try
             {
-                object obj = ExecScalar("SELECT [送信日時] FROM [FTP送信日時] WHERE [送信器ID] = @id", m_dbtimeout.ndbSettingTimeOut, "@id", id);
-                if (obj != null && obj != DBNull.Value)
+                object value = ExecScalar("SELECT [送信日時] FROM [FTP送信日時] WHERE [送信器ID] = @id", m_dbtimeout.ndbSettingTimeOut, "@id", id);
+                if (value != null && value != DBNull.Value)
                 {
-                    return Convert.ToDateTime(obj);
+                    return Convert.ToDateTime(value);
                 }
             }
             catch (Exception ex)

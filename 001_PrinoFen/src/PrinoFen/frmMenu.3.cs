@@ -225,10 +225,10 @@ namespace PrinoFen
 					// Reloads the receiver name from the settings table so the tree node label
 					// shows "hex ID, newline, name". The label stays as it was if the row is
 					// missing or the name is null.
-					dsLogData.受信器設定Row[] array = (dsLogData.受信器設定Row[])this.m_data.PC.TbRcv.Select("受信器ID = '" + exTreeNode.Receiver.ID.ToString() + "'");
-					if (array.Length != 0 && array[0]["受信器名称"] != DBNull.Value)
+					dsLogData.受信器設定Row[] rows = (dsLogData.受信器設定Row[])this.m_data.PC.TbRcv.Select("受信器ID = '" + exTreeNode.Receiver.ID.ToString() + "'");
+					if (rows.Length != 0 && rows[0]["受信器名称"] != DBNull.Value)
 					{
-						exTreeNode.Tag = exTreeNode.Receiver.ID.ToString("X") + "\n" + array[0].受信器名称;
+						exTreeNode.Tag = exTreeNode.Receiver.ID.ToString("X") + "\n" + rows[0].受信器名称;
 					}
 				}
 			}

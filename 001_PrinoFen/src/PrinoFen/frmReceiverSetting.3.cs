@@ -729,24 +729,24 @@ namespace PrinoFen
                 u.Write("メール設定1", "SMTPサーバ", pSmtpServer, strTempPath);
                 u.Write("メール設定1", "SMTPポート番号", pSmtpPort.ToString(), strTempPath);
                 u.Write("メール設定1", "電子メールアドレス", pSenderAddress, strTempPath);
-                bool b1 = rdoSmtp.Checked;
-                bool b2 = rdoPop.Checked;
+                bool smtpAuth = rdoSmtp.Checked;
+                bool popBeforeSmtp = rdoPop.Checked;
                 // With the master authentication checkbox off, both modes are written as false,
                 // whatever their radio buttons show. Reloading the file then leaves the checkbox
                 // off.
                 if (!chkSMTPAuth.Checked)
                 {
-                    b1 = false;
-                    b2 = false;
+                    smtpAuth = false;
+                    popBeforeSmtp = false;
                 }
-                u.Write("メール設定1", "SMTP認証有効無効", b1.ToString(), strTempPath);
+                u.Write("メール設定1", "SMTP認証有効無効", smtpAuth.ToString(), strTempPath);
                 u.Write("メール設定1", "LOGIN", pSmtpLogin.ToString(), strTempPath);
                 u.Write("メール設定1", "PLAIN", pSmtpPlain.ToString(), strTempPath);
                 u.Write("メール設定1", "CRAMMD5", pSmtpCramMD5.ToString(), strTempPath);
                 u.Write("メール設定1", "SMTPユーザID", pSmtpUser, strTempPath);
                 u.Write("メール設定1", "SMTPパスワード", pSmtpPassword, strTempPath);
                 u.Write("メール設定1", "接続の保護", pSSLTLS.ToString(), strTempPath);
-                u.Write("メール設定1", "POP Before SMTP", b2.ToString(), strTempPath);
+                u.Write("メール設定1", "POP Before SMTP", popBeforeSmtp.ToString(), strTempPath);
                 u.Write("メール設定1", "POPサーバ", pPopServer, strTempPath);
                 u.Write("メール設定1", "POPポート番号", pPopPort.ToString(), strTempPath);
                 u.Write("メール設定1", "POPユーザID", pPopUser, strTempPath);

@@ -334,7 +334,7 @@ namespace PrinoFen
 
 				// Only nodes whose selected image index is 2 may be dropped on the list; the PC
 				// and receivers are refused.
-				if (nod.SelectedImageIndex != 2)
+				if (nod.SelectedImageIndex != TerminalKind.TRANSMITTER)
 				{
 					e.Effect = DragDropEffects.None;
 				}

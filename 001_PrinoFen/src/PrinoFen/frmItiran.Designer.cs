@@ -647,7 +647,7 @@ namespace PrinoFen
 
                         while( node != null )
                         {
-                            if( node.SelectedImageIndex != 2 )
+                            if( node.SelectedImageIndex != TerminalKind.TRANSMITTER )
                                 break;
 
                             if( node.Transmitter.Info.Denpa < sdenpa )

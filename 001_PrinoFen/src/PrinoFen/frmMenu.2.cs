@@ -936,7 +936,7 @@ namespace PrinoFen
         {
             // Only acts when the selected tree node has image index 0. The cast assumes every node
             // is an ExTreeNode and that a node is selected.
-            if (((ExTreeNode)this.treeNetwork.SelectedNode).ImageIndex == 0)
+            if (((ExTreeNode)this.treeNetwork.SelectedNode).ImageIndex == TerminalKind.PC)
             {
                 InsertData();
                 // Copies the five mail settings before the dialog opens; the loop reads

@@ -20,7 +20,7 @@ namespace PrinoFen
 		private void cmsReceiverMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex == 1)
+			if (exTreeNode.ImageIndex == TerminalKind.RECEIVER)
 			{
 				// While a broadcast auto-registration search is running, every receiver action is
 				// disabled. The method returns before the engineering-only visibility block, so
@@ -205,7 +205,7 @@ namespace PrinoFen
 		private void 受信器設定ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex == 1)
+			if (exTreeNode.ImageIndex == TerminalKind.RECEIVER)
 			{
 				this.m_frmReceiverSetting = new frmReceiverSetting();
 				ComMDTCPIP comMDTCPIP = exTreeNode.Receiver.GetTcpIpConnect();
@@ -240,7 +240,7 @@ namespace PrinoFen
 		private void 受信器接続再設定ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex == 1)
+			if (exTreeNode.ImageIndex == TerminalKind.RECEIVER)
 			{
 				this.m_frm.ReceiverSearch = new frmReceiverReg();
 				this.m_frm.ReceiverSearch.p_MenuForm = this;
@@ -254,7 +254,7 @@ namespace PrinoFen
 		private void 無線経路保存ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -345,7 +345,7 @@ namespace PrinoFen
 		private void 無線経路を元に戻すToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -372,7 +372,7 @@ namespace PrinoFen
 		private void 送信器を全て削除ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -388,7 +388,7 @@ namespace PrinoFen
 		private void 受信器接点警報クリアToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -482,7 +482,7 @@ namespace PrinoFen
 		private void メール履歴表示ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -501,7 +501,7 @@ namespace PrinoFen
 		private void 時計履歴ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -520,7 +520,7 @@ namespace PrinoFen
 		private void 送信器一括設定ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex == 1)
+			if (exTreeNode.ImageIndex == TerminalKind.RECEIVER)
 			{
 				this.m_frmReceiverSetting = new frmReceiverSetting();
 				ComMDTCPIP comMDTCPIP = exTreeNode.Receiver.GetTcpIpConnect();
@@ -546,7 +546,7 @@ namespace PrinoFen
 		private void 無線経路をファイルに保存ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -641,7 +641,7 @@ namespace PrinoFen
 		private void 無線経路をファイルから取り込むToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 1)
+			if (exTreeNode.ImageIndex != TerminalKind.RECEIVER)
 			{
 				return;
 			}
@@ -751,7 +751,7 @@ namespace PrinoFen
 			if (this.treeNetwork.SelectedNode != null)
 			{
 				ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-				if (exTreeNode.SelectedImageIndex == 1 && MessageBox.Show("登録している受信器を削除しますがよろしいですか？\r\n受信器を削除すると登録されている送信器の監視を停止します。", "受信器削除確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+				if (exTreeNode.SelectedImageIndex == TerminalKind.RECEIVER && MessageBox.Show("登録している受信器を削除しますがよろしいですか？\r\n受信器を削除すると登録されている送信器の監視を停止します。", "受信器削除確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.OK)
 				{
 					// The monitor lock and the m_counter.isDelete flag pause other work while the
 					// receiver and its registration data are removed.
@@ -809,7 +809,7 @@ namespace PrinoFen
 		private void cmsTransmitterMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			ExTreeNode exTreeNode = (ExTreeNode)this.treeNetwork.SelectedNode;
-			if (exTreeNode.ImageIndex != 2)
+			if (exTreeNode.ImageIndex != TerminalKind.TRANSMITTER)
 			{
 				return;
 			}

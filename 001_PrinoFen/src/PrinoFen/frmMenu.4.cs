@@ -18,7 +18,7 @@ namespace PrinoFen
         {
             // Only a node with image index 2 opens the setting dialog.
             ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
-            if (nodSelected.ImageIndex != 2)
+            if (nodSelected.ImageIndex != TerminalKind.TRANSMITTER)
                 return;
             // ReceiverNo is 1-based, so receiver 1 is at index 0.
             ReceiverData receiver = m_data.Receiver[nodSelected.Transmitter.ReceiverNo - 1];
@@ -147,7 +147,7 @@ namespace PrinoFen
         private void 無線テスト通信ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
-            if (nodSelected.ImageIndex != 2)
+            if (nodSelected.ImageIndex != TerminalKind.TRANSMITTER)
                 return;
             ReceiverData Receiver = m_data.Receiver[nodSelected.Transmitter.ReceiverNo - 1];
             ComMDTCPIP commdtcp = Receiver.GetTcpIpConnect();
@@ -211,7 +211,7 @@ namespace PrinoFen
         {
             // Pasting is refused under a node with image index 0. The copy is cleared, so each cut
             // node is pasted only once.
-            if (m_nodeCopy != null && treeNetwork.SelectedNode.ImageIndex != 0)
+            if (m_nodeCopy != null && treeNetwork.SelectedNode.ImageIndex != TerminalKind.PC)
             {
                 treeNetwork.SelectedNode.Nodes.Add(m_nodeCopy);
                 treeNetwork.SelectedNode.Expand();
@@ -224,7 +224,7 @@ namespace PrinoFen
             if (treeNetwork.SelectedNode != null)
             {
                 ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
-                if (nodSelected.SelectedImageIndex == 2)
+                if (nodSelected.SelectedImageIndex == TerminalKind.TRANSMITTER)
                 {
                     ArrayList nodes = m_data.GetAllNodes(nodSelected.Nodes);
                     // Counts the node itself and all nodes below it. For example, 95 listed plus 4
@@ -361,7 +361,7 @@ namespace PrinoFen
         private void 送信器登録ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
-            if (nodSelected.ImageIndex == 1)
+            if (nodSelected.ImageIndex == TerminalKind.RECEIVER)
             {
                 ComMDTCPIP commdtcp = nodSelected.Receiver.GetTcpIpConnect();
                 commdtcp.pRetryCount = m_data.PC.TcpRetry;
@@ -382,7 +382,7 @@ namespace PrinoFen
         private void テストメール送信ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExTreeNode nodSelected = (ExTreeNode)treeNetwork.SelectedNode;
-            if (nodSelected.ImageIndex == 1)
+            if (nodSelected.ImageIndex == TerminalKind.RECEIVER)
             {
                 ComMDTCPIP commdtcp = nodSelected.Receiver.GetTcpIpConnect();
                 commdtcp.pRetryCount = m_data.PC.TcpRetry;
@@ -890,8 +890,8 @@ namespace PrinoFen
             m_nodPC.Name = "PC";
             m_nodPC.Tag = "PC";
             m_nodPC.Text = "0123456789012345678901234567";
-            m_nodPC.ImageIndex = 0;
-            m_nodPC.SelectedImageIndex = 0;
+            m_nodPC.ImageIndex = TerminalKind.PC;
+            m_nodPC.SelectedImageIndex = TerminalKind.PC;
             m_nodPC.PC = m_data.PC;
         }
 
@@ -923,8 +923,8 @@ namespace PrinoFen
                 // The type is bits 16 to 23 of the ID. For example, 0x12345678 gives 0x34.
                 m_nodNoneTransmitter[i].Transmitter.Type = Convert.ToByte((ans >> 16) & 0xFF);
                 m_nodNoneTransmitter[i].Transmitter.ID = ans;
-                m_nodNoneTransmitter[i].SelectedImageIndex = 2;
-                m_nodNoneTransmitter[i].ImageIndex = 2;
+                m_nodNoneTransmitter[i].SelectedImageIndex = TerminalKind.TRANSMITTER;
+                m_nodNoneTransmitter[i].ImageIndex = TerminalKind.TRANSMITTER;
             }
 
             return true;

@@ -58,8 +58,8 @@ namespace PrinoFen
 			// Placeholder text of fixed length. The displayed label appears to come from Tag,
 			// which holds the hex ID and the name, split by a newline.
 			nodReceiver.Text = "0123456789012345678901234567";
-			nodReceiver.SelectedImageIndex = 1;
-			nodReceiver.ImageIndex = 1;
+			nodReceiver.SelectedImageIndex = TerminalKind.RECEIVER;
+			nodReceiver.ImageIndex = TerminalKind.RECEIVER;
 			nodReceiver.Receiver.Name = name;
 			this.treeNetwork.Invoke(new MethodInvoker(delegate()
 			{
@@ -437,8 +437,8 @@ namespace PrinoFen
 						{
 							ExTreeNode exTreeNode = new ExTreeNode();
 							exTreeNode.Text = "0123456789012345678901234567";
-							exTreeNode.SelectedImageIndex = 2;
-							exTreeNode.ImageIndex = 2;
+							exTreeNode.SelectedImageIndex = TerminalKind.TRANSMITTER;
+							exTreeNode.ImageIndex = TerminalKind.TRANSMITTER;
 							exTreeNode.Transmitter = lstroot[i][j];
 							path[j] = exTreeNode;
 						}

@@ -729,8 +729,8 @@ namespace PrinoFen
                         nodroots[i].Transmitter = roots[0][i];
                         // Fixed placeholder text is set on each new node.
                         nodroots[i].Text = "0123456789012345678901234567";
-                        nodroots[i].SelectedImageIndex = 2;
-                        nodroots[i].ImageIndex = 2;
+                        nodroots[i].SelectedImageIndex = TerminalKind.TRANSMITTER;
+                        nodroots[i].ImageIndex = TerminalKind.TRANSMITTER;
                     }
 
                     string txt = string.Empty;

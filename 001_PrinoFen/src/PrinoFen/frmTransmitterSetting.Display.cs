@@ -336,7 +336,7 @@ namespace PrinoFen
                 double addMax = 0;
 
                 // decimal power
-                double num = Math.Pow(10, ch[i].Decimal);
+                double decimalPower = Math.Pow(10, ch[i].Decimal);
 
                 // Types 5 and 21 are scaling transmitters. In all-mode, channels 2 and 3 are
                 // treated the same way.
@@ -410,7 +410,7 @@ namespace PrinoFen
 
                         // A CoefficientA of 32771 means scaling is not used. In that case A = 1
                         // and B = 0 make the converted value equal the raw one.
-                        if ( ch[i].CoefficientA != 32771 ) // スケリングチェック "使用しない"
+                        if ( ch[i].CoefficientA != ModbusCommand.DummyData ) // スケリングチェック "使用しない"
                         {
                             chkScaling.Checked = true;
                             lblSpan.Text = ch[i].CoefficientA.ToString();
@@ -562,8 +562,8 @@ namespace PrinoFen
                             // The limit is ±30000 counts scaled by the decimal places. For
                             // example, 1 decimal gives ±3000 and 2 decimals give ±300. Deviation
                             // and offset ranges stay at 0 here.
-                            maxnum = 30000 / num;
-                            minnum = (-30000 / num);
+                            maxnum = 30000 / decimalPower;
+                            minnum = (-30000 / decimalPower);
                             break;
                     }
                 }

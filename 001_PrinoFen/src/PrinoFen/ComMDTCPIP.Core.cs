@@ -24,8 +24,6 @@ namespace PrinoFen
         public const int BLOADCAST_PORT = 60499;
         /// <summary>ブロードキャスト検索の要求文字列</summary>
         public const string BLOADCAST_TEXT = "PRINOFEN-SEARCH";
-        /// <summary>未設定（空き）の値</summary>
-        private const int NO_DATA = 0x8003;
         #endregion
 
         #region フィールド
@@ -335,7 +333,7 @@ namespace PrinoFen
             {
                 int type = ReplyRegister(i * 2);
                 int low = ReplyRegister(i * 2 + 1);
-                if (type == NO_DATA && low == NO_DATA)
+                if (type == ModbusCommand.DummyData && low == ModbusCommand.DummyData)
                 {
                     break;
                 }
@@ -366,8 +364,8 @@ namespace PrinoFen
                     }
                     else
                     {
-                        values[i * 2] = NO_DATA;
-                        values[i * 2 + 1] = NO_DATA;
+                        values[i * 2] = ModbusCommand.DummyData;
+                        values[i * 2 + 1] = ModbusCommand.DummyData;
                     }
                 }
                 string ret = ReceiveWait(WriteRequest(4100 + 14 * (t - 1), values), "[無線経路書き込み] 端末" + t.ToString(), "Write");
@@ -482,7 +480,7 @@ namespace PrinoFen
             {
                 info[i] = new TransmitterInfo();
                 int w0 = TwoByteToInt32(data[i * 6], data[i * 6 + 1]);
-                if (w0 == NO_DATA)
+                if (w0 == ModbusCommand.DummyData)
                 {
                     info[i].Denpa = -1;
                     continue;
@@ -500,7 +498,7 @@ namespace PrinoFen
                     info[i].WarningTypeCH2 = WarningType(data[i * 6 + 3]);
                 }
                 int abnormal = TwoByteToInt32(data[i * 6 + 4], data[i * 6 + 5]);
-                if (abnormal != 0 && abnormal != NO_DATA)
+                if (abnormal != 0 && abnormal != ModbusCommand.DummyData)
                 {
                     info[i].WarningAbnormal = WarningAbnormalType(abnormal);
                 }
@@ -624,7 +622,7 @@ namespace PrinoFen
         /// </summary>
         public float GetAddAlarmData(int value, short dec)
         {
-            if (value == NO_DATA)
+            if (value == ModbusCommand.DummyData)
             {
                 return ModbusCommand.DummyData;
             }
@@ -638,7 +636,7 @@ namespace PrinoFen
         {
             if (value == ModbusCommand.DummyData)
             {
-                return NO_DATA;
+                return ModbusCommand.DummyData;
             }
             return unchecked((UInt16)(short)Math.Round(value * Math.Pow(10, dec)));
         }
@@ -703,7 +701,7 @@ namespace PrinoFen
             int icount = 0;
 
             // Both 32771 and 0 are treated as no alarm and return early, before any bit test.
-            if (data == NO_DATA || data == 0) // 警報なし
+            if (data == ModbusCommand.DummyData || data == 0) // 警報なし
             {
                 return "測定警報無し";
             }
@@ -789,7 +787,7 @@ namespace PrinoFen
             int icount = 0;
 
             // Both 32771 and 0 mean no device fault and return early.
-            if (data == NO_DATA || data == 0) // 設定無し
+            if (data == ModbusCommand.DummyData || data == 0) // 設定無し
             {
                 return "機器異常警報無し";
             }

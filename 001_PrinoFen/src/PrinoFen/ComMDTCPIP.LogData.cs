@@ -24,19 +24,19 @@ namespace PrinoFen
             arychs[0].WarningMea = x;
             // 0x8003 in a status word means no value; the type text is cleared instead of being
             // looked up.
-            if (x != NO_DATA) { arychs[0].WarningType = WarningType(x); }
+            if (x != ModbusCommand.DummyData) { arychs[0].WarningType = WarningType(x); }
             else { arychs[0].WarningType = string.Empty; }
 
             //測定チャンネル2
             x = TwoByteToInt32(_buf[index + 2], _buf[index + 3]);
             arychs[1].WarningMea = x;
-            if (x != NO_DATA) { arychs[1].WarningType = WarningType(x); }
+            if (x != ModbusCommand.DummyData) { arychs[1].WarningType = WarningType(x); }
             else { arychs[1].WarningType = string.Empty; }
 
             //異常機器チャンネル
             x = TwoByteToInt32(_buf[index + 4], _buf[index + 5]);
             warningbuf.WarningEqu = x;
-            if (x != NO_DATA) { warningbuf.WarningAbnormal = WarningAbnormalType(x); }
+            if (x != ModbusCommand.DummyData) { warningbuf.WarningAbnormal = WarningAbnormalType(x); }
             else { warningbuf.WarningAbnormal = string.Empty; }
 
 
@@ -81,7 +81,7 @@ namespace PrinoFen
             CHData[] arych = warningbuf.GetChs();
             // A channel count of 0x8003 is the unit's "no data" marker; every channel is disabled
             // and no per-channel block is parsed.
-            if (warningbuf.ChNum == NO_DATA)
+            if (warningbuf.ChNum == ModbusCommand.DummyData)
             {
                 for (int i = 0; i < arych.Length; i++)
                 {
@@ -105,7 +105,7 @@ namespace PrinoFen
                     // A unit word of 0x8003 marks the channel as having no unit; the channel stays
                     // enabled but only its unit and decimal count are reset, and no thresholds or
                     // values are read.
-                    if (z == NO_DATA)
+                    if (z == ModbusCommand.DummyData)
                     {
                         arych[i].Unit = string.Empty;
                         arych[i].Decimal = 0;
@@ -668,7 +668,7 @@ namespace PrinoFen
                 //収録数
                 log.DataNum = TwoByteToInt32(buf[41], buf[42]);
                 // 0x8003 here means the unit has no records, so the count becomes 0.
-                if (log.DataNum == NO_DATA) { log.DataNum = 0; }
+                if (log.DataNum == ModbusCommand.DummyData) { log.DataNum = 0; }
 
                 //欠落開始番号
                 log.LossStartNum = TwoByteToInt32(buf[43], buf[44]);

@@ -1024,7 +1024,7 @@ namespace PrinoFen
             int minutes = this.TwoByteToInt32(recv[0x8b], recv[140]);
             // The values 0x8003 and 0x7f00 are treated as "no time set" and map to midnight.
             // Values of 0x5dc (1500) or more leave SntpTime unchanged.
-            if ((minutes != NO_DATA) && (minutes != 0x7f00))
+            if ((minutes != ModbusCommand.DummyData) && (minutes != 0x7f00))
             {
                 if (minutes < 0x5dc)
                 {

@@ -71,7 +71,7 @@ namespace PrinoFen
             // converted to a time of day; the value is minutes since midnight.
             TimeSpan ts = new TimeSpan();
             sec = TwoByteToInt32(funcbuf[15], funcbuf[16]);
-            if (sec != NO_DATA && sec != 0x7F00)
+            if (sec != ModbusCommand.DummyData && sec != 0x7F00)
             {
                 // Only time 1 clears WatchAlways; time 2 can only set it, so "always" in either
                 // slot wins.
@@ -95,7 +95,7 @@ namespace PrinoFen
 
             //u16 Warning2Time:12	//警報監視時間2					
             sec = TwoByteToInt32(funcbuf[17], funcbuf[18]);
-            if (sec != NO_DATA && sec != 0x7F00)
+            if (sec != ModbusCommand.DummyData && sec != 0x7F00)
             {
                 if (sec < 1500)
                 {
@@ -780,7 +780,7 @@ namespace PrinoFen
             int sec;
             TimeSpan ts = new TimeSpan();
             sec = TwoByteToInt32(func[s + 10], func[s + 11]);
-            if (sec != NO_DATA && sec != 0x7F00)
+            if (sec != ModbusCommand.DummyData && sec != 0x7F00)
             {
                 monitor.WatchAlways = false;
                 if (sec < 1500)
@@ -801,7 +801,7 @@ namespace PrinoFen
 
             //警報監視時間２
             sec = TwoByteToInt32(func[s + 12], func[s + 13]);
-            if (sec != NO_DATA && sec != 0x7F00)
+            if (sec != ModbusCommand.DummyData && sec != 0x7F00)
             {
                 if (sec < 1500)
                 {
@@ -843,7 +843,7 @@ namespace PrinoFen
             try
             {
                 // A channel count of 0x8003 means no data, and all channels are disabled.
-                if (chnum == NO_DATA)
+                if (chnum == ModbusCommand.DummyData)
                 {
                     for (int i = 0; i < chs.Length; i++)
                     {
@@ -867,7 +867,7 @@ namespace PrinoFen
                             chs[i].Enabled = true;
                             // 0x8003 in the unit word means nothing is connected, so the channel
                             // stays enabled but has no unit.
-                            if (sss == NO_DATA)
+                            if (sss == ModbusCommand.DummyData)
                             {
                                 //接続なしの場合
                                 chs[i].Unit = string.Empty;

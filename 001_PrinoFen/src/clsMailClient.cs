@@ -1555,8 +1555,8 @@ public class clsMailClient
     private int m_smtpwaittime = 300;
     private int m_smtptimeout = 10000;//10sec
 
-    //サーバー証明書を検証せずに受け入れるかどうか
-    private bool m_isSSLPermit = true;
+    //サーバー証明書を検証せずに受け入れるかどうか(既定は検証する)
+    private bool m_isSSLPermit = false;
 
     //応答を最後の行まで読み出すかどうか
     private bool m_isAllLine = true;

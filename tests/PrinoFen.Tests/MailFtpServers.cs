@@ -28,6 +28,16 @@ namespace PrinoFen.Tests
         /// <summary>aiosmtpd（受けたメールは Dir/maildir/new に 1 通 1 ファイル）</summary>
         public static LoopbackServer Smtp() => new LoopbackServer(p => $"-m aiosmtpd -n -l 127.0.0.1:{p} -c aiosmtpd.handlers.Mailbox \"{{0}}/maildir\"");
 
+        /// <summary>aiosmtpd の SMTPS（openssl でその場で作った、どこにも信頼されない自己署名の証明書）</summary>
+        public static LoopbackServer Smtps()
+        {
+            string pem = Path.Combine(Path.GetTempPath(), "smtps-" + Guid.NewGuid().ToString("N"));
+            var openssl = new ProcessStartInfo("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1 -keyout \"{pem}.key\" -out \"{pem}.crt\"")
+            { UseShellExecute = false, RedirectStandardError = true };
+            using (Process p = Process.Start(openssl)) { p.StandardError.ReadToEnd(); p.WaitForExit(); }
+            return new LoopbackServer(p => $"-m aiosmtpd -n -l 127.0.0.1:{p} --smtpscert \"{pem}.crt\" --smtpskey \"{pem}.key\" -c aiosmtpd.handlers.Mailbox \"{{0}}/maildir\"");
+        }
+
         /// <summary>pyftpdlib（ユーザー FtpUser/FtpPass、Dir に書き込み）</summary>
         public static LoopbackServer Ftp() => new LoopbackServer(p => $"-m pyftpdlib -i 127.0.0.1 -p {p} -w -d \"{{0}}\" -u {FtpUser} -P {FtpPass}");
 

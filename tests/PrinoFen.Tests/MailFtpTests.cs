@@ -73,6 +73,23 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void SmtpsServerWhoseCertificateIsNotTrustedGetsNoMail()
+        {
+            using (var smtp = LoopbackServer.Smtps())
+            {
+                // SMTP 認証あり・最初から SSL/TLS、「証明書の検証を省略する」は既定（しない）のまま
+                PCData pc = SmtpPC(smtp.Port);
+                pc.IsSmtpAuth = true;
+                pc.IsSmtpPop = true;
+                pc.SSLTSL = 1;
+                string ret = new MailRun().SendMailData(pc, pc.FromAddress, new[] { "kanri@example.jp" }, "件名", "本文");
+
+                Assert.NotEqual(string.Empty, ret);
+                Assert.Empty(smtp.WaitFiles("maildir/new", 1));
+            }
+        }
+
+        [Fact]
         public void WrongSmtpPortReturnsTheConnectError()
         {
             PCData pc = SmtpPC(LoopbackServer.FreePort());

@@ -128,7 +128,7 @@ namespace PrinoFen
         /// </summary>
         private int m_smtpWaitTime = 500;
         private int m_smtpTimeOut = 10000;
-        private bool m_isSSLPermit = true;
+        private bool m_isSSLPermit = false;
         private bool m_isallLine = true;
 
         private bool m_isautossltls = true;

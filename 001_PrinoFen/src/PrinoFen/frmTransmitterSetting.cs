@@ -353,8 +353,7 @@ namespace PrinoFen
 
         private void dgvSelect_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // This handler maps row indexes differently from SelectionChanged (row 1 shows CH1
-            // here, scaling there).
+            // Row indexes are those of SelectionChanged: 0 basic, 2 CH1, 3 CH2, 6 other.
             switch (e.RowIndex)
             {
                 case 0:
@@ -365,7 +364,7 @@ namespace PrinoFen
                         pnWarning.Visible = false;
                         break;
                     }
-                case 1:
+                case 2:
                     {
                         pnLog.Visible = false;
                         pnCH1.Visible = true;
@@ -373,7 +372,7 @@ namespace PrinoFen
                         pnWarning.Visible = false;
                         break;
                     }
-                case 2:
+                case 3:
                     {
                         pnLog.Visible = false;
                         pnCH1.Visible = false;
@@ -381,7 +380,7 @@ namespace PrinoFen
                         pnWarning.Visible = false;
                         break;
                     }
-                case 3:
+                case 6:
                     {
                         pnLog.Visible = false;
                         pnCH1.Visible = false;
@@ -1014,12 +1013,16 @@ namespace PrinoFen
                 {
                     m_msg.MessageShowDefault1(this, "送信器設定値読み込みに失敗しました。\r\n" + errorMessage, "送信器設定", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     p_MenuForm.WatchComErrorLAN(receiver, errorMessage);
+                    btnCancel.Enabled = true;
+                    btnCancel.Text = "ツリーに戻る";
                     return;
                 }
             }
             catch (Exception ex)
             {
                 m_debug.DebugLog("TransmitterSettingRead", ex);
+                btnCancel.Enabled = true;
+                btnCancel.Text = "ツリーに戻る";
                 return;
             }
             finally

@@ -350,6 +350,32 @@ namespace PrinoFen.Tests
         }
 
         [Fact]
+        public void BulkSettingToAStoppedReceiverEndsAsACommunicationError()
+        {
+            // 受信器が止まっていると一括設定は書けない: 「設定完了」ではなく「通信エラー」
+            var messages = new List<string>();
+            string done = Run(true, menu =>
+            {
+                ((GlobalData)Get(menu, "m_data")).PC.IsEngineering = true;
+                Select(menu, 0);
+                string status = null;
+                Modal<frmTransmitterSettingAll>(all =>
+                {
+                    foreach (DataGridViewRow row in ((DataGridView)Get(all, "dgvTransmitterItiran")).Rows) row.Cells[0].Value = true;
+                    m_rcv.Kill();
+                    m_rcv.WaitForExit(10000);
+                    Modal<frmTransmitterSetting>(f => Call(f, "btnWrite_Click"), messages, DialogResult.Yes);
+                    Call(all, "btnSetting_Click");
+                    status = Status(all);
+                    all.Close();
+                }, messages, DialogResult.Yes);
+                Call(menu, "送信器一括設定ToolStripMenuItem_Click");
+                return status;
+            });
+            Assert.Equal("通信エラー", done);
+        }
+
+        [Fact]
         public void ManualRegistrationAddsAReceiverThatConnectsAndATransmitterOnIt()
         {
             // PC ノード > 受信器手動登録（ID・IP・ポート）、その受信器ノード > 送信器手動登録（ID）

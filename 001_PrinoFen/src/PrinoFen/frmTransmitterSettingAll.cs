@@ -199,8 +199,8 @@ namespace PrinoFen
 
                 TransmitterData transmitter = m_trn;
                 WriteStatus status = TransmitterAllWrite(m_receiver, trans, transmitter);
-                // Timeouts and errors still end as 設定完了. Only a cancel is reported differently,
-                // and only a cancel writes a history entry here.
+                // Timeouts still end as 設定完了 (their rows are marked). A cancel or an error is
+                // reported differently, and only a cancel writes a history entry here.
                 if (status == WriteStatus.Cancel)
                 {
                     lblStatus.Text = "キャンセル";
@@ -217,6 +217,11 @@ namespace PrinoFen
                         machineDetail: string.Empty);
                     db.Dispose();
                     db = null;
+                }
+                else if (status == WriteStatus.Error)
+                {
+                    lblStatus.Text = "通信エラー";
+                    lblStatus.BackColor = Color.Red;
                 }
                 else
                 {
@@ -325,8 +330,8 @@ namespace PrinoFen
                     cnt--;
                 } while (result == WriteStatus.TimeOut && cnt > 0);
 
-                // キャンセル
-                if (result == WriteStatus.Cancel) return result;
+                // キャンセル・通信エラー
+                if (result == WriteStatus.Cancel || result == WriteStatus.Error) return result;
 
                 // タイムアウト
                 if (result == WriteStatus.TimeOut)

@@ -49,7 +49,8 @@ namespace PrinoFen
             db.Data = m_data;
             db.ReadGraphicData();
             // Clears the "designer running under user ..." notice that LoginForm may have set.
-            statusgraphic.Text = string.Empty;
+            // Exited is raised off the UI thread, so the status bar is updated through BeginInvoke.
+            BeginInvoke(new MethodInvoker(delegate() { statusgraphic.Text = string.Empty; }));
 
             if (m_frmPCSetting.Visible)
             {

@@ -22,6 +22,8 @@ namespace ZensaNex
 		private float m_xmax;
 		private float m_ymin;
 		private float m_ymax;
+		private float m_ymin1;
+		private float m_ymin2;
 		private float m_dx1;
 		private float m_dy1;
 		private float m_dx2;
@@ -44,16 +46,19 @@ namespace ZensaNex
 				{
 					kx = kx1;
 					ky = ky1;
+					m_ymin = m_ymin1;
 				}
 				else if (value == 2)
 				{
 					kx = kx2;
 					ky = ky2;
+					m_ymin = m_ymin2;
 				}
 				else
 				{
 					kx = kx1;
 					ky = ky1;
+					m_ymin = m_ymin1;
 				}
 			}
 		}
@@ -119,6 +124,7 @@ namespace ZensaNex
 			m_xmin = xmin;
 			m_xmax = xmax;
 			m_ymin = ymin;
+			m_ymin1 = ymin;
 			m_ymax = ymax;
 			if ((xmax - xmin) != 0)
 			{
@@ -167,9 +173,15 @@ namespace ZensaNex
 		/// <param name="ymax">Y MAX</param>
 		public void SetScale1(float xmin, float xmax, float ymin, float ymax)
 		{
-			// The X range is not checked here; equal xmin and xmax divide by zero and give an
-			// infinite scale.
-			kx1 = m_drawwidth / (xmax - xmin);
+			// A zero X range gives 0, as in the constructor.
+			if ((xmax - xmin) != 0)
+			{
+				kx1 = m_drawwidth / (xmax - xmin);
+			}
+			else
+			{
+				kx1 = 0;
+			}
 			if ((ymax - ymin) != 0)
 			{
 				ky1 = m_drawheight / (ymax - ymin);
@@ -179,11 +191,12 @@ namespace ZensaNex
 				// A zero Y range gives a scale of 1 here but 0 in the constructor.
 				ky1 = 1;
 			}
-			// These limits are shared by both scales, so whichever of SetScale1 or SetScale2 is
-			// called last sets the ymin that Plot and Line subtract.
+			// Each scale keeps its own ymin; ScaleSelect makes it the ymin that Plot and Line
+			// subtract.
 			m_xmin = xmin;
 			m_xmax = xmax;
 			m_ymin = ymin;
+			m_ymin1 = ymin;
 			m_ymax = ymax;
 		}
 		/// <summary>
@@ -195,7 +208,14 @@ namespace ZensaNex
 		/// <param name="ymax">Y MAX</param>
 		public void SetScale2(float xmin, float xmax, float ymin, float ymax)
 		{
-			kx2 = m_drawwidth / (xmax - xmin);
+			if ((xmax - xmin) != 0)
+			{
+				kx2 = m_drawwidth / (xmax - xmin);
+			}
+			else
+			{
+				kx2 = 0;
+			}
 			if ((ymax - ymin) != 0)
 			{
 				ky2 = m_drawheight / (ymax - ymin);
@@ -207,6 +227,7 @@ namespace ZensaNex
 			m_xmin = xmin;
 			m_xmax = xmax;
 			m_ymin = ymin;
+			m_ymin2 = ymin;
 			m_ymax = ymax;
 		}
 		/// <summary>
@@ -382,7 +403,7 @@ namespace ZensaNex
 			float lineWidth = 10.1f;
 			System.Drawing.Drawing2D.DashStyle ds = System.Drawing.Drawing2D.DashStyle.Solid;
 			System.Drawing.Drawing2D.LineCap lineCap = System.Drawing.Drawing2D.LineCap.Flat;
-			Pen myPen = new Pen(System.Drawing.Color.Black);
+			Pen myPen = null;
 
 			LineTo(x, y, cl, lineWidth, ds, lineCap, myPen);
 		}
@@ -652,10 +673,10 @@ namespace ZensaNex
 		/// <param name="myPen">カーブの開始位置</param>
 		public void Lines(Point[] points, Pen myPen)
 		{
+			// A copy is scaled, so the caller's array is left as it was. ymin is not subtracted.
+			points = (Point[])points.Clone();
 			for (int i = 0; i < points.Length; i++)
 			{
-				// The caller's array is scaled in place, so drawing the same array twice scales it
-				// twice. ymin is not subtracted.
 				points[i].X = (int)(points[i].X * kx);
 				points[i].Y = (int)(points[i].Y * ky);
 			}

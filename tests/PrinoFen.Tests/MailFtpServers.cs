@@ -35,7 +35,11 @@ namespace PrinoFen.Tests
             var openssl = new ProcessStartInfo("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=127.0.0.1 -keyout \"{pem}.key\" -out \"{pem}.crt\"")
             { UseShellExecute = false, RedirectStandardError = true };
             using (Process p = Process.Start(openssl)) { p.StandardError.ReadToEnd(); p.WaitForExit(); }
-            return new LoopbackServer(p => $"-m aiosmtpd -n -l 127.0.0.1:{p} --smtpscert \"{pem}.crt\" --smtpskey \"{pem}.key\" -c aiosmtpd.handlers.Mailbox \"{{0}}/maildir\"");
+            var server = new LoopbackServer(p => $"-m aiosmtpd -n -l 127.0.0.1:{p} --smtpscert \"{pem}.crt\" --smtpskey \"{pem}.key\" -c aiosmtpd.handlers.Mailbox \"{{0}}/maildir\"");
+            // 待ち受けを始めたサーバーは証明書を読み込み済み
+            File.Delete(pem + ".crt");
+            File.Delete(pem + ".key");
+            return server;
         }
 
         /// <summary>pyftpdlib（ユーザー FtpUser/FtpPass、Dir に書き込み）</summary>

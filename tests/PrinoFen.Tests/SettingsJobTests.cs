@@ -318,6 +318,24 @@ namespace PrinoFen.Tests
             Assert.Equal("読込完了", status);
         }
 
+        // エンジニアリングモードの 送信器一括設定: 全送信器にチェックし、設定画面で edit してから書き、一括設定の状態を返す
+        static string BulkSetting(frmMenu menu, Action<frmTransmitterSetting> edit, List<string> messages)
+        {
+            ((GlobalData)Get(menu, "m_data")).PC.IsEngineering = true;
+            Select(menu, 0);
+            string done = null;
+            Modal<frmTransmitterSettingAll>(all =>
+            {
+                foreach (DataGridViewRow row in ((DataGridView)Get(all, "dgvTransmitterItiran")).Rows) row.Cells[0].Value = true;
+                Modal<frmTransmitterSetting>(f => { edit(f); Call(f, "btnWrite_Click"); }, messages, DialogResult.Yes);
+                Call(all, "btnSetting_Click");
+                done = Status(all);
+                all.Close();
+            }, messages, DialogResult.Yes);
+            Call(menu, "送信器一括設定ToolStripMenuItem_Click");
+            return done;
+        }
+
         [Fact]
         public void BulkSettingWritesTheIntervalToTheCheckedTransmitters()
         {
@@ -325,19 +343,7 @@ namespace PrinoFen.Tests
             var messages = new List<string>();
             string read = Run(true, menu =>
             {
-                ((GlobalData)Get(menu, "m_data")).PC.IsEngineering = true;
-                Select(menu, 0);
-                string done = null;
-                Modal<frmTransmitterSettingAll>(all =>
-                {
-                    foreach (DataGridViewRow row in ((DataGridView)Get(all, "dgvTransmitterItiran")).Rows) row.Cells[0].Value = true;
-                    Modal<frmTransmitterSetting>(f => { ((ComboBox)Get(f, "cmbSampling")).Text = "1min"; Call(f, "btnWrite_Click"); }, messages, DialogResult.Yes);
-                    Call(all, "btnSetting_Click");
-                    done = Status(all);
-                    all.Close();
-                }, messages, DialogResult.Yes);
-                Call(menu, "送信器一括設定ToolStripMenuItem_Click");
-                string text = done;
+                string text = BulkSetting(menu, f => ((ComboBox)Get(f, "cmbSampling")).Text = "1min", messages);
                 foreach (int i in new[] { 0, 1 })
                 {
                     Select(menu, 0, i);
@@ -354,24 +360,7 @@ namespace PrinoFen.Tests
         {
             // 受信器が止まっていると一括設定は書けない: 「設定完了」ではなく「通信エラー」
             var messages = new List<string>();
-            string done = Run(true, menu =>
-            {
-                ((GlobalData)Get(menu, "m_data")).PC.IsEngineering = true;
-                Select(menu, 0);
-                string status = null;
-                Modal<frmTransmitterSettingAll>(all =>
-                {
-                    foreach (DataGridViewRow row in ((DataGridView)Get(all, "dgvTransmitterItiran")).Rows) row.Cells[0].Value = true;
-                    m_rcv.Kill();
-                    m_rcv.WaitForExit(10000);
-                    Modal<frmTransmitterSetting>(f => Call(f, "btnWrite_Click"), messages, DialogResult.Yes);
-                    Call(all, "btnSetting_Click");
-                    status = Status(all);
-                    all.Close();
-                }, messages, DialogResult.Yes);
-                Call(menu, "送信器一括設定ToolStripMenuItem_Click");
-                return status;
-            });
+            string done = Run(true, menu => BulkSetting(menu, f => { m_rcv.Kill(); m_rcv.WaitForExit(10000); }, messages));
             Assert.Equal("通信エラー", done);
         }
 
